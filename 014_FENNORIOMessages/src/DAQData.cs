@@ -1,0 +1,14 @@
+namespace FENNORIO.Messages
+{
+    using System;
+    using FENNORIO.Common;
+
+    [Serializable()]
+    public class DAQData : BelderiaMessage
+    {
+        public DAQData()
+            : base(MessageUsage.DAQData) 
+        {
+        }
+    }
+}

@@ -72,7 +72,7 @@ namespace FENNORIO.Main
 		void UpdateChartingRibbonControls()
 		{
 			
-			bool showFeature = ((Config.Instance.EnabledFeatures & Features.DataAnalysis) != 0);
+			bool showFeature = ((Config.Instance.EnabledFeatures & ApplicationFeatures.ChartingLogging) != 0);
 			bool isChartingTab = IsOnTab(ApplicationTabs.Charting);
 			_chartingWorkspace.Visible = (isChartingTab && showFeature);
 			chartParametersTabPage.TabVisible = (isChartingTab && showFeature);
@@ -130,7 +130,7 @@ namespace FENNORIO.Main
 
 		void UpdateZoomStateButtons()
 		{
-			bool showFeature = ((Config.Instance.EnabledFeatures & Features.DataAnalysis) != 0);
+			bool showFeature = ((Config.Instance.EnabledFeatures & ApplicationFeatures.ChartingLogging) != 0);
 			
 			ZoomLevel baseZoomLevel = _chartingWorkspace.ActiveZoomLevel;
 			
@@ -193,7 +193,7 @@ namespace FENNORIO.Main
 		void chartingTab_Select(object sender, EventArgs e)
 		{
 			// The parameters pane is opened only when DataAnalysis is enabled.
-			if ((Config.Instance.EnabledFeatures & Features.DataAnalysis) != 0)
+			if ((Config.Instance.EnabledFeatures & ApplicationFeatures.ChartingLogging) != 0)
 			{
 				viewChartParametersToggleButton.Pressed = true;
 				chartParametersTabPage.TabVisible = true;

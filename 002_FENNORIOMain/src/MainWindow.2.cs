@@ -50,7 +50,7 @@ namespace FENNORIO.Main {
         }
 
         private void UpdateTestConfiguratorRibbonControls() {
-            _testConfiguratorWorkspace.Visible = IsOnTab(ApplicationTabs.TestConfig);
+            _testConfiguratorWorkspace.Visible = IsOnTab(ApplicationTabs.TestConfigurator);
         }
         private void exportXLSButton_Click(object sender, EventArgs e) {
             bool success = false;
@@ -154,7 +154,7 @@ namespace FENNORIO.Main {
                 }
 
                 switch (transferMode) {
-                    case CalTransferMode.SingleTable:
+                    case CalTransferMode.Page:
                         // Populate the message with the parameters associated with the
                         // controls on the workspace, along with their axes if applicable.
                         if (_calibrationWorkspace != null) {
@@ -175,7 +175,7 @@ namespace FENNORIO.Main {
                         }
                         break;
 
-                    case CalTransferMode.Full:
+                    case CalTransferMode.Bulk:
                         foreach (ECMParameter param in Config.Instance.CalibratableParamsCollection.Values) {
                             message.AddParameter(param.AsWriteableMessageParameter());
                         }
@@ -185,7 +185,7 @@ namespace FENNORIO.Main {
                         if (_calibrationWorkspace != null) {
                             foreach (CalControlBase control in _calibrationWorkspace.GetCalControls()) {
                                 // A modified checkbox/checkdataarray value can be saved because there are only two values in the defintition.
-                                if ((control.ECMParam.DisplayType == A2LParameterType.CheckBox || control.ECMParam.DisplayType == A2LParameterType.CheckDataArray || control.ECMParam.DisplayType == A2LParameterType.VerticalCheckDataArray)
+                                if ((control.ECMParam.DisplayType == A2LParameterType.Flag || control.ECMParam.DisplayType == A2LParameterType.CheckDataArray || control.ECMParam.DisplayType == A2LParameterType.VerticalCheckDataArray)
                                     && (control.ECMParam.UserModifiedValue)) {
                                     // In this mode, only checkbox-type parameters the user changed
                                     // are sent, using the true overload. All other edits are left
@@ -264,7 +264,7 @@ namespace FENNORIO.Main {
                 }
 
                 switch (transferMode) {
-                    case CalTransferMode.SingleTable:
+                    case CalTransferMode.Page:
                         // Populate the message with the parameters associated with the
                         // controls on the workspace, along with their axes if applicable.
                         if (_calibrationWorkspace != null && _calibrationWorkspace.ParamIDs != null) {
@@ -286,7 +286,7 @@ namespace FENNORIO.Main {
                         }
                         break;
 
-                    case CalTransferMode.Full:
+                    case CalTransferMode.Bulk:
                         foreach (ECMParameter param in Config.Instance.CalibratableParamsCollection.Values) {
                             message.AddParameter(param.AsReadableMessageParameter());
                         }
@@ -311,7 +311,7 @@ namespace FENNORIO.Main {
 
                     // This is the same rule as the Modifications transfer: a user-changed
                     // checkbox-type value uses the true overload.
-                    if ((param.DisplayType == A2LParameterType.CheckBox || param.DisplayType == A2LParameterType.CheckDataArray || param.DisplayType == A2LParameterType.VerticalCheckDataArray)
+                    if ((param.DisplayType == A2LParameterType.Flag || param.DisplayType == A2LParameterType.CheckDataArray || param.DisplayType == A2LParameterType.VerticalCheckDataArray)
                         && param.UserModifiedValue) {
                         message.AddParameter(param.AsWriteableMessageParameter(true));
                     } else {
@@ -323,8 +323,8 @@ namespace FENNORIO.Main {
 
                     if (isCal) {
                         // Only calibration writes unlock the controller first, using
-                        // LockType.Normal.
-                        _guiBridge.MakeSureECMIsUnlocked(LockType.Normal);
+                        // LockType.Calibration.
+                        _guiBridge.MakeSureECMIsUnlocked(LockType.Calibration);
                     }
 
                     _guiBridge.SendBlockingMessage(message);
@@ -362,7 +362,7 @@ namespace FENNORIO.Main {
 
         public void CompareCalibration() {
             try {
-                openCalibrationDialog.InitialDirectory = RegistryAccess.GetDefaultPath(FileLocations.Calibrations);
+                openCalibrationDialog.InitialDirectory = RegistryAccess.GetDefaultPath(FileLocations.Calibration);
                 if (openCalibrationDialog.ShowDialog() == DialogResult.OK) {
                     Cursor.Current = Cursors.WaitCursor;
                     string fileName = openCalibrationDialog.FileName;
@@ -392,7 +392,7 @@ namespace FENNORIO.Main {
                     // This is set only after ingestion succeeds. On any failure the toggle is
                     // released and the title stays unchanged.
                     CompareFileName = fileName;
-                    RegistryAccess.SetDefaultPath(FileLocations.Calibrations, Path.GetDirectoryName(fileName));
+                    RegistryAccess.SetDefaultPath(FileLocations.Calibration, Path.GetDirectoryName(fileName));
                     SetPanicFeatures(true);
                     
                 } else {
@@ -449,12 +449,12 @@ namespace FENNORIO.Main {
             _calibrationSearch = new TreeViewSearch(_calibrationTree);
 
             _calibrationWorkspace.DataEditorChanged += new EventHandler(CalWorkspace_DataEditorChanged);
-            _calibrationWorkspace.SendAutoSyncRequest += new FENNORIO.Designer.CalibrationWorkspace.LinkEventHandler(CalWorkspace_SendAutoSyncRequest);
-            _calibrationWorkspace.SelectTreeNode += new FENNORIO.Designer.CalibrationWorkspace.LinkEventHandler(CalWorkspace_SelectTreeNode);
+            _calibrationWorkspace.SendAutoSyncRequest += new FENNORIO.Calibration.LinkEventHandler(CalWorkspace_SendAutoSyncRequest);
+            _calibrationWorkspace.SelectTreeNode += new FENNORIO.Calibration.LinkEventHandler(CalWorkspace_SelectTreeNode);
             _calibrationWorkspace.UndoQueueChanged += new EventHandler(CalWorkspace_UndoQueueChanged);
             _calibrationTree.AfterSelect += new TreeViewEventHandler(CalibrationTree_AfterSelect);
             _slewToolWindow.RequestSendMessage += new PassMessageEventHandler(slewToolWindow_RequestSendMessage);
-            _slewToolWindow.SendAutoSyncRequest += new FENNORIO.Designer.SlewWorkspace.LinkEventHandler(SlewToolWindow_SendAutoSyncRequest);
+            _slewToolWindow.SendAutoSyncRequest += new FENNORIO.Calibration.LinkEventHandler(SlewToolWindow_SendAutoSyncRequest);
             
             calibrationTreeDockingTabPage.Resize += new EventHandler(CalibrationTreeDockingTabPageResize);
             _calibrationSearch.Resize += new EventHandler(CalibrationTreeDockingTabPageResize);
@@ -484,12 +484,12 @@ namespace FENNORIO.Main {
         private bool OpenCalibration() {
             bool success = false;
 
-            openCalibrationDialog.InitialDirectory = RegistryAccess.GetDefaultPath(FileLocations.Calibrations);
+            openCalibrationDialog.InitialDirectory = RegistryAccess.GetDefaultPath(FileLocations.Calibration);
             if (openCalibrationDialog.ShowDialog() == DialogResult.OK) {
                 string fileName = openCalibrationDialog.FileName;
                 success = OpenCalibration(fileName);
                 // The folder is remembered even when the file then fails to open.
-                RegistryAccess.SetDefaultPath(FileLocations.Calibrations, Path.GetDirectoryName(fileName));
+                RegistryAccess.SetDefaultPath(FileLocations.Calibration, Path.GetDirectoryName(fileName));
             }
 
             return success;

@@ -444,7 +444,7 @@ namespace FENNORIO.Main
         /// </summary>
         void UpdateCalibrationRibbonControls()
         {
-            bool showFeature = ((Config.Instance.EnabledFeatures & Features.Calibration) != 0);
+            bool showFeature = ((Config.Instance.EnabledFeatures & ApplicationFeatures.Calibration) != 0);
             bool isCalTab = IsOnTab(ApplicationTabs.Calibration);
 
             if (ActiveStrategySecurityKeyIsValid())
@@ -508,14 +508,14 @@ namespace FENNORIO.Main
 
         void CalWorkspace_DataEditorChanged(Object sender, EventArgs e)
         {
-            bool showFeature = ((Config.Instance.EnabledFeatures & Features.Calibration) != 0);
+            bool showFeature = ((Config.Instance.EnabledFeatures & ApplicationFeatures.Calibration) != 0);
             calFormulaComboBox.Enabled = (_calibrationWorkspace.SelectedDataEditor != null && showFeature);
             applyCalFormulaButton.Enabled = (calFormulaComboBox.Enabled);
         }
 
         void CalWorkspace_UndoQueueChanged(Object sender, EventArgs e)
         {
-            bool showFeature = ((Config.Instance.EnabledFeatures & Features.Calibration) != 0);
+            bool showFeature = ((Config.Instance.EnabledFeatures & ApplicationFeatures.Calibration) != 0);
             undoCalButton.Enabled = (!_calibrationWorkspace.IsUndoQueueEmpty && showFeature);
         }
 
@@ -585,12 +585,12 @@ namespace FENNORIO.Main
 		
 		void pageDownloadButton_Click(object sender, EventArgs e)
 		{
-			SendCalibration(CalTransferMode.Paged);
+			SendCalibration(CalTransferMode.Page);
 		}
 		
 		void cellsDownloadButton_Click(object sender, EventArgs e)
 		{
-			SendCalibration(CalTransferMode.Individual);
+			SendCalibration(CalTransferMode.Modifications);
 		}
 		
 		void bulkUploadButton_Click(object sender, EventArgs e)
@@ -600,7 +600,7 @@ namespace FENNORIO.Main
 		
 		void pageUploadButton_Click(object sender, EventArgs e)
 		{
-			ReceiveCalibration(CalTransferMode.Paged);
+			ReceiveCalibration(CalTransferMode.Page);
 		}
 		
 		void compareToCalToggleButton_Click(object sender, EventArgs e)

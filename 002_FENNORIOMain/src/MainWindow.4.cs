@@ -40,9 +40,6 @@ namespace FENNORIO.Main
         // File name for Workspaces
         private String _configFileName = string.Empty;
 
-        // Designer mode Graphical or Numerical Data Display
-        private Common.ApplicationModes _designerMode = Common.ApplicationModes.NumericDataDisplay;
-
         // Create the Logger for Logging as a member of the class.
         private Logger _logger = new Logger();
 
@@ -526,7 +523,7 @@ namespace FENNORIO.Main
                     return;
                 }
 
-                ApplicationMode = Common.ApplicationModes.NumericDataDisplay;
+                ApplicationMode = Common.ApplicationModes.Normal;
 
                 // Config is loaded before the other parts. The throttle uses the invariant culture
                 // so its text does not depend on regional settings.
@@ -590,10 +587,10 @@ namespace FENNORIO.Main
         /// <param name="tab">Tab that has become active</param>
         private void ActiveTabChanged(ApplicationTabs tab) {
             // Fall back to the dashboard when the feature behind the tab is not enabled
-            if (((tab == ApplicationTabs.Calibration) && ((Config.Instance.EnabledFeatures & Features.Calibration) == 0)) ||
-                (((tab == ApplicationTabs.Logging) || (tab == ApplicationTabs.Charting)) && ((Config.Instance.EnabledFeatures & Features.DataAcquisition) == 0))) {
-                // Calibration needs Features.Calibration, and Logging and Charting need
-                // Features.DataAcquisition. On fallback SetMainWindowControlState is not called.
+            if (((tab == ApplicationTabs.Calibration) && ((Config.Instance.EnabledFeatures & ApplicationFeatures.Calibration) == 0)) ||
+                (((tab == ApplicationTabs.Logging) || (tab == ApplicationTabs.Charting)) && ((Config.Instance.EnabledFeatures & ApplicationFeatures.ChartingLogging) == 0))) {
+                // Calibration needs ApplicationFeatures.Calibration, and Logging and Charting need
+                // ApplicationFeatures.ChartingLogging. On fallback SetMainWindowControlState is not called.
                 _mainViewSettings.ActiveTab = ApplicationTabs.Dashboard;
                 return;
             }
@@ -691,7 +688,7 @@ namespace FENNORIO.Main
         }
 
         private void chartingViewOverplotToggleButton_Click(object sender, EventArgs e) {
-            _chartingWorkspace.ActiveChartMode = ChartMode.Overlay;
+            _chartingWorkspace.ActiveChartMode = ChartMode.Overplot;
             _chartingWorkspace.setYMaxMin((double)ribbonNumericBoxMax.Value, (double)ribbonNumericBoxMin.Value, (double)ribbonNumericBoxY2Max.Value, (double)ribbonNumericBoxY2Min.Value);
         }
 

@@ -19,7 +19,6 @@ using FENNORIO.Parameters;
 using FENNORIO.Security;
 using FENNORIO.StripChart;
 using FENNORIO.TestConfigurator;
-using FENNORIO.StripChart.Views;
 
 namespace FENNORIO.Main
 {
@@ -57,7 +56,7 @@ namespace FENNORIO.Main
                     // ECM types from MO6E through MO10 match neither this test nor the next, so
                     // for them the display mode, the group caption and the button labels keep
                     // whatever values they had before.
-                    if (Config.Instance.ECMHWType < ECMTypes.MO6E)
+                    if (Config.Instance.ECMHWType < ECMHWType.MO6E)
                     {
                         _faultCodesWorkspace.DisplayMode = FaultCodeManager.FCDisplayMode.Active;
                         faultCodeActionsGroup.Text = "Active DTC";
@@ -67,7 +66,7 @@ namespace FENNORIO.Main
                     }
                     // Newer ECM types use the Failing display mode and show the second historical
                     // button, which older types hide.
-                    if (Config.Instance.ECMHWType > ECMTypes.MO10)
+                    if (Config.Instance.ECMHWType > ECMHWType.MO10)
                     {
                         _faultCodesWorkspace.DisplayMode = FaultCodeManager.FCDisplayMode.Failing;
                         faultCodeActionsGroup.Text = "All DTC";
@@ -79,7 +78,7 @@ namespace FENNORIO.Main
                 case ApplicationTabs.Settings:
                     ribbon.SelectedTab = settingsTab;
                     break;
-                case ApplicationTabs.Striping:
+                case ApplicationTabs.StripChart:
                     ribbon.SelectedTab = stripChartTab;               
                     break;
             }
@@ -121,7 +120,7 @@ namespace FENNORIO.Main
             switch (_mainViewSettings.ActiveTab)
             {
                 case ApplicationTabs.Dashboard:
-                    title.Append(ApplicationMode == ApplicationModes.Designer ? "Designer" : "Dashboard");
+                    title.Append(ApplicationMode == ApplicationModes.Design ? "Designer" : "Dashboard");
                     title.AppendFormat(" - [{0}]", FormattedConfigFileName);
                     break;
                 case ApplicationTabs.Calibration:
@@ -154,7 +153,7 @@ namespace FENNORIO.Main
                     }
                     title.AppendFormat("Settings - [{0}]", axmFile);
                     break;
-                case ApplicationTabs.Striping:
+                case ApplicationTabs.StripChart:
                     title.AppendFormat("Strip Chart - [{0}]", FormattedConfigFileName);
                     break;
                 case ApplicationTabs.Testing:
@@ -179,7 +178,7 @@ namespace FENNORIO.Main
             ribbonApplicationMenu.RightPaneItems.Add(new C1.Win.C1Ribbon.RibbonListItem(new C1.Win.C1Ribbon.RibbonSeparator()));
             // Recent entries follow the label and the separator, so the first file is at index 2
             // of RightPaneItems.
-            List<string> recentFiles = RegistryAccess.GetRecentFiles(FileLocations.Workspaces);
+            List<string> recentFiles = RegistryAccess.GetRecentFiles(FileLocations.Workspace);
 
             foreach (string file in recentFiles)
             {
@@ -260,14 +259,14 @@ namespace FENNORIO.Main
         private void UpdateEnabledFeatures()
         {
             // Each feature is on when its bit is set in EnabledFeatures. Charting and logging both
-            // follow the Logging bit.
-            SetCalibrationFeatures(!((((int)Config.Instance.EnabledFeatures & (int)EnabledFeatures.Calibration) == 0)));
-            SetSlewFeatures(!((((int)Config.Instance.EnabledFeatures & (int)EnabledFeatures.Slew) == 0)));
+            // follow the ChartingLogging bit.
+            SetCalibrationFeatures(!((((int)Config.Instance.EnabledFeatures & (int)ApplicationFeatures.Calibration) == 0)));
+            SetSlewFeatures(!((((int)Config.Instance.EnabledFeatures & (int)ApplicationFeatures.Slew) == 0)));
 
-            SetChartingFeatures(!((((int)Config.Instance.EnabledFeatures & (int)EnabledFeatures.Logging) == 0)));
-            SetLoggingFeatures(!((((int)Config.Instance.EnabledFeatures & (int)EnabledFeatures.Logging) == 0)));
-            SetDesignerFeatures(!((((int)Config.Instance.EnabledFeatures & (int)EnabledFeatures.Designer) == 0)));
-            SetExpressDownloadFeatures(!((((int)Config.Instance.EnabledFeatures & (int)EnabledFeatures.ExpressDownload) == 0)));
+            SetChartingFeatures(!((((int)Config.Instance.EnabledFeatures & (int)ApplicationFeatures.ChartingLogging) == 0)));
+            SetLoggingFeatures(!((((int)Config.Instance.EnabledFeatures & (int)ApplicationFeatures.ChartingLogging) == 0)));
+            SetDesignerFeatures(!((((int)Config.Instance.EnabledFeatures & (int)ApplicationFeatures.Designer) == 0)));
+            SetExpressDownloadFeatures(!((((int)Config.Instance.EnabledFeatures & (int)ApplicationFeatures.ExpressDownload) == 0)));
             // Panic features are tied to whether a comparison file is loaded, not to a feature
             // bit.
             SetPanicFeatures(!string.IsNullOrEmpty(CompareFileName));
@@ -327,11 +326,11 @@ namespace FENNORIO.Main
             _mainViewSettings.ActiveTabChanging += new ViewSettings.ApplicationTabEventHandler(ActiveTabChanging);
             _mainViewSettings.ActiveTabChanged += new ViewSettings.ApplicationTabEventHandler(ActiveTabChanged);
 
-            ApplicationMode = ApplicationModes.Run;
+            ApplicationMode = ApplicationModes.Normal;
 
             UpdateRecentWorkspaceList();
 
-            List<string> recentFiles = RegistryAccess.GetRecentFiles(FileLocations.Workspaces);
+            List<string> recentFiles = RegistryAccess.GetRecentFiles(FileLocations.Workspace);
             // A startup workspace takes precedence. If one was given but the file is missing,
             // nothing is opened and the recent list is not used as a fallback.
             if (!string.IsNullOrEmpty(_startupWorkspace))
@@ -406,7 +405,7 @@ namespace FENNORIO.Main
                 }
                 else if (ribbon.SelectedTab == stripChartTab)
                 {
-                    _mainViewSettings.ActiveTab = ApplicationTabs.Striping;
+                    _mainViewSettings.ActiveTab = ApplicationTabs.StripChart;
                     stripChartTab.Image = BLKstripChartToggleButton.SmallImage;
                 }
             }
@@ -731,7 +730,7 @@ namespace FENNORIO.Main
 
         #region Dashboard Stuff
 
-        private ApplicationModes _designerMode = ApplicationModes.Run;
+        private ApplicationModes _designerMode = ApplicationModes.Normal;
         /// <summary>
         /// Requests for Designer mode become Run mode when the Designer feature bit is not set in
         /// EnabledFeatures.
@@ -751,9 +750,9 @@ namespace FENNORIO.Main
                     Cursor.Current = Cursors.WaitCursor;
                     _isDesignerModeChanging = true;
                     ApplicationModes mode = value;
-                    if ((((int)Config.Instance.EnabledFeatures & (int)EnabledFeatures.Designer) == 0))
+                    if ((((int)Config.Instance.EnabledFeatures & (int)ApplicationFeatures.Designer) == 0))
                     {
-                        mode = ApplicationModes.Run;
+                        mode = ApplicationModes.Normal;
                     }
 
                     _designerMode = mode;
@@ -761,7 +760,7 @@ namespace FENNORIO.Main
                     // mode so they never disagree.
                     _dashboardWorkspace.ApplicationMode = mode;
                     _miniDashToolWindow.ApplicationMode = mode;
-                    bool designModeOn = mode == ApplicationModes.Designer;
+                    bool designModeOn = mode == ApplicationModes.Design;
                     designModeToggleButton.Pressed = designModeOn;
                     designModeStatusBarToggleButton.Pressed = designModeOn;
                     string designModeOnOrOff = designModeOn ? "Design Mode On" : "Design Mode Off";
@@ -787,9 +786,9 @@ namespace FENNORIO.Main
         {
             // Both designers start in Run mode. The main dashboard stays hidden until its tab is
             // shown.
-            _dashboardWorkspace = new Designer(ApplicationModes.Run, DesignerTypes.Dashboard);
+            _dashboardWorkspace = new FENNORIO.Designer.Designer(ApplicationModes.Normal, DesignerTypes.Dashboard);
             _dashboardWorkspace.tabSwitched += new TabSwitchedHandler(Workspace_tabSwitched);
-            _miniDashToolWindow = new Designer(ApplicationModes.Run, DesignerTypes.MiniDashboard);
+            _miniDashToolWindow = new FENNORIO.Designer.Designer(ApplicationModes.Normal, DesignerTypes.MiniDashboard);
             _miniDashToolWindow.tabSwitched += new TabSwitchedHandler(Workspace_tabSwitched);
             _parametersTable = new ParametersTable();
             _guageList = new GuageList();
@@ -845,7 +844,7 @@ namespace FENNORIO.Main
             // Removing the designer feature also forces any open design session back to Run mode.
             if (!enabled)
             {
-                ApplicationMode = ApplicationModes.Run;
+                ApplicationMode = ApplicationModes.Normal;
             }
         }
 

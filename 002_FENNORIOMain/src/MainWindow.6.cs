@@ -129,9 +129,9 @@ namespace FENNORIO.Main
                 switch (ApplicationMode)
                 {
                     case ApplicationModes.Design:
-                        ApplicationMode = ApplicationModes.Runtime;
+                        ApplicationMode = ApplicationModes.Normal;
                         break;
-                    case ApplicationModes.Runtime:
+                    case ApplicationModes.Normal:
                         ApplicationMode = ApplicationModes.Design;
                         break;
                     // Any other mode is left unchanged, but the title is still refreshed below.
@@ -175,7 +175,7 @@ namespace FENNORIO.Main
         {
             // The button's pressed state decides the mode directly, so the mode follows the button
             // instead of being toggled.
-            ApplicationMode = designModeToggleButton.Pressed ? ApplicationModes.Design : ApplicationModes.Runtime;
+            ApplicationMode = designModeToggleButton.Pressed ? ApplicationModes.Design : ApplicationModes.Normal;
             UpdateApplicationTitle();
         }
 
@@ -186,7 +186,7 @@ namespace FENNORIO.Main
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
         private void designModeStatusBarToggleButton_Click(object sender, EventArgs e)
         {
-            ApplicationMode = designModeStatusBarToggleButton.Pressed ? ApplicationModes.Design : ApplicationModes.Runtime;
+            ApplicationMode = designModeStatusBarToggleButton.Pressed ? ApplicationModes.Design : ApplicationModes.Normal;
         }
 
         /// <summary>

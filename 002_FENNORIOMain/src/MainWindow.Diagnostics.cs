@@ -771,7 +771,7 @@ namespace FENNORIO.Main
 
         private void UpdateSettingsRibbonControls()
         {
-            if (Config.Instance.OnSlewConnect == SlewConnectionBehavior.DownloadECMToConfigurator)
+            if (Config.Instance.OnSlewConnect == SlewConnectionBehavior.AutoDownload)
             {
                 slewConnectionAutoDownloadToggleButton.Pressed = true;
             }
@@ -781,8 +781,8 @@ namespace FENNORIO.Main
             }
 
 
-            // The slew group is enabled only when the SupportSlew flag bit is set.
-            settingsSlewGroup.Enabled = !((Config.Instance.EnabledFeatures & EnabledFeatures.SupportSlew) == 0);
+            // The slew group is enabled only when the Slew flag bit is set.
+            settingsSlewGroup.Enabled = !((Config.Instance.EnabledFeatures & ApplicationFeatures.Slew) == 0);
 
             byte[] userSlewKey = Config.Instance.CalibrationKeyByUser;
 
@@ -811,7 +811,7 @@ namespace FENNORIO.Main
                                             !string.IsNullOrEmpty(userCalKeyEditBox3.Text) ||
                                             !string.IsNullOrEmpty(userCalKeyEditBox4.Text);
 
-            expressDownloadCalibrationButton.Enabled = OnlineStatus && ((Config.Instance.EnabledFeatures & EnabledFeatures.SupportExpressDownload) != 0);
+            expressDownloadCalibrationButton.Enabled = OnlineStatus && ((Config.Instance.EnabledFeatures & ApplicationFeatures.ExpressDownload) != 0);
 
             // Flashing needs a connection and firmware support in the config.
             flashFirmwareButton.Enabled = this.OnlineStatus && Config.Instance.CanFlashFirmware;

@@ -221,7 +221,7 @@ namespace FENNORIO.Main
                 switch (message.Usage)
                 {
                     // Calibration related messages
-                    case MessageUsage.CalibrationRead:
+                    case MessageUsage.ReadCalibration:
                         // Send the read calibration again
                         var readMessage = new ReadCalibrationMessage();
                         // Rebuilds the interrupted message with the same parameters, so the same
@@ -230,7 +230,7 @@ namespace FENNORIO.Main
                         ShowProgressAndSend(readMessage, "Read Calibration Progress");
                         break;
 
-                    case MessageUsage.CalibrationWrite:
+                    case MessageUsage.WriteCalibration:
                         var writeMessage = new WriteCalibrationMessage();
                         writeMessage.AddRange(message.GetParameters());
                         ShowProgressAndSend(writeMessage, "Flash Calibration Progress");
@@ -396,7 +396,7 @@ namespace FENNORIO.Main
         /// </summary>
         private void OpenECMSettings()
         {
-            openECMFileDialog.InitialDirectory = RegistryAccess.GetDefaultPath(FileLocations.ECM);
+            openECMFileDialog.InitialDirectory = RegistryAccess.GetDefaultPath(FileLocations.ECMSettings);
             if (openECMFileDialog.ShowDialog() == DialogResult.OK)
             {
                 OpenECMSettings(openECMFileDialog.FileName);
@@ -425,8 +425,8 @@ namespace FENNORIO.Main
                 {
                     Config.Instance.ParseA2L(xDocument);
                     Config.Instance.AXMFileName = Path.GetFileName(path);
-                    RegistryAccess.SetDefaultPath(FileLocations.ECM, Path.GetDirectoryName(path));
-                    RegistryAccess.SetRecentFile(FileLocations.ECM, path);
+                    RegistryAccess.SetDefaultPath(FileLocations.ECMSettings, Path.GetDirectoryName(path));
+                    RegistryAccess.SetRecentFile(FileLocations.ECMSettings, path);
                 }
                 else
                 {
@@ -591,7 +591,7 @@ namespace FENNORIO.Main
             // The list is rebuilt on every drop-down so it reflects the current recent-file list.
             // The label comes first as a heading.
             activeECMComboBox.Items.Add(new RibbonLabel("Recent ECM setting files"));
-            foreach (var recentFile in RegistryAccess.GetRecentFiles(FileLocations.ECM))
+            foreach (var recentFile in RegistryAccess.GetRecentFiles(FileLocations.ECMSettings))
             {
                 activeECMComboBox.Items.Add(new RibbonButton(recentFile));
             }
@@ -611,12 +611,12 @@ namespace FENNORIO.Main
         #region Settings ToolStrip methods
         private void slewConnectionAutoUploadToggleButton_Click(object sender, EventArgs e)
         {
-            Config.Instance.OnSlewConnect = SlewConnectionBehavior.AutomaticUpload;
+            Config.Instance.OnSlewConnect = SlewConnectionBehavior.AutoUpload;
         }
 
         private void slewConnectionAutoDownloadToggleButton_Click(object sender, EventArgs e)
         {
-            Config.Instance.OnSlewConnect = SlewConnectionBehavior.AutomaticDownload;
+            Config.Instance.OnSlewConnect = SlewConnectionBehavior.AutoDownload;
         }
 
         private void userCalKeyEditBox_ChangeCommitted(object sender, EventArgs e)
@@ -676,7 +676,7 @@ namespace FENNORIO.Main
                         CalibrationDescription, "Confirm Express Flash", MessageBoxButtons.YesNo,
                         MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                 {
-                    SendCalibration(CalTransferMode.TransferOnly);
+                    SendCalibration(CalTransferMode.Bulk);
                 }
             }
         }

@@ -55,11 +55,11 @@ namespace FENNORIO.Calibration
 
 			switch (param.DisplayType)
 			{
-				case Common.A2LParameterType.CURVE:
-				case Common.A2LParameterType.VAL_BLK:
+				case Common.A2LParameterType.Chart2D:
+				case Common.A2LParameterType.Array:
 					Build2DChart();
 					break;
-				case Common.A2LParameterType.MAP:
+				case Common.A2LParameterType.Chart3D:
 					Build3DChart();
 					break;
 			}
@@ -402,11 +402,11 @@ namespace FENNORIO.Calibration
     {
       switch (this._ECMParam.DisplayType)
       {
-        case Common.A2LParameterType.CURVE:
-        case Common.A2LParameterType.VAL_BLK:
+        case Common.A2LParameterType.Chart2D:
+        case Common.A2LParameterType.Array:
           Add2DData();
           break;
-        case Common.A2LParameterType.MAP:
+        case Common.A2LParameterType.Chart3D:
           Add3DData();
           break;
       }
@@ -416,11 +416,11 @@ namespace FENNORIO.Calibration
     {
       switch (this._ECMParam.DisplayType)
       {
-        case Common.A2LParameterType.CURVE:
-        case Common.A2LParameterType.VAL_BLK:
+        case Common.A2LParameterType.Chart2D:
+        case Common.A2LParameterType.Array:
           Add2DAxisLabels();
           break;
-        case Common.A2LParameterType.MAP:
+        case Common.A2LParameterType.Chart3D:
           Add3DAxisLabels();
           break;
       }

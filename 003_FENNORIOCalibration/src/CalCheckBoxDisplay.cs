@@ -26,7 +26,7 @@ namespace FENNORIO.Calibration
 			this.InitializeComponent();
 			// Only boolean parameters are wired up; others get placeholder text, no event handlers
 			// and no tooltip.
-			if(param.DisplayType == A2LParameterType.BOOLEAN)
+			if(param.DisplayType == A2LParameterType.Flag)
 			{
 				// Loading suppresses the undo and sync path in chkValue_CheckedChanged while the
 				// initial value is applied.
@@ -146,15 +146,15 @@ namespace FENNORIO.Calibration
 				this.ECMParam.Value = Convert.ToDecimal(((CheckBox)sender).Checked);
 				switch(this.ControlType)
 				{
-					case CalControlType.Edit:
-						// Edit controls sync only when auto-sync is on; ValueOnly always requests
+					case CalControlType.Calibration:
+						// Calibration controls sync only when auto-sync is on; Slew always requests
 						// a sync.
 						if(Config.Instance.AutoSync)
 						{
 							this.OnSendAutoSyncRequest(args);
 						}
 						break;
-					case CalControlType.ValueOnly:
+					case CalControlType.Slew:
 						this.OnSendAutoSyncRequest(args);
 						break;
 				}
@@ -221,16 +221,14 @@ namespace FENNORIO.Calibration
 				string t = "";
 				switch(this.ECMParam.CompareStatus)
 				{
-					case CalCompareStatus.NoCal:
+					case CalCompareStatus.NotSpecified:
 						t = "Compare CAL not specified.";
 						break;
-					case CalCompareStatus.TestPassed:
-						// TestPassed shows the missing-parameter message rather than a compared
-						// value.
+					case CalCompareStatus.Missing:
 						t = "Parameter is missing.";
 						break;
-					case CalCompareStatus.ValueDifferent:
-					case CalCompareStatus.TestFailed:
+					case CalCompareStatus.Different:
+					case CalCompareStatus.Same:
 						// Any non-zero compared value shows as True.
 						if(Convert.ToBoolean(this.ECMParam.ComparedValue))
 						{

@@ -62,7 +62,7 @@ namespace FENNORIO.Calibration
 		}
 
 		/// <summary>
-		/// A value/mode pair is always treated as ValueOnly, which in the checkbox control requests
+		/// A value/mode pair is always treated as Slew, which in the checkbox control requests
 		/// a sync on every edit.
 		/// </summary>
 		public CalControlBase(ECMParameter ECMParamValue, ECMParameter ECMParamMode)
@@ -70,7 +70,7 @@ namespace FENNORIO.Calibration
 			this.InitializeComponent();
 			_ECMParam = ECMParamValue;
 			_ECMParamMode = ECMParamMode;
-			_ControlType = CalControlType.ValueOnly;
+			_ControlType = CalControlType.Slew;
 		}
 
 		protected bool Loading
@@ -132,9 +132,9 @@ namespace FENNORIO.Calibration
 		{
 			switch(status)
 			{
-				case CalCompareStatus.TestFailed:
+				case CalCompareStatus.Different:
 					return Color.Red;
-				case CalCompareStatus.TestPassed:
+				case CalCompareStatus.Same:
 					return Color.Green;
 				default:
 					return Color.Black;
@@ -149,9 +149,9 @@ namespace FENNORIO.Calibration
 		{
 			switch(status)
 			{
-				case CalCompareStatus.TestFailed:
+				case CalCompareStatus.Different:
 					return Color.Red;
-				case CalCompareStatus.TestPassed:
+				case CalCompareStatus.Same:
 					return Color.Green;
 				default:
 					// Unlike GetStatusColor, the fallback here is white, so the two are not

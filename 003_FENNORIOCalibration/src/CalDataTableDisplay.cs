@@ -168,7 +168,7 @@ namespace FENNORIO.Calibration
                     case VisualStyles.Blue:
                         DataEditor.VisualStyle = C1.Win.C1FlexGrid.VisualStyle.Office2010Black;
                         break;
-                    case VisualStyles.Metallic:
+                    case VisualStyles.Silver:
                         DataEditor.VisualStyle = C1.Win.C1FlexGrid.VisualStyle.Office2010Silver;
                         break;
                     default:
@@ -739,14 +739,14 @@ namespace FENNORIO.Calibration
                     string valueText = "";
                     switch (ECMParam.CompareStatus)
                     {
-                        case CalCompareStatus.CompareCalNotSpecified:
+                        case CalCompareStatus.NotSpecified:
                             valueText = "Compare CAL not specified.";
                             break;
-                        case CalCompareStatus.ParameterMissing:
+                        case CalCompareStatus.Missing:
                             valueText = "Parameter is missing.";
                             break;
-                        case CalCompareStatus.ValueRejected:                            
-                        case CalCompareStatus.ValueAccepted:
+                        case CalCompareStatus.Different:                            
+                        case CalCompareStatus.Same:
                             valueText = ECMParam.ArrayDifferenceCount + " Different Values";
                             break;
                     }
@@ -800,7 +800,7 @@ namespace FENNORIO.Calibration
             {                
                 CalCompareStatus status = GetCellCompareStatus(row, column);
 
-                if (status != CalCompareStatus.CompareCalNotSpecified)
+                if (status != CalCompareStatus.NotSpecified)
                 {
                     cr.StyleNew.ForeColor = GetStatusColor(status);
                 }
@@ -824,14 +824,14 @@ namespace FENNORIO.Calibration
 
                 switch (cellStatus)
                 {
-                    case CalCompareStatus.ParameterMissing:
+                    case CalCompareStatus.Missing:
                         valueText = "Parameter is missing.";
                         break;
-                    case CalCompareStatus.CompareCalNotSpecified:
+                    case CalCompareStatus.NotSpecified:
                         valueText = "Compare CAL not specified.";
                         break;
-                    case CalCompareStatus.ValueRejected:
-                    case CalCompareStatus.ValueAccepted:
+                    case CalCompareStatus.Different:
+                    case CalCompareStatus.Same:
                         valueText = Math.Round(compareCellValue,DataEditor.Precision).ToString();
                         break;
                 }
@@ -844,11 +844,11 @@ namespace FENNORIO.Calibration
         /// <summary>
         /// Fixed cells map to axis parameters. Row Fixed - 1 is the X heading, compared as item (0,
         /// column - fixed columns). Column 0 is the Y heading, compared as item (0, row - fixed
-        /// rows). Any other fixed cell reports CompareCalNotSpecified.
+        /// rows). Any other fixed cell reports NotSpecified.
         /// </summary>
         private CalCompareStatus GetCellCompareStatus(int row, int column)
         {
-            CalCompareStatus status = CalCompareStatus.CompareCalNotSpecified;
+            CalCompareStatus status = CalCompareStatus.NotSpecified;
 
             int fixedRows = DataEditor.Rows.Fixed;
             int fixedColumns = DataEditor.Cols.Fixed;
@@ -926,7 +926,7 @@ namespace FENNORIO.Calibration
                 int rCell = 0;
                 if (xParam != null)
                 {
-                    currValue = xParam.Value;
+                    currValue = (double)xParam.Value;
                     // Picks the last column whose heading is at or below the live value. Headings
                     // are assumed to ascend, and headings that cannot be parsed are skipped. If
                     // the value is below every heading, cCell stays 0.
@@ -964,7 +964,7 @@ namespace FENNORIO.Calibration
                 if (yParam != null)
                 {
 
-                    currValue = yParam.Value;
+                    currValue = (double)yParam.Value;
                     // Row headings are read from column 0 starting at grid row 2, the first data
                     // row. The live value is snapped to a row the same way it is snapped to a
                     // column.

@@ -77,7 +77,7 @@ namespace FENNORIO.Calibration {
                         | System.Windows.Forms.AnchorStyles.Right)));
             this.calDataTableDisplay.AutoSize = true;
             this.calDataTableDisplay.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-            this.calDataTableDisplay.ControlType = FENNORIO.Common.CalControlType.Edit;
+            this.calDataTableDisplay.ControlType = FENNORIO.Common.CalControlType.Calibration;
             this.calDataTableDisplay.ECMParam = null;
             this.calDataTableDisplay.FireOnUndoQueueChangedEvent = true;
             this.calDataTableDisplay.Location = new System.Drawing.Point(3, 3);

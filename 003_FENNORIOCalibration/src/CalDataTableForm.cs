@@ -22,9 +22,8 @@ namespace FENNORIO.Calibration
         public CalDataTableForm(ECMParameter param, string title) : this()
         {
             this.Text = title;
-            // Display replaces the Edit control type set in the designer, so the table is shown
-            // rather than edited.
-            calDataTableDisplay.InitializeControl(param, CalControlType.Display);
+            // The axis table is edited as a calibration control, as set in the designer.
+            calDataTableDisplay.InitializeControl(param, CalControlType.Calibration);
         }
 
         /// <summary>

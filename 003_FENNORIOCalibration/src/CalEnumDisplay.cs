@@ -94,17 +94,16 @@ namespace FENNORIO.Calibration
 				LinkEventArgs link = new LinkEventArgs(this.ECMParam);
 				this.ECMParam.Value = (decimal) ((ECMEnumeration) cboEnumerations.SelectedItem).Value;
 				
-				// Map controls send only when AutoSync is on; Single controls always send; any
-				// other control type only updates the parameter.
+				// Calibration controls send only when AutoSync is on; Slew controls always send.
 				switch(this.ControlType)
 				{
-					case CalControlType.Map:
+					case CalControlType.Calibration:
 						if (Config.Instance.AutoSync)
 						{
                             OnSendAutoSyncRequest(link);
 						}
 						break;
-					case CalControlType.Single:
+					case CalControlType.Slew:
 						OnSendAutoSyncRequest(link);
 						break;
 				}
@@ -158,14 +157,14 @@ namespace FENNORIO.Calibration
 			
 					switch(this.ECMParam.CompareStatus)
 					{
-						case CalCompareStatus.None:
+						case CalCompareStatus.NotSpecified:
 							toolTip = "Compare CAL not specified.";
 							break;
-						case CalCompareStatus.ParameterMissing:
+						case CalCompareStatus.Missing:
 							toolTip = "Parameter is missing.";
 							break;
-						case CalCompareStatus.Compare:
-						case CalCompareStatus.Diff:
+						case CalCompareStatus.Same:
+						case CalCompareStatus.Different:
 							// The compared value is truncated to an int before lookup; an
 							// unmatched value shows "Unknown Enumeration".
 							ECMEnumeration ecmEnum = this.ECMParam.EnumerationCollection.GetEnumerationByValue(

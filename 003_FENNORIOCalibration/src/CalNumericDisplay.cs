@@ -38,7 +38,7 @@ namespace FENNORIO.Calibration
             // neither records an undo step nor sends a sync request during setup.
             Loading = true;
 
-            if (param.DisplayType == FENNORIO.Common.A2LParameterType.NumericDisplay)
+            if (param.DisplayType == FENNORIO.Common.A2LParameterType.Scalar)
             {
                 ECMParam.ValueChanged += new EventHandler(ECMParam_ValueChanged);
                 ECMParam.ComparedValueChanged += new EventHandler(ECMParam_ComparedValueChanged);
@@ -96,17 +96,17 @@ namespace FENNORIO.Calibration
                 // branch.
                 ECMParam.Value = ((TCNumericUpDown)sender).Value;
 
-                // A primary control syncs only when AutoSync is on; a compare control always sends
+                // A calibration control syncs only when AutoSync is on; a slew control always sends
                 // the request.
                 switch (ControlType)
                 {
-                    case FENNORIO.Common.CalControlType.Primary:
+                    case FENNORIO.Common.CalControlType.Calibration:
                         if (FENNORIO.Configuration.Config.Instance.AutoSync)
                         {
                             OnSendAutoSyncRequest(args);
                         }
                         break;
-                    case FENNORIO.Common.CalControlType.Compare:
+                    case FENNORIO.Common.CalControlType.Slew:
                         OnSendAutoSyncRequest(args);
                         break;
 
@@ -181,8 +181,8 @@ namespace FENNORIO.Calibration
                     case FENNORIO.Common.CalCompareStatus.Missing:
                         s = "Parameter is missing.";
                         break;
-                    case FENNORIO.Common.CalCompareStatus.Mismatched:
-                    case FENNORIO.Common.CalCompareStatus.Matched:
+                    case FENNORIO.Common.CalCompareStatus.Different:
+                    case FENNORIO.Common.CalCompareStatus.Same:
                         decimal comparedValue = 0;
                         // Rounded to the parameter's Scale so it matches the decimals shown, e.g.
                         // 1.23456 with Scale 2 shows 1.23.

@@ -5,7 +5,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using C1.Win.C1Chart;
-using FENNORIO.Logging.LogSettings;
+using static FENNORIO.Logging.LogSettings;
 using FENNORIO.Parameters;
 
 

@@ -188,7 +188,7 @@ namespace FENNORIO.Charting
         {
             if (_logFile != null)
             {
-                this.exportCSVFileDialog.InitialDirectory = RegistryAccess.GetDefaultPath(FileLocations.LogFiles);
+                this.exportCSVFileDialog.InitialDirectory = RegistryAccess.GetDefaultPath(FileLocations.Logging);
                 // The suggested name is the log's name with the dialog's extension, so "run1.log"
                 // becomes "run1.csv".
                 this.exportCSVFileDialog.FileName = Path.GetFileNameWithoutExtension(_logFile.Path) + "." + exportCSVFileDialog.DefaultExt;
@@ -197,7 +197,7 @@ namespace FENNORIO.Charting
                     string path = this.exportCSVFileDialog.FileName;
                     // The folder is remembered before exporting, so it is kept even if the export
                     // fails.
-                    RegistryAccess.SetDefaultPath(FileLocations.LogFiles, Path.GetDirectoryName(path));
+                    RegistryAccess.SetDefaultPath(FileLocations.Logging, Path.GetDirectoryName(path));
                     try
                     {
                         _logFile.ExportToCSV(path);
@@ -353,7 +353,7 @@ namespace FENNORIO.Charting
                     _logFile = new LogFile(path);
                     _chartSettings.LogFilePath = _logFile.Path;
                     // Only a log that opened without error is recorded as a recent file.
-                    RegistryAccess.SetRecentFile(FileLocations.LogFiles, _logFile.Path);
+                    RegistryAccess.SetRecentFile(FileLocations.Logging, _logFile.Path);
                 }
             }
             catch (Exception)

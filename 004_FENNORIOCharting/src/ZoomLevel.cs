@@ -6,6 +6,7 @@ namespace FENNORIO.Charting
     /// </summary>
     public enum ZoomLevel : byte
     {
+        FitAll = 0, // no multiplier: never handed to a chart
         x1 = 1,
         x2 = 2,
         x4 = 4,

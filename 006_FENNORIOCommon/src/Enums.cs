@@ -26,7 +26,14 @@ namespace FENNORIO.Common
         Flag = 4,
 
         // A parameter with only one value.
-        Scalar = 5
+        Scalar = 5,
+
+        // A 3D array of table data, edited as a table only.
+        CUBOID = 6,
+
+        // Flags in a row or in a column, edited as check boxes.
+        CheckDataArray = 7,
+        VerticalCheckDataArray = 8
     };
 
     /// <summary>
@@ -153,6 +160,7 @@ namespace FENNORIO.Common
         CCP  = 0,
         XCP = 1,
         KW = 2,
+        CAN = 3,
     }
 
     public enum CursorLocations
@@ -250,6 +258,12 @@ namespace FENNORIO.Common
         MT88 = 5,
         // Monterrey Motorsports 32K
         MT05 = 6,
+        // Newer types: fault codes in the Failing/Active modes from ECMV3 on; Ducati and later
+        // accept only '0'..'z' in the VIN.
+        MO6E = 7,
+        MO10 = 8,
+        ECMV3 = 9,
+        Ducati = 10,
     }
 
     /// <summary>

@@ -1,7 +1,7 @@
 namespace FENNORIO.Common
 {
     /// <summary>
-    /// Unknown is -1, and the other values run from 0 to 15 with no gaps.
+    /// Unknown is -1, and the other values run from 0 to 17 with no gaps.
     /// </summary>
     public enum MessageUsage
     {
@@ -22,5 +22,7 @@ namespace FENNORIO.Common
         ChangeMemory = 13,
         ChangeGatewayThrottle = 14, 
         PersistentData = 15,
+        PingMessage = 16,
+        BlockDataMessage = 17,
     }
 }

@@ -130,7 +130,7 @@ namespace FENNORIO.Communications
                 n = 0;
                 // Older hardware accepts any byte 1..254; Ducati and later hardware accept only
                 // 48..122, the range from '0' to 'z'.
-                if (Config.Instance.ECMHWType < FENNORIO.Common.ECUHardwareVersion.Ducati)
+                if (Config.Instance.ECMHWType < FENNORIO.Common.ECMHWType.Ducati)
                 {
                   for (cnt = 0; cnt < (int)Config.Instance.ECMVINLength; cnt++)
                   {

@@ -57,7 +57,7 @@ namespace FENNORIO.Communications
 		{
 			if( !_ecmLockManager.Unlocked( lockType ) )
 			{
-				throw new CommunicationException( CommunicationExceptionTypes.NotUnlockedException, "ECM has not been paired or has not been unlocked" );
+				throw new CommunicationException( CommunicationExceptionTypes.ECMLocked, "ECM has not been paired or has not been unlocked" );
 			}
 		}
 
@@ -73,7 +73,7 @@ namespace FENNORIO.Communications
 		public void SendBlockingMessage( BelderiaMessage sendMsg )
 		{
 			if( _blockingMessage != null )
-				throw new CommunicationException( CommunicationExceptionTypes.UnsuccessfulResponse,
+				throw new CommunicationException( CommunicationExceptionTypes.UnexpectedResponseType,
 											  sendMsg.Usage + " message could not be sent." + Environment.NewLine +
 											  _blockingMessage.Usage + " still pending." );
 
@@ -90,7 +90,7 @@ namespace FENNORIO.Communications
 					// worker thread enter and wake this caller.
 					if( !Monitor.Wait( _blockingMessage, MAX_BLOCKING_TIME ) )
 					{
-						throw new CommunicationException( CommunicationExceptionTypes.GatewayUnresponsiveException,
+						throw new CommunicationException( CommunicationExceptionTypes.NoResponse,
 														  _blockingMessage.Usage + " message did not respond from the gateway interface." );
 					}
 
@@ -289,20 +289,20 @@ namespace FENNORIO.Communications
 					case MessageUsage.PingMessage:
 						// no action necessary
 						break;
-					case MessageUsage.ActivateDAQMessage:
+					case MessageUsage.DAQData:
 						UpdateData( msg );
 
 						break;
-					case MessageUsage.ReadCalibrationMessage:
+					case MessageUsage.ReadCalibration:
 						UpdateReadCalibration( msg );
 
 						break;
-					case MessageUsage.WriteCalibrationMessage:
+					case MessageUsage.WriteCalibration:
 						// Update the cache with what was downloaded.
 						UpdateWriteCalibration( msg );
 
 						break;
-					case MessageUsage.DisconnectMessage:
+					case MessageUsage.Disconnect:
 						Dispose();
 
 						break;
@@ -314,10 +314,10 @@ namespace FENNORIO.Communications
 			if( msg.Usage == MessageUsage.PingMessage ) { return; }
 
 			// Check for ECM Comm Error.
-			if( msg.Usage == MessageUsage.WriteCalibrationMessage
-				|| msg.Usage == MessageUsage.ReadCalibrationMessage
-				|| msg.Usage == MessageUsage.SetupDAQMessage
-				|| msg.Usage == MessageUsage.ActivateDAQMessage )
+			if( msg.Usage == MessageUsage.WriteCalibration
+				|| msg.Usage == MessageUsage.ReadCalibration
+				|| msg.Usage == MessageUsage.SetupDAQ
+				|| msg.Usage == MessageUsage.DAQData )
 			{
 				// A timeout on an ECM data or calibration message asks listeners to recover; any
 				// other failure is shown to the user.
@@ -337,7 +337,7 @@ namespace FENNORIO.Communications
 			else
 			{
 				// ALL other responses throw exception.
-				throw new CommunicationException( CommunicationExceptionTypes.UnsuccessfulResponse,
+				throw new CommunicationException( CommunicationExceptionTypes.UnexpectedResponseType,
 												  msg.Response.ErrorMessage );
 			}
 		}

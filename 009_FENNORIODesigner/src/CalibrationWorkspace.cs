@@ -74,22 +74,22 @@ namespace FENNORIO.Designer
                     {
                         switch (param.DisplayType)
                         {
-                            case A2LParameterType.VALUE:
+                            case A2LParameterType.Scalar:
                                 GenerateNumericDisplay(param);
                                 break;
-                            case A2LParameterType.CURVE:
+                            case A2LParameterType.Chart2D:
                                 GenerateDataEditorDisplay(param);
                                 break;
-                            case A2LParameterType.MAP:
+                            case A2LParameterType.Chart3D:
                                 GenerateDataEditorDisplay(param);
                                 break;
                             case A2LParameterType.CUBOID:
                                 GenerateDataEditorDisplay(param);
                                 break;
-                            case A2LParameterType.ASCII:
+                            case A2LParameterType.Enumerated:
                                 GenerateEnumeratedDisplay(param);
                                 break;
-                            case A2LParameterType.BOOLEAN:
+                            case A2LParameterType.Flag:
                                 GenerateCheckBoxDisplay(param);
                                 break;
                         }
@@ -103,7 +103,7 @@ namespace FENNORIO.Designer
         }
         private void GenerateEnumeratedDisplay(ECMParameter param)
         {
-            CalEnumDisplay calEnumDisplay = new CalEnumDisplay(param, CalControlType.MULTIPLE);
+            CalEnumDisplay calEnumDisplay = new CalEnumDisplay(param, CalControlType.Calibration);
             // The 30-pixel margin matches the width rule in OnClientSizeChanged, so editors keep
             // the same width after a resize.
             calEnumDisplay.Width = Width - 30;
@@ -114,7 +114,7 @@ namespace FENNORIO.Designer
         }
         private void GenerateDataEditorDisplay(ECMParameter param)
         {
-            CalDataTableDisplay calDTDisplay = new CalDataTableDisplay(param, CalControlType.MULTIPLE);
+            CalDataTableDisplay calDTDisplay = new CalDataTableDisplay(param, CalControlType.Calibration);
             calDTDisplay.VisualStyle = Config.Instance.VisualStyle;
             calDTDisplay.Width = Width - 30;
             calDTDisplay.Enter += new EventHandler(calDTDisplay_Enter);
@@ -128,7 +128,7 @@ namespace FENNORIO.Designer
         }
         private void GenerateCheckBoxDisplay(ECMParameter param)
         {
-            CalCheckBoxDisplay calCheckBoxDisplay = new CalCheckBoxDisplay(param, CalControlType.MULTIPLE);
+            CalCheckBoxDisplay calCheckBoxDisplay = new CalCheckBoxDisplay(param, CalControlType.Calibration);
             calCheckBoxDisplay.Width = Width - 30;
             calCheckBoxDisplay.Enter += new EventHandler(calCheckBoxDisplay_Enter);
             calCheckBoxDisplay.SendAutoSyncRequest += new FENNORIO.Calibration.LinkEventHandler(HandleAutoSyncRequest);
@@ -137,7 +137,7 @@ namespace FENNORIO.Designer
         }
         private void GenerateNumericDisplay(ECMParameter param)
         {
-            CalNumericDisplay calNumericDisplay = new CalNumericDisplay(param, CalControlType.MULTIPLE);
+            CalNumericDisplay calNumericDisplay = new CalNumericDisplay(param, CalControlType.Calibration);
             calNumericDisplay.Width = Width - 30;
             calNumericDisplay.Enter += new EventHandler(calNumericDisplay_Enter);
             calNumericDisplay.SendAutoSyncRequest += new FENNORIO.Calibration.LinkEventHandler(HandleAutoSyncRequest);
@@ -186,7 +186,7 @@ namespace FENNORIO.Designer
                 // raise one compare-status change per parameter.
                 param.SuppressCompareStatusChangedEvent = true;
 
-                param.SetCompareStatus(CalCompareStatus.NO_COMPARE, false);
+                param.SetCompareStatus(CalCompareStatus.NotSpecified, false);
 
                 param.SuppressCompareStatusChangedEvent = false;
             }
@@ -196,22 +196,22 @@ namespace FENNORIO.Designer
             foreach (XmlNode paramNode in calNode.SelectNodes("Parameter"))
             {
                 // Parameter IDs are parsed as Int64. Nodes whose ID is not calibratable in the
-                // current configuration are skipped and keep the NO_COMPARE status set above.
+                // current configuration are skipped and keep the NotSpecified status set above.
                 if (Config.Instance.CalibratableParamsCollection.TryGetValue(Convert.ToInt64(paramNode.Attributes["ID"].Value), out tmpParam))
                 {
                     switch (tmpParam.DisplayType)
                     {
-                        case A2LParameterType.VALUE:
-                        case A2LParameterType.BOOLEAN:
-                        case A2LParameterType.ASCII:
+                        case A2LParameterType.Scalar:
+                        case A2LParameterType.Flag:
+                        case A2LParameterType.Enumerated:
                             // Scalar, boolean and list parameters all compare as one decimal taken
                             // from the Value attribute. For example, "1" on a boolean becomes 1m.
                             tmpParam.ComparedValue = Convert.ToDecimal(paramNode.Attributes["Value"].Value);
                             break;
-                        case A2LParameterType.CURVE:
+                        case A2LParameterType.Chart2D:
                             tmpParam.SetArrayComparedValue(paramNode);
                             break;
-                        case A2LParameterType.MAP:
+                        case A2LParameterType.Chart3D:
                             tmpParam.SetArrayComparedValue(paramNode);
                             break;
                         case A2LParameterType.CUBOID:
@@ -282,12 +282,12 @@ namespace FENNORIO.Designer
 
                     switch (objUndo.CalControl.ECMParam.DisplayType)
                     {
-                        case A2LParameterType.VALUE:
-                        case A2LParameterType.CURVE:
-                        case A2LParameterType.MAP:
+                        case A2LParameterType.Scalar:
+                        case A2LParameterType.Chart2D:
+                        case A2LParameterType.Chart3D:
                         case A2LParameterType.CUBOID:
-                        case A2LParameterType.ASCII:
-                        case A2LParameterType.BOOLEAN:
+                        case A2LParameterType.Enumerated:
+                        case A2LParameterType.Flag:
                             CalControlBase ctrl = GetUndoControl(objUndo);
                             if (ctrl != null)
                             {
@@ -312,7 +312,6 @@ namespace FENNORIO.Designer
         #endregion
 
         #region Delegates/Events
-        public delegate void LinkEventHandler(LinkEventArgs args);
         [Category("Events")]
         [Description("Occurs when information is sent from the designer to the impromptu module for auto synchronization.")]
         public event LinkEventHandler SendAutoSyncRequest;

@@ -482,7 +482,7 @@ namespace FENNORIO.Designer
                 //Determine that a pop-up menu has been enabled, if so, we know that we can show
                 //various menu items on the pop-up depending on whether we are in design or normal
                 //mode, this avoids having to create two designers just to get the change in behavior.
-                if ((Config.Instance.EnabledFeatures & Features.Popup) == Features.Popup)
+                if ((Config.Instance.EnabledFeatures & ApplicationFeatures.Designer) == ApplicationFeatures.Designer)
                 {
                     //Check if we are in design mode
                     if (this.ApplicationMode == ApplicationModes.Design)
@@ -1267,7 +1267,7 @@ namespace FENNORIO.Designer
                             // Values come from the shared parameter collection, not from the
                             // incoming message; gauges with unknown IDs keep their old value.
                             if (Config.Instance.ECMParamCollection.TryGetValue(gauge.ECMParameterID, out param))
-                                gauge.ECMValue = param.Value;
+                                gauge.ECMValue = (double)param.Value;
                         }
                     }
                     //Update the last update time
@@ -1457,7 +1457,7 @@ namespace FENNORIO.Designer
         /// </summary>		
         private void objLabel_SelectDesignerObject(object sender, MouseEventArgs e)
         {
-            this.HandleSelectedDesignerObject(sender, DesignerObjects.Label, e);
+            this.HandleSelectedDesignerObject(sender, DesignerObjects.DesignerLabel, e);
         }
 
         /// <summary>
@@ -1524,7 +1524,7 @@ namespace FENNORIO.Designer
             //Perform an operation on the object based on what type it is (label or gauge)
             switch (obj)
             {
-                case DesignerObjects.Label :
+                case DesignerObjects.DesignerLabel :
                     // A left click on a selected object toggles it off, while a right click always
                     // leaves it selected.
                     if (((DesignerLabel)sender).IsSelected && e.Button != MouseButtons.Right)

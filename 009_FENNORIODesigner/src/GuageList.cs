@@ -45,16 +45,16 @@ namespace FENNORIO.Designer
         /// </summary>
         public FENNORIO.Common.VisualStyles VisualStyle
         {
-            // Both Office2007Blue and any unlisted value map to Office2010Black. Only
-            // Office2007Silver gives a different style.
+            // Both Blue and any unlisted value map to Office2010Black. Only
+            // Silver gives a different style.
             set
             {
                 switch (value)
                 {
-                    case FENNORIO.Common.VisualStyles.Office2007Blue:
+                    case FENNORIO.Common.VisualStyles.Blue:
                         this.guageListGrid.VisualStyle = C1.Win.C1FlexGrid.VisualStyle.Office2010Black;
                         break;
-                    case FENNORIO.Common.VisualStyles.Office2007Silver:
+                    case FENNORIO.Common.VisualStyles.Silver:
                         this.guageListGrid.VisualStyle = C1.Win.C1FlexGrid.VisualStyle.Office2010Silver;
                         break;
                     default:

@@ -41,10 +41,10 @@ namespace FENNORIO.Designer
             {
                 switch (value)
                 {
-                    case VisualStyles.Office2007:
+                    case VisualStyles.Black:
                         parametersGrid.VisualStyle = C1.Win.C1FlexGrid.VisualStyle.Office2010Black;
                         break;
-                    case VisualStyles.Office2010:
+                    case VisualStyles.Silver:
                         parametersGrid.VisualStyle = C1.Win.C1FlexGrid.VisualStyle.Office2010Silver;
                         break;
                     default: 

@@ -19,7 +19,7 @@ namespace FENNORIO.Firmware
             OpenFileDialog ofd = new OpenFileDialog();
 
             ofd.DefaultExt = "ptp";
-            ofd.InitialDirectory = RegistryAccess.GetDefaultPath(FileLocations.FirmwareDirectory);
+            ofd.InitialDirectory = RegistryAccess.GetDefaultPath(FileLocations.Firmware);
             ofd.Filter = "Firmware Files (*.ptp)|*.ptp|All Files (*.*)|*.*";
             ofd.Title = "Open firmware file";
             
@@ -27,7 +27,7 @@ namespace FENNORIO.Firmware
             {
                 string FileName = ofd.FileName;
                 loadedFile = LoadFirmwareFromFile(FileName);
-                RegistryAccess.SetDefaultPath(FileLocations.FirmwareDirectory, Path.GetDirectoryName(FileName));
+                RegistryAccess.SetDefaultPath(FileLocations.Firmware, Path.GetDirectoryName(FileName));
             }
 
             return loadedFile;
@@ -74,7 +74,7 @@ namespace FENNORIO.Firmware
             {
                 OpenFileDialog ofd = new OpenFileDialog();
                 ofd.DefaultExt = "ptp";
-                ofd.InitialDirectory = RegistryAccess.GetDefaultPath(FileLocations.FirmwareDirectory);
+                ofd.InitialDirectory = RegistryAccess.GetDefaultPath(FileLocations.Firmware);
                 ofd.Filter = "Firmware Files (*.ptp)|*.ptp|All Files (*.*)|*.*";
                 ofd.Title = "Open firmware file";
 

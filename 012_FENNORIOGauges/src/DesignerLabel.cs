@@ -391,7 +391,7 @@ namespace FENNORIO.Gauges
                     this.Cursor = Cursors.NoMove2D;
                 }
             }
-            else if (e.Button == MouseButtons.Right && (config.EnabledFeatures & Features.RightClick) != 0)
+            else if (e.Button == MouseButtons.Right && (config.EnabledFeatures & ApplicationFeatures.Designer) != 0)
             {
                 if (ApplicationMode == ApplicationModes.Design)
                 {
@@ -493,7 +493,7 @@ namespace FENNORIO.Gauges
 			if(Moving)
 				return;
 
-			if(MouseResizeLocation == CursorLocations.Middle)
+			if(MouseResizeLocation == CursorLocations.Inside)
 				this.Cursor = Cursors.Hand;
 			else
 				this.Cursor = Cursors.Default;
@@ -510,40 +510,40 @@ namespace FENNORIO.Gauges
 			//Check bottom right
 			if((e.X >= Width - CornerX && e.Y >= Height - BorderMargin) ||
 				(e.Y >= Height - CornerY && e.X >= Width - BorderMargin))
-				return CursorLocations.BottomRight;
+				return CursorLocations.BottomRightEdge;
 
 			//Check top left
 			if((e.X <= CornerX && e.Y <= BorderMargin) ||
 				(e.Y <= CornerY && e.X <= BorderMargin))
-				return CursorLocations.TopLeft;
+				return CursorLocations.TopLeftEdge;
 
 			//Check top right
 			if((e.X >= Width - CornerX && e.Y <= BorderMargin) ||
 				(e.Y <= CornerY && e.X >= Width - BorderMargin))
-				return CursorLocations.TopRight;
+				return CursorLocations.TopRightEdge;
 
 			//Check bottom left
 			if((e.X <= CornerX && e.Y >= Height - BorderMargin) ||
 				(e.Y >= Height - CornerY && e.X <= BorderMargin))
-				return CursorLocations.BottomLeft;
+				return CursorLocations.BottomLeftEdge;
 
 			//check left
 			if(e.X <= BorderMargin)
-				return CursorLocations.Left;
+				return CursorLocations.LeftEdge;
 
 			//check right
 			if(e.X >= Width - BorderMargin)
-				return CursorLocations.Right;
+				return CursorLocations.RightEdge;
 
 			//check top
 			if(e.Y <= BorderMargin)
-				return CursorLocations.Top;
+				return CursorLocations.TopEdge;
 
 			//check bottom
 			if(e.Y >= Height - BorderMargin)
-				return CursorLocations.Bottom;
+				return CursorLocations.BottomEdge;
 
-			return CursorLocations.Middle;
+			return CursorLocations.Inside;
 		}
 		#endregion Misc. Functions
 		#region Serialization

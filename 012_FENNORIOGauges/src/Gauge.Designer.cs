@@ -108,37 +108,37 @@ namespace FENNORIO.Gauges
         {
             switch (MouseResizeLocation)
             {
-                case CursorLocations.Interior:
+                case CursorLocations.Inside:
                     break;
-                case CursorLocations.BottomRightCorner:
+                case CursorLocations.BottomRightEdge:
                     if (e.Y < 10)
                         this.Height = 10; else this.Height = e.Y;
                     if (e.X < 10)
                         this.Width = 10; else this.Width = e.X;
                     break;
-                case CursorLocations.Left:
+                case CursorLocations.LeftEdge:
                     this.Width -= e.X;
                     if (this.Width < 10)
                         this.Width = 10;
                     else
                         this.Location=new Point(this.Location.X + e.X, this.Location.Y);
                     break;
-                case CursorLocations.Right:
+                case CursorLocations.RightEdge:
                     if (e.X < 10)
                         this.Width = 10; else this.Width = e.X;
                     break;
-                case CursorLocations.Bottom:
+                case CursorLocations.BottomEdge:
                     if (e.Y < 10)
                         this.Height = 10; else this.Height = e.Y;
                     break;
-                case CursorLocations.Top:
+                case CursorLocations.TopEdge:
                     this.Height -= e.Y;
                     if (this.Height < 10)
                         this.Height = 10;
                     else
                         this.Location = new Point(this.Location.X, this.Location.Y + e.Y);
                     break;
-                case CursorLocations.TopRightCorner:
+                case CursorLocations.TopRightEdge:
                     if (e.X < 10)
                         this.Width = 10; else this.Width = e.X;
                     this.Height -= e.Y;
@@ -147,7 +147,7 @@ namespace FENNORIO.Gauges
                     else
                         this.Location = new Point(this.Location.X, this.Location.Y + e.Y);
                     break;
-                case CursorLocations.TopLeftCorner:
+                case CursorLocations.TopLeftEdge:
                     this.Height -= e.Y;
                     if (this.Height < 10)
                         this.Height = 10;
@@ -159,7 +159,7 @@ namespace FENNORIO.Gauges
                     else
                         this.Location = new Point(this.Location.X + e.X, this.Location.Y);
                     break;
-                case CursorLocations.BottomLeftCorner:
+                case CursorLocations.BottomLeftEdge:
                     this.Width -= e.X;
                     if (this.Width < 10)
                         this.Width = 10;
@@ -261,7 +261,7 @@ namespace FENNORIO.Gauges
             }
             else if (e.Button == MouseButtons.Right)
             {
-                if ((Config.Instance.EnabledFeatures & Features.DesignMode) != Features.None)
+                if ((Config.Instance.EnabledFeatures & ApplicationFeatures.Designer) != ApplicationFeatures.None)
                 {
                     if (this.ApplicationMode == ApplicationModes.Design)
                     {

@@ -28,9 +28,9 @@ namespace FENNORIO.Gauges
         private decimal _StartAngle = (decimal) 30M;
         private bool _ShowMajorTicks = true;
         private bool _ShowMinorTicks = true;
-        private Common.MajorTickTypes _MajorTickType = Common.MajorTickTypes.Auto;
+        private Common.MajorTickTypes _MajorTickType = Common.MajorTickTypes.Automatic;
         private int _CustomTickValue;
-        private Common.MajorTickTypes _MinorTickType = Common.MajorTickTypes.Auto;
+        private Common.MajorTickTypes _MinorTickType = Common.MajorTickTypes.Automatic;
         private int _MajorTickLength = 14;
         private int _MajorTickWidth = 6;
         private int _MinorTickInterval;
@@ -257,7 +257,7 @@ namespace FENNORIO.Gauges
             scaleFactorLabel.TextColor = this._ScaleFactorColor;
             switch (this.GaugeType)
             {
-                case Common.GaugeTypes.Needle:
+                case Common.GaugeTypes.Angular270:
                     gauge.BackFrame.FrameShape = BackFrameShape.Circular;
                     gauge.PivotPoint.X = 50f;
                     gauge.PivotPoint.Y = 50f;
@@ -281,7 +281,7 @@ namespace FENNORIO.Gauges
                     base.Labels.Add(scaleFactorLabel);
                     break;
 
-                case Common.GaugeTypes.NeedleBottomLeft:
+                case Common.GaugeTypes.Angular90Left:
                     gauge.BackFrame.FrameShape = BackFrameShape.AutoShape;
                     gauge.PivotPoint.X = 13f;
                     gauge.PivotPoint.Y = 87f;
@@ -303,7 +303,7 @@ namespace FENNORIO.Gauges
                     base.Labels.Add(scaleFactorLabel);
                     break;
 
-                case Common.GaugeTypes.NeedleBottomRight:
+                case Common.GaugeTypes.Angular90Right:
                     gauge.BackFrame.FrameShape = BackFrameShape.AutoShape;
                     gauge.PivotPoint.X = 87f;
                     gauge.PivotPoint.Y = 87f;
@@ -508,7 +508,7 @@ namespace FENNORIO.Gauges
             scaleFactorLabel.TextColor = this._ScaleFactorColor;
             switch (this.GaugeType)
             {
-                case Common.GaugeTypes.VerticalBarPointer:
+                case Common.GaugeTypes.VerticalBar:
                     gauge.Orientation = GaugeOrientation.Vertical;
                     gauge.Size.Height = 25f;
                     gauge.Size.Width = 10f;
@@ -534,7 +534,7 @@ namespace FENNORIO.Gauges
                     base.Labels.Add(scaleFactorLabel);
                     break;
 
-                case Common.GaugeTypes.HorizontalBarPointer:
+                case Common.GaugeTypes.HorizontalBar:
                     gauge.Orientation = GaugeOrientation.Horizontal;
                     gauge.Size.Height = 10f;
                     gauge.Size.Width = 25f;
@@ -560,7 +560,7 @@ namespace FENNORIO.Gauges
                     base.Labels.Add(scaleFactorLabel);
                     break;
 
-                case Common.GaugeTypes.VerticalLedPointer:
+                case Common.GaugeTypes.VerticalThermometer:
                     gauge.Orientation = GaugeOrientation.Vertical;
                     gauge.Size.Height = 25f;
                     gauge.Size.Width = 10f;
@@ -586,7 +586,7 @@ namespace FENNORIO.Gauges
                     base.Labels.Add(scaleFactorLabel);
                     break;
 
-                case Common.GaugeTypes.HorizontalLedPointer:
+                case Common.GaugeTypes.HorizontalThermometer:
                     gauge.Orientation = GaugeOrientation.Horizontal;
                     gauge.Size.Height = 10f;
                     gauge.Size.Width = 25f;
@@ -629,7 +629,7 @@ namespace FENNORIO.Gauges
             // update, so DisplayValueAs and NumericNumOfDecimals must be set before BuildGauge
             // runs. Example: Standard with 2 decimals gives "{0:F2}", and 3.14159 shows as "3.14".
             // ASCII uses "_" here only as the initial text.
-            this._numericFormatString = (this.DisplayValueAs == Common.DisplayValueAsEnum.Hex) ? "0x{0:X}" : ((this.DisplayValueAs == Common.DisplayValueAsEnum.ASCII) ? "_" : ((this.DisplayValueAs == Common.DisplayValueAsEnum.Standard) ? ("{0:F" + this._numericNumOfDecimals + "}") : "P{0:X4}"));
+            this._numericFormatString = (this.DisplayValueAs == Common.DisplayValueAsEnum.Hex) ? "0x{0:X}" : ((this.DisplayValueAs == Common.DisplayValueAsEnum.Character) ? "_" : ((this.DisplayValueAs == Common.DisplayValueAsEnum.Decimal) ? ("{0:F" + this._numericNumOfDecimals + "}") : "P{0:X4}"));
             // The widths are pixel columns. The caption column counts only when the caption is
             // shown, and the units column counts when units or the scale factor is shown. Example:
             // caption 50, number 80, units 20, all shown: the total is 150, giving 33.3 %, 53.3 %
@@ -779,37 +779,37 @@ namespace FENNORIO.Gauges
             // runs first, so it wins where zones overlap.
             if (((e.X >= (base.Width - cornerWidth)) && (e.Y >= (base.Height - border))) || ((e.Y >= (base.Height - cornerHeight)) && (e.X >= (base.Width - border))))
             {
-                return Common.CursorLocations.BottomRightCorner;
+                return Common.CursorLocations.BottomRightEdge;
             }
             if (((e.X <= cornerWidth) && (e.Y <= border)) || ((e.Y <= cornerHeight) && (e.X <= border)))
             {
-                return Common.CursorLocations.TopLeftCorner;
+                return Common.CursorLocations.TopLeftEdge;
             }
             if (((e.X >= (base.Width - cornerWidth)) && (e.Y <= border)) || ((e.Y <= cornerHeight) && (e.X >= (base.Width - border))))
             {
-                return Common.CursorLocations.TopRightCorner;
+                return Common.CursorLocations.TopRightEdge;
             }
             if (((e.X <= cornerWidth) && (e.Y >= (base.Height - border))) || ((e.Y >= (base.Height - cornerHeight)) && (e.X <= border)))
             {
-                return Common.CursorLocations.BottomLeftCorner;
+                return Common.CursorLocations.BottomLeftEdge;
             }
             if (e.X <= border)
             {
-                return Common.CursorLocations.Left;
+                return Common.CursorLocations.LeftEdge;
             }
             if (e.X >= (base.Width - border))
             {
-                return Common.CursorLocations.Right;
+                return Common.CursorLocations.RightEdge;
             }
             if (e.Y <= border)
             {
-                return Common.CursorLocations.Top;
+                return Common.CursorLocations.TopEdge;
             }
             if (e.Y >= (base.Height - border))
             {
-                return Common.CursorLocations.Bottom;
+                return Common.CursorLocations.BottomEdge;
             }
-            return Common.CursorLocations.Interior;
+            return Common.CursorLocations.Inside;
         }
 
         private void SetAngles()
@@ -853,39 +853,39 @@ namespace FENNORIO.Gauges
             {
                 switch (this.MouseResizeLocation)
                 {
-                    case Common.CursorLocations.Interior:
+                    case Common.CursorLocations.Inside:
                         this.Cursor = Cursors.Hand;
                         return;
 
-                    case Common.CursorLocations.BottomRightCorner:
+                    case Common.CursorLocations.BottomRightEdge:
                         this.Cursor = Cursors.SizeNWSE;
                         return;
 
-                    case Common.CursorLocations.TopLeftCorner:
+                    case Common.CursorLocations.TopLeftEdge:
                         this.Cursor = Cursors.SizeNWSE;
                         return;
 
-                    case Common.CursorLocations.TopRightCorner:
+                    case Common.CursorLocations.TopRightEdge:
                         this.Cursor = Cursors.SizeNESW;
                         return;
 
-                    case Common.CursorLocations.BottomLeftCorner:
+                    case Common.CursorLocations.BottomLeftEdge:
                         this.Cursor = Cursors.SizeNESW;
                         return;
 
-                    case Common.CursorLocations.Left:
+                    case Common.CursorLocations.LeftEdge:
                         this.Cursor = Cursors.SizeWE;
                         return;
 
-                    case Common.CursorLocations.Right:
+                    case Common.CursorLocations.RightEdge:
                         this.Cursor = Cursors.SizeWE;
                         return;
 
-                    case Common.CursorLocations.Top:
+                    case Common.CursorLocations.TopEdge:
                         this.Cursor = Cursors.SizeNS;
                         return;
 
-                    case Common.CursorLocations.Bottom:
+                    case Common.CursorLocations.BottomEdge:
                         this.Cursor = Cursors.SizeNS;
                         return;
                 }
@@ -948,7 +948,7 @@ namespace FENNORIO.Gauges
                                 // Turning major ticks off hides the whole scale object, not only
                                 // its major marks.
                                 base.CircularGauges[0].Scales[0].Visible = true;
-                                if (this.MajorTickType == Common.MajorTickTypes.Auto)
+                                if (this.MajorTickType == Common.MajorTickTypes.Automatic)
                                 {
                                     // NaN is written as the interval in Auto mode, in place of a
                                     // number.
@@ -967,7 +967,7 @@ namespace FENNORIO.Gauges
                             }
                             if (this.ShowMinorTicks)
                             {
-                                if (this.MinorTickType == Common.MajorTickTypes.Auto)
+                                if (this.MinorTickType == Common.MajorTickTypes.Automatic)
                                 {
                                     base.CircularGauges[0].Scales[0].MinorTickMark.Interval = double.NaN;
                                 }
@@ -991,7 +991,7 @@ namespace FENNORIO.Gauges
                             if (this.ShowMajorTicks)
                             {
                                 base.LinearGauges[0].Scales[0].Visible = true;
-                                if (this.MajorTickType == Common.MajorTickTypes.Auto)
+                                if (this.MajorTickType == Common.MajorTickTypes.Automatic)
                                 {
                                     // Linear gauges in Auto mode get an interval computed from the
                                     // scale ends, with 5 passed to the helper.
@@ -1011,7 +1011,7 @@ namespace FENNORIO.Gauges
                             if (this.ShowMinorTicks)
                             {
                                 base.LinearGauges[0].Scales[0].MinorTickMark.Visible = true;
-                                if (this.MinorTickType == Common.MajorTickTypes.Auto)
+                                if (this.MinorTickType == Common.MajorTickTypes.Automatic)
                                 {
                                     base.LinearGauges[0].Scales[0].MinorTickMark.Interval = double.NaN;
                                 }
@@ -1043,9 +1043,9 @@ namespace FENNORIO.Gauges
         {
             switch (this.GaugeType)
             {
-                case Common.GaugeTypes.Needle:
-                case Common.GaugeTypes.NeedleBottomLeft:
-                case Common.GaugeTypes.NeedleBottomRight:
+                case Common.GaugeTypes.Angular270:
+                case Common.GaugeTypes.Angular90Left:
+                case Common.GaugeTypes.Angular90Right:
                     this.DundasGaugeType = DundasGaugeTypes.Circular;
                     // Default sizes apply only before the first build. After that, changing the
                     // type in the properties dialog keeps the current size.
@@ -1056,7 +1056,7 @@ namespace FENNORIO.Gauges
                     }
                     return;
 
-                case Common.GaugeTypes.LED:
+                case Common.GaugeTypes.Digital:
                     this.DundasGaugeType = DundasGaugeTypes.State;
                     if (this._NewGauge)
                     {
@@ -1065,8 +1065,8 @@ namespace FENNORIO.Gauges
                     }
                     return;
 
-                case Common.GaugeTypes.VerticalBarPointer:
-                case Common.GaugeTypes.VerticalLedPointer:
+                case Common.GaugeTypes.VerticalBar:
+                case Common.GaugeTypes.VerticalThermometer:
                     this.DundasGaugeType = DundasGaugeTypes.Linear;
                     if (this._NewGauge)
                     {
@@ -1075,8 +1075,8 @@ namespace FENNORIO.Gauges
                     }
                     return;
 
-                case Common.GaugeTypes.HorizontalBarPointer:
-                case Common.GaugeTypes.HorizontalLedPointer:
+                case Common.GaugeTypes.HorizontalBar:
+                case Common.GaugeTypes.HorizontalThermometer:
                     this.DundasGaugeType = DundasGaugeTypes.Linear;
                     if (this._NewGauge)
                     {
@@ -1094,7 +1094,7 @@ namespace FENNORIO.Gauges
                     return;
             }
             // Any other type builds nothing in BuildGauge.
-            this.DundasGaugeType = DundasGaugeTypes.None;
+            this.DundasGaugeType = DundasGaugeTypes.Unknown;
             if (this._NewGauge)
             {
                 base.Size = new Size(100, 100);
@@ -1915,18 +1915,18 @@ namespace FENNORIO.Gauges
                     displayValue += this.ScaleOffset;
                     switch (this.GaugeType)
                     {
-                        case Common.GaugeTypes.Needle:
-                        case Common.GaugeTypes.NeedleBottomLeft:
-                        case Common.GaugeTypes.NeedleBottomRight:
+                        case Common.GaugeTypes.Angular270:
+                        case Common.GaugeTypes.Angular90Left:
+                        case Common.GaugeTypes.Angular90Right:
                             // Index 0 exists only after BuildGauge has built the matching gauge
                             // kind.
                             base.CircularGauges[0].Pointers[0].Value = displayValue;
                             break;
 
-                        case Common.GaugeTypes.VerticalBarPointer:
-                        case Common.GaugeTypes.HorizontalBarPointer:
-                        case Common.GaugeTypes.VerticalLedPointer:
-                        case Common.GaugeTypes.HorizontalLedPointer:
+                        case Common.GaugeTypes.VerticalBar:
+                        case Common.GaugeTypes.HorizontalBar:
+                        case Common.GaugeTypes.VerticalThermometer:
+                        case Common.GaugeTypes.HorizontalThermometer:
                             base.LinearGauges[0].Pointers[0].Value = displayValue;
                             break;
 
@@ -1937,10 +1937,10 @@ namespace FENNORIO.Gauges
                             // Example: 26 gives "0x1A" or "P001A". ASCII turns the eight bytes of
                             // the long into characters, low byte first on little-endian machines,
                             // so 65 gives "A" followed by seven zero characters.
-                            base.Labels[0].Text = (this.DisplayValueAs == Common.DisplayValueAsEnum.Hex) ? string.Format(this._numericFormatString, (long) displayValue) : ((this.DisplayValueAs == Common.DisplayValueAsEnum.ASCII) ? Encoding.ASCII.GetString(BitConverter.GetBytes((long) displayValue)) : ((this.DisplayValueAs == Common.DisplayValueAsEnum.Standard) ? string.Format(this._numericFormatString, displayValue) : string.Format(this._numericFormatString, (long) displayValue)));
+                            base.Labels[0].Text = (this.DisplayValueAs == Common.DisplayValueAsEnum.Hex) ? string.Format(this._numericFormatString, (long) displayValue) : ((this.DisplayValueAs == Common.DisplayValueAsEnum.Character) ? Encoding.ASCII.GetString(BitConverter.GetBytes((long) displayValue)) : ((this.DisplayValueAs == Common.DisplayValueAsEnum.Decimal) ? string.Format(this._numericFormatString, displayValue) : string.Format(this._numericFormatString, (long) displayValue)));
                             break;
 
-                        case Common.GaugeTypes.LED:
+                        case Common.GaugeTypes.Digital:
                             // The LED lights only when the scaled value matches the "On" state.
                             base.StateIndicators[0].Value = displayValue;
                             break;

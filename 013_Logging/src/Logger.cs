@@ -46,13 +46,13 @@ using System; using System.Collections.Generic; using System.Linq; using System.
                         _logWriter.Dispose();
                         _logWriter = null;
                     }
-                    if(había) RegistryAccess.SetRecentFile(FileLocations.LOG, _logSettings.GeneratedFileName);
+                    if(había) RegistryAccess.SetRecentFile(FileLocations.Logging, _logSettings.GeneratedFileName);
                 }}
             /// Keeps the newest data provided for the next sample and checks the start triggers.
             /// This method is defined in <see cref="IDataConsumer">IDataConsumer</see><br/>
             /// This method expects to receive a <see cref="DAQData">DAQData</see> message.
             public void UpdateData(BelderiaMessage message) {
-                if(message.Usage == MessageUsage.DATA) {
+                if(message.Usage == MessageUsage.DAQData) {
                     DAQData data = message as DAQData;
                     if(data != null) {
                         // Only the newest reading is kept; readings that arrive between ticks are

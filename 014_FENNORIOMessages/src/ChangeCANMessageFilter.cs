@@ -9,7 +9,7 @@ namespace FENNORIO.Messages
         private uint canMessageFilterValue;
         
         public ChangeCANMessageFilter(uint filterValue)
-            : base(MessageUsage.ChangeCANMessageFilter)
+            : base(MessageUsage.ChangeGatewayThrottle)
         {
             this.canMessageFilterValue = filterValue;
             this.StepState = ChangeCANMessageFilter.StepValues.ChangeCANMessageFilter;

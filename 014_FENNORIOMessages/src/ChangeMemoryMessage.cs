@@ -14,7 +14,7 @@ namespace FENNORIO.Messages
         private MemoryType targetMemory;
 
         public ChangeMemoryMessage(MemoryType targetMemory)
-            : base(MessageUsage.SetCalPage)
+            : base(MessageUsage.ChangeMemory)
         {
             this.targetMemory = targetMemory;
             this.StepState = ChangeMemoryMessage.StepValues.ChangeXCP;
@@ -31,7 +31,7 @@ namespace FENNORIO.Messages
         {
             IGatewayResponse response = null;
             ChangeMemoryMessage.StepValues nextStep = ChangeMemoryMessage.StepValues.Finished;
-            Byte newMemory = (this.targetMemory == MemoryType.Work) ? memoryPageWorking : memoryPageBase;
+            Byte newMemory = (this.targetMemory == MemoryType.Working) ? memoryPageWorking : memoryPageBase;
 
             switch ((ChangeMemoryMessage.StepValues)this.StepState)
             {

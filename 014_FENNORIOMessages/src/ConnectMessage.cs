@@ -151,7 +151,7 @@ namespace FENNORIO.Messages
 
         private IGatewayResponse PerformECMAuthentication()
         {
-            if (Config.Instance.ECMSecurityMode == ECMSecurityMode.None)
+            if (Config.Instance.ECMSecurityMode == ECMSecurityMode.Unlocked)
             {
                 return new VirtualResponse(true, String.Empty);
             }
@@ -163,7 +163,7 @@ namespace FENNORIO.Messages
                 if ((ecmResponse.Data[1] == Config.Instance.ECMSecurityKey[1]) &&
                     (ecmResponse.Data[2] == Config.Instance.ECMSecurityKey[2]))
                 {
-                    if (Config.Instance.ECMSecurityMode == FENNORIO.Common.ECMSecurityMode.Half)
+                    if (Config.Instance.ECMSecurityMode == FENNORIO.Common.ECMSecurityMode.OEM)
                     {
                         return new VirtualResponse(true, String.Empty);
                     }

@@ -8,7 +8,7 @@ namespace FENNORIO.Messages
         private int _retries;
 
         public DAQControl(Boolean enable)
-            : base(MessageUsage.DAQ)
+            : base(MessageUsage.DAQControl)
         {
             _retries = 0;
             this.StepState = enable ? DAQControl.StepValues.Start : DAQControl.StepValues.Stop;

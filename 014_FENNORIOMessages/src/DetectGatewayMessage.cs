@@ -19,7 +19,7 @@ namespace FENNORIO.Messages
         /// Constructor
         /// </summary>
         public DetectGatewayMessage()
-            : base(global::FENNORIO.Common.MessageUsage.Technicians)
+            : base(global::FENNORIO.Common.MessageUsage.DetectGateway)
         {
             // Every new message starts at the reset step.
             this.StepState = StepValues.Reset;

@@ -52,14 +52,14 @@ namespace FENNORIO.Parameters
         /// <summary>
         /// Any failure to read or cast the element returns null instead of throwing.
         /// </summary>
-        public ECMParameterItem Item(int index)
+        public ECMEnumeration Item(int index)
         {
             // The appropriate item is retrieved from the List object and
-            // explicitly cast to the ECMParameterItem type, then returned to the 
+            // explicitly cast to the ECMEnumeration type, then returned to the 
             // caller.
             try
             {
-                return (ECMParameterItem)List[index];
+                return (ECMEnumeration)List[index];
             }
             catch (Exception)
             {

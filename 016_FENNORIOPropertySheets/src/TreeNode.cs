@@ -118,14 +118,14 @@ namespace FENNORIO.PropertySheets
             // While a compare value set is being loaded, only mismatches are counted; a "same"
             // report here does not lower the counter.
             if(args.FromCompareValueSet) {
-                if(args.CompareStatus!=CalCompareStatus.DefaultCompare) IncrementCompareCounter();
+                if(args.CompareStatus!=CalCompareStatus.Same) IncrementCompareCounter();
             }
             else {
-                // A child reporting DefaultCompare outside a compare-value load means it went back
+                // A child reporting Same outside a compare-value load means it went back
                 // to "same", so one mismatch is removed; any other status adds one. Repeated
                 // reports are not deduplicated, so a child that says "different" twice counts
                 // twice.
-                if(args.CompareStatus==CalCompareStatus.DefaultCompare) {
+                if(args.CompareStatus==CalCompareStatus.Same) {
                     DecrementCompareCounter();
                 }
                 else IncrementCompareCounter();
@@ -167,12 +167,12 @@ namespace FENNORIO.PropertySheets
             // equal, no event is raised at all.
             if(iCurrentIndex!=this.ImageIndex) {
                 // Child nodes raise events with FromCompareValueSet false, so a parent using the
-                // same handler increments on ManualCompare and decrements on DefaultCompare.
+                // same handler increments on Different and decrements on Same.
                 if(this.ImageIndex==this.CompareDifferentImageIndex)
                     OnCompareStatusChanged(new ParameterCompareStatusEventArgs
-                        (CalCompareStatus.ManualCompare, false));
+                        (CalCompareStatus.Different, false));
                 else OnCompareStatusChanged(new ParameterCompareStatusEventArgs
-                        (CalCompareStatus.DefaultCompare, false));
+                        (CalCompareStatus.Same, false));
             }
         }
         #endregion

@@ -825,7 +825,7 @@ namespace FENNORIO.StripChart
         Added = 1,
         Moved = 2,
         Deleted = 3,
-        ActiveChanged = 4
-
+        ActiveChanged = 4,
+        Updated = 5
     }
 }

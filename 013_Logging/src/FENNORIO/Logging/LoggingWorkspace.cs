@@ -123,17 +123,17 @@ namespace FENNORIO.Logging
 			{
 				switch (value)
 				{
-					case VisualStyles.Decorated:
+					case VisualStyles.Black:
 						folderFlexGrid.VisualStyle = C1.Win.C1FlexGrid.VisualStyle.Office2010Black;
 						selectedFlexGrid.VisualStyle = C1.Win.C1FlexGrid.VisualStyle.Office2010Black;
 						break;
 
-					case VisualStyles.DecoratedBlue:
+					case VisualStyles.Silver:
 						folderFlexGrid.VisualStyle = C1.Win.C1FlexGrid.VisualStyle.Office2010Silver;
 						selectedFlexGrid.VisualStyle = C1.Win.C1FlexGrid.VisualStyle.Office2010Silver;
 						break;
 
-					case VisualStyles.Plain:
+					case VisualStyles.Blue:
 					default:
 						folderFlexGrid.VisualStyle = C1.Win.C1FlexGrid.VisualStyle.Office2010Black;
 						selectedFlexGrid.VisualStyle = C1.Win.C1FlexGrid.VisualStyle.Office2010Black;
@@ -619,7 +619,7 @@ namespace FENNORIO.Logging
 		public string OpenLogSettings()
 		{
 			// The saved folder.
-			openLogSettingsFileDialog.InitialDirectory = RegistryAccess.GetDefaultPath(FileLocations.Log);
+			openLogSettingsFileDialog.InitialDirectory = RegistryAccess.GetDefaultPath(FileLocations.Logging);
 
 			if (openLogSettingsFileDialog.ShowDialog() == DialogResult.OK)
 			{
@@ -630,7 +630,7 @@ namespace FENNORIO.Logging
 					UpdateScreenFromLogSettings();
 					// The default folder is remembered only after a successful load. Cancel or
 					// failure returns an empty string.
-					RegistryAccess.SetDefaultPath(FileLocations.Log, Path.GetDirectoryName(path));
+					RegistryAccess.SetDefaultPath(FileLocations.Logging, Path.GetDirectoryName(path));
 
 					return path;
 				}
@@ -658,7 +658,7 @@ namespace FENNORIO.Logging
 		public string SaveLogSettingAs()
 		{
 			// The saved folder.
-			saveLogSettingsFileDialog.InitialDirectory = RegistryAccess.GetDefaultPath(FileLocations.Log);
+			saveLogSettingsFileDialog.InitialDirectory = RegistryAccess.GetDefaultPath(FileLocations.Logging);
 
 			if (saveLogSettingsFileDialog.ShowDialog() == DialogResult.OK)
 			{
@@ -666,7 +666,7 @@ namespace FENNORIO.Logging
 				// SaveLogSettings shows its own error dialog and does not rethrow, so the folder
 				// is stored and the path returned whatever the write's outcome.
 				SaveLogSettings(path);
-				RegistryAccess.SetDefaultPath(FileLocations.Log, Path.GetDirectoryName(path));
+				RegistryAccess.SetDefaultPath(FileLocations.Logging, Path.GetDirectoryName(path));
 
 				return path;
 			}
@@ -695,7 +695,7 @@ namespace FENNORIO.Logging
 		private void fileLocationBrowseButton_Click(object sender, EventArgs e)
 		{
 			// The last folder used to save.
-			string folderPath = RegistryAccess.GetDefaultPath(FileLocations.Log);
+			string folderPath = RegistryAccess.GetDefaultPath(FileLocations.Logging);
 
 			// Default to last file saved.
 			string fileName = String.Empty;
@@ -722,7 +722,7 @@ namespace FENNORIO.Logging
 					// settings.
 					fileLocationTextBox.Text = logFileLocationSaveDialog.FileName;
 					folderPath = Path.GetDirectoryName(logFileLocationSaveDialog.FileName);
-					RegistryAccess.SetDefaultPath(FileLocations.Log, folderPath);
+					RegistryAccess.SetDefaultPath(FileLocations.Logging, folderPath);
 				}
 				catch (Exception)
 				{

@@ -345,14 +345,14 @@ namespace FENNORIO.Calibration
 
         /// <summary>
         /// Only editable cells count, and nothing is flagged while the parameter suppresses the
-        /// event during its own writes. The flag uses e.Row - 1 and e.Col, which are not the same
-        /// offsets used when the flags are read back.
+        /// event during its own writes. The flag is set in data coordinates, the grid's two fixed
+        /// rows and one fixed column taken off, as the flags are read back.
         /// </summary>
         private void DataEditor_CellChanged(object sender, C1.Win.C1FlexGrid.RowColEventArgs e)
         {
             if (e.Col >= 0 && !DataEditor.IsCellFixed(e.Row, e.Col) && !ECMParam.SuppressUserModifiedCellChangedEvent)
             {
-                ECMParam.SetUserModifiedTableValueFlag(e.Row - 1, e.Col);
+                ECMParam.SetUserModifiedTableValueFlag(e.Row - 2, e.Col - 1);
                 CellRange cr = DataEditor.GetCellRange(e.Row, e.Col);
                 if (cr.IsValid)
                 {

@@ -119,7 +119,7 @@ namespace C1.Win.C1List
         }
 
         public bool GetSelected(int row) { return Items[row].Selected; }
-        public void ClearSelected() { SelectedItems.Clear(); }
+        public void ClearSelected() { foreach (ListViewItem item in Items) item.Selected = false; }
 
         public void SetSelected(int row, bool selected)
         {

@@ -35,9 +35,9 @@ namespace System.Data.SqlServerCe
             _command = new SqliteCommand(commandText, connection.Connection);
         }
 
-        public SqliteParameterCollection Parameters
+        public SqlCeParameterCollection Parameters
         {
-            get { return _command.Parameters; }
+            get { return new SqlCeParameterCollection(_command.Parameters); }
         }
 
         public SqlCeDataReader ExecuteReader()
@@ -48,6 +48,21 @@ namespace System.Data.SqlServerCe
         public void Dispose()
         {
             _command.Dispose();
+        }
+    }
+
+    public class SqlCeParameterCollection
+    {
+        private readonly SqliteParameterCollection _parameters;
+
+        internal SqlCeParameterCollection(SqliteParameterCollection parameters)
+        {
+            _parameters = parameters;
+        }
+
+        public void AddWithValue(string parameterName, object value)
+        {
+            _parameters.AddWithValue(parameterName, value);
         }
     }
 

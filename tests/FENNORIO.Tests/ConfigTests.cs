@@ -21,12 +21,9 @@ namespace FENNORIO.Tests
         /// </summary>
         internal static XmlDocument LoadSampleAxm()
         {
-            string folder = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(folder, "data")))
-                folder = Path.GetDirectoryName(folder.TrimEnd(Path.DirectorySeparatorChar));
             XmlDocument axm = new XmlDocument();
             axm.XmlResolver = null;
-            axm.Load(new MemoryStream(Cryptography.Decrypt(Path.Combine(folder, "data", "SampleECM.axm")), false));
+            axm.Load(new MemoryStream(Cryptography.Decrypt(TestData.Path("SampleECM.axm")), false));
             return axm;
         }
 

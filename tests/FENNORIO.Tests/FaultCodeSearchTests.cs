@@ -1,0 +1,44 @@
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+using C1.Win.C1List;
+using FENNORIO.Calibration;
+using Xunit;
+
+namespace FENNORIO.Tests
+{
+    public class FaultCodeSearchTests
+    {
+        private static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+        }
+
+        [Fact]
+        public void SearchByCodeAndTextSelectsTheMatchingCode()
+        {
+            using (FaultCodeDatabaseSearch search = new FaultCodeDatabaseSearch())
+            {
+                // The connection string as MainWindow.Diagnostics builds it from the chosen file.
+                search.ConnectionString = "Data Source = " + TestData.Path("FaultCode.sdf");
+                search.FillInList();
+                C1List list = Field<C1List>(search, "faultCodeList");
+                ToolStripTextBox searchBox = Field<ToolStripTextBox>(search, "toolStripTextBoxSearch");
+                Assert.Equal(5, list.ListCount);
+
+                searchBox.Text = "Coolant";
+                Assert.Equal(Color.LightGreen, searchBox.BackColor);
+                Assert.True(list.GetSelected(list.Find("0x006E", MatchCompareEnum.Equal, true, 0, 0)));
+
+                searchBox.Text = "0x027C";
+                Assert.True(list.GetSelected(list.Find("0x027C", MatchCompareEnum.Equal, true, 0, 0)));
+                Assert.False(list.GetSelected(list.Find("0x006E", MatchCompareEnum.Equal, true, 0, 0)));
+
+                searchBox.Text = "no such fault";
+                Assert.Equal(Color.Pink, searchBox.BackColor);
+                for (int i = 0; i < list.ListCount; i++)
+                    Assert.False(list.GetSelected(i));
+            }
+        }
+    }
+}

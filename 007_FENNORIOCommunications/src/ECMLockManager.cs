@@ -69,17 +69,23 @@ namespace FENNORIO.Communications
       if (Config.Instance.ECMVINAddress != UInt32.MaxValue)
       {
         DAQControl ctlMsgOff;
-        // Sends DAQ off up to five times: cnt runs 1..5 and the loop stops when cnt passes 4, so
-        // cnt > 4 here means every try failed.
+        // Sends DAQ off up to five times: cnt runs 1..5 and the loop stops when cnt passes 4.
         do
         {
           ctlMsgOff = new DAQControl(false);
-          _bridge.SendBlockingMessage(ctlMsgOff);
+          try
+          {
+            _bridge.SendBlockingMessage(ctlMsgOff);
+          }
+          catch (CommunicationException)
+          {
+            // A stop that failed is sent again.
+          }
           cnt++;
         }
-        while ((cnt <= 4) && !ctlMsgOff.Response.Success);
+        while ((cnt <= 4) && (ctlMsgOff.Response == null || !ctlMsgOff.Response.Success));
 
-        if (cnt > 4)
+        if (ctlMsgOff.Response == null || !ctlMsgOff.Response.Success)
         {
           return false;
         }
@@ -253,6 +259,12 @@ namespace FENNORIO.Communications
       // The result is cached both ways, so after a failure the next call tries again rather than
       // returning the cache.
       _isUnlockedDict[lockType] = success;
+
+      if (Config.Instance.ECMVINAddress != UInt32.MaxValue)
+      {
+        // DAQ was turned off for the pairing check above.
+        _bridge.SendBlockingMessage(new DAQControl(true));
+      }
 
       return success;
     }

@@ -62,6 +62,7 @@ namespace FENNORIO.Communications
       // DAQManager's event is static, so a bridge left subscribed would be kept alive and keep
       // getting timeouts.
       DAQManager.DAQBroadcastTimeout -= DAQManager_DAQBroadcastTimeout;
+      DAQManager.Reset();
 
       base.Dispose();
     }

@@ -40,9 +40,10 @@ namespace FENNORIO.Messages
                     {
                         nextStep = DAQControl.StepValues.Finished;
                     }
-                    else
+                    else if (++_retries < 4)
                     {
-                        _retries++;
+                        // The step stays Stop, so the stop is tried again.
+                        return true;
                     }
 
                     if (_retries >= 4)

@@ -177,6 +177,7 @@ namespace FENNORIO.Messages
                 {
                     return gatewayResponse;
                 }
+                daqList.AvailableODTs = (UInt32)odtLayout.Length;
 
                 for (Byte odt = 0; odt < odtLayout.Length; odt++)
                 {
@@ -338,6 +339,18 @@ namespace FENNORIO.Messages
             }
 
             return response;
+        }
+
+        /// <summary>
+        /// Forgets the lists of a session that has ended, so none of them is started or timed out
+        /// in the next one.
+        /// </summary>
+        internal static void Reset()
+        {
+            _ActiveDAQs = 0;
+            AreDAQBroadcastTimeoutsActive = false;
+            _DAQLists.Clear();
+            _PIDMappings.Clear();
         }
 
         private static Int32 DAQKeyLength

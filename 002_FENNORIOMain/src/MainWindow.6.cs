@@ -93,7 +93,7 @@ namespace FENNORIO.Main
         /// If we're online, temporarily disconnect (or rather, switch the communications filter). 
         /// Will cause a handshake reset, but only until it's reestablished.
         /// </summary>
-        /// <param name="newTab">if set to <c>true</c> communication stays stopped.</param>
+        /// <param name="newTab">if set to <c>true</c> the tab was just added.</param>
         private void Workspace_tabSwitched(bool newTab)
         {
             // This pause applies only when not in the KW configuration and only while online.
@@ -101,13 +101,10 @@ namespace FENNORIO.Main
             if (!FENNORIO.Configuration.Config.Instance.IsKW &&
                 OnlineStatus)
             {
-                // Stopping and restarting forces a handshake reset. When newTab is true,
-                // communication stays stopped until something else starts it.
+                // Stopping and restarting forces a handshake reset, and the DAQ list is set up
+                // again for the gauges of the tab now shown.
                 StopCommunication();
-                if (!newTab)
-                {
-                    StartCommunication();
-                }
+                StartCommunication();
             }
         }
 

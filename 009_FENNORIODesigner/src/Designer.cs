@@ -128,8 +128,7 @@ namespace FENNORIO.Designer
             // Tabs
             _tabPages.Add(new TabPage("Main"));
             _tabPages.Add(new TabPage("+"));
-            // The selection panel lives only on the first tab, so rubber-band selection shows on
-            // "Main" alone.
+            // The selection panel starts on the first tab; HandleRectangle moves it to the current tab.
             _tabPages[_currentTabPage].Controls.Add(_panel);
             // Tab Control
             _tabControl = new TabControl();
@@ -143,6 +142,8 @@ namespace FENNORIO.Designer
             {
                 _tabControl.Controls.Add(tabPage);
                 tabPage.MouseDown += new MouseEventHandler(this.Designer_MouseDown);
+                tabPage.MouseMove += new MouseEventHandler(this.Designer_MouseMove);
+                tabPage.MouseUp += new MouseEventHandler(this.Designer_MouseUp);
                 tabPage.BackColor = Color.White;
                 tabPage.MouseClick += new MouseEventHandler(page_MouseClick);
                 tabPage.HorizontalScroll.Enabled = true;
@@ -1249,6 +1250,12 @@ namespace FENNORIO.Designer
         /// <param name="dataParameters">Collection of updated ECM parameters</param>
         public void UpdateData(BelderiaMessage dataParameters)
         {
+            //Gauges are set on the UI thread; the communication thread hands the update over
+            if (InvokeRequired)
+            {
+                BeginInvoke(new Action<BelderiaMessage>(UpdateData), dataParameters);
+                return;
+            }
             //Determine if it has been long enough since our last update
             if (DateTime.Now.Subtract(lastUpdateTime).TotalMilliseconds >= maxUpdateRate)
             {
@@ -1351,10 +1358,9 @@ namespace FENNORIO.Designer
                         {
                             case ("TabPage"):
                                 String s = node.InnerText;
-                                // "Main" and "+" are skipped because the first Gauge, Label or
-                                // MaxUpdateRate node adds "Main" when no tab exists yet, and
-                                // AddTabPage always appends a fresh "+" tab.
-                                if (s != "+" && s != "Main")
+                                // "+" is skipped because AddTabPage always appends a fresh "+" tab.
+                                // A Gauge or Label before any TabPage adds "Main" first.
+                                if (s != "+")
                                     AddTabPage(s);
                                 break;
                             case ("Gauge"):
@@ -1388,15 +1394,15 @@ namespace FENNORIO.Designer
                                 break;
 
                             case ("MaxUpdateRate"):
-                                //Check if there are tab pages, if not we need to add the main tab
-                                if (_tabControl.TabCount == 0)
-                                    AddTabPage("Main");
                                 // Double.Parse uses the current culture, matching how Serialize
                                 // wrote the value through string concatenation.
                                 this.MaxUpdateRate = Double.Parse(node.InnerText);
                                 break;
                         }
                     }
+                    //Check if there are tab pages, if not we need to add the main tab
+                    if (_tabControl.TabCount == 0)
+                        AddTabPage("Main");
                 }
 
                 //Clean up
@@ -1741,6 +1747,7 @@ namespace FENNORIO.Designer
         private void HandleRectangle()
         {
             //Move the location of the Selector Panel to the last clicked point and size it back down to 1px
+            _tabPages[_currentTabPage].Controls.Add(_panel);
             _panel.Location = _mouseClickLocation;
             // A 1x1 size makes the first MouseMove grow the rectangle from the click point.
             _panel.Size = new Size(1, 1);
@@ -1809,6 +1816,8 @@ namespace FENNORIO.Designer
             _tabPages.Add(tabPage);
             _tabControl.Controls.Add(tabPage);
             tabPage.MouseDown += new MouseEventHandler(this.Designer_MouseDown);
+            tabPage.MouseMove += new MouseEventHandler(this.Designer_MouseMove);
+            tabPage.MouseUp += new MouseEventHandler(this.Designer_MouseUp);
             tabPage.MouseClick += new MouseEventHandler(this.page_MouseClick);
 
             //Add a new + tab

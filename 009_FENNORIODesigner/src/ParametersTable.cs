@@ -123,6 +123,12 @@ namespace FENNORIO.Designer
         #region IDataConsumer Members
         public void UpdateData(BelderiaMessage dataParameters)
         {
+            // The cells are set on the UI thread; the communication thread hands the update over
+            if (InvokeRequired)
+            {
+                BeginInvoke(new Action<BelderiaMessage>(UpdateData), dataParameters);
+                return;
+            }
             for (int r = parametersGrid.Rows.Fixed; r < parametersGrid.Rows.Count; r++)
             {
                 Parameters.ECMParameter param = parametersGrid.Rows[r]["Parameter"] as Parameters.ECMParameter;

@@ -548,10 +548,11 @@ namespace FENNORIO.Calibration
     }
 
     /// <summary>
-    /// Redraws whenever the parameter's data source is replaced.
+    /// Redraws whenever the parameter's data source is replaced, and follows edits of the new table.
     /// </summary>
     private void ECMParam_ArrayDataSourceChanged(object sender, EventArgs e)
     {
+      ((DataTable)ECMParam.ArrayData).ColumnChanged += new DataColumnChangeEventHandler(ArrayData_ColumnChanged);
       UpdateChartData();
     }
 
@@ -562,6 +563,7 @@ namespace FENNORIO.Calibration
 
     private void Axis_ArrayDataSourceChanged(object sender, EventArgs e)
     {
+      ((DataTable)((ECMParameter)sender).ArrayData).ColumnChanged += new DataColumnChangeEventHandler(Axis_ArrayData_ColumnChanged);
       UpdateAxisData();
     }
 

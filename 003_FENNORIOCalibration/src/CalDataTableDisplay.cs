@@ -482,7 +482,8 @@ namespace FENNORIO.Calibration
 
         /// <summary>
         /// Rebinding the grid writes every cell. CellChanged is detached around the rebind so the
-        /// new data is not flagged as user edits. The new table's events are then subscribed.
+        /// new data is not flagged as user edits. The new table's events are then subscribed, and
+        /// the headings and compare colours, which the rebind drops, are set again.
         /// </summary>
         private void ECMParam_ArrayDataSourceChanged(object sender, EventArgs e)
         {
@@ -491,6 +492,9 @@ namespace FENNORIO.Calibration
             DataEditor.CellChanged += new RowColEventHandler(DataEditor_CellChanged);
             ECMParam.ArrayData.ColumnChanged += new DataColumnChangeEventHandler(ArrayData_ColumnChanged);
             ECMParam.ArrayData.AfterBatchUpdate += new EventHandler(ArrayData_AfterBatchUpdate);
+            SetColumnHeaders();
+            SetRowHeaders();
+            SetDataTableForCompare();
         }
 
         private void ArrayData_AfterBatchUpdate(object sender, EventArgs e)
@@ -522,6 +526,21 @@ namespace FENNORIO.Calibration
                 SetRowHeaders();
             }
         }
+
+        /// <summary>
+        /// An axis parameter given a new table (an opened calibration) is followed to that table.
+        /// </summary>
+        private void xAxisParameter_ArrayDataSourceChanged(object sender, EventArgs e)
+        {
+            _xAxisParameter.ArrayData.AfterBatchUpdate += new EventHandler(xAxisParameter_ArrayData_AfterBatchUpdate);
+            xAxisParameter_ArrayData_AfterBatchUpdate(sender, e);
+        }
+
+        private void yAxisParameter_ArrayDataSourceChanged(object sender, EventArgs e)
+        {
+            _yAxisParameter.ArrayData.AfterBatchUpdate += new EventHandler(yAxisParameter_ArrayData_AfterBatchUpdate);
+            yAxisParameter_ArrayData_AfterBatchUpdate(sender, e);
+        }
         #endregion
 
         #region Private Methods
@@ -531,12 +550,16 @@ namespace FENNORIO.Calibration
             if (_xAxisParameter != null)
             {
                 _xAxisParameter.ArrayData.AfterBatchUpdate += new EventHandler(xAxisParameter_ArrayData_AfterBatchUpdate);
+                _xAxisParameter.ArrayDataSourceChanged += new EventHandler(xAxisParameter_ArrayDataSourceChanged);
+                _xAxisParameter.ComparedValueChanged += new EventHandler(ECMParam_ComparedValueChanged);
             }
 
             _yAxisParameter = Config.Instance.GetConfigurableAxisParameter(ECMParam.YAxis);
             if (_yAxisParameter != null)
             {
                 _yAxisParameter.ArrayData.AfterBatchUpdate += new EventHandler(yAxisParameter_ArrayData_AfterBatchUpdate);
+                _yAxisParameter.ArrayDataSourceChanged += new EventHandler(yAxisParameter_ArrayDataSourceChanged);
+                _yAxisParameter.ComparedValueChanged += new EventHandler(ECMParam_ComparedValueChanged);
             }
         }
 
@@ -1032,10 +1055,14 @@ namespace FENNORIO.Calibration
                 if (_xAxisParameter != null)
                 {
                     _xAxisParameter.ArrayData.AfterBatchUpdate -= new EventHandler(xAxisParameter_ArrayData_AfterBatchUpdate);
+                    _xAxisParameter.ArrayDataSourceChanged -= new EventHandler(xAxisParameter_ArrayDataSourceChanged);
+                    _xAxisParameter.ComparedValueChanged -= new EventHandler(ECMParam_ComparedValueChanged);
                 }
                 if (_yAxisParameter != null)
                 {
                     _yAxisParameter.ArrayData.AfterBatchUpdate -= new EventHandler(yAxisParameter_ArrayData_AfterBatchUpdate);
+                    _yAxisParameter.ArrayDataSourceChanged -= new EventHandler(yAxisParameter_ArrayDataSourceChanged);
+                    _yAxisParameter.ComparedValueChanged -= new EventHandler(ECMParam_ComparedValueChanged);
                 }
                 if (components != null)
                 {

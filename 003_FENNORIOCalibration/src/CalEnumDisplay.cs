@@ -353,9 +353,7 @@ namespace FENNORIO.Calibration
 			// 
 			// baseTLP
 			// 
-			this.baseTLP.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
-            | System.Windows.Forms.AnchorStyles.Left) 
-            | System.Windows.Forms.AnchorStyles.Right)));
+			this.baseTLP.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
 			this.baseTLP.AutoSize = true;
 			this.baseTLP.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
 			this.baseTLP.ColumnCount = 4;

@@ -320,6 +320,18 @@ namespace FENNORIO.Calibration
             set { _isActive = value; }
         }
 
-        public string ConnectionString { get; set; }
+        /// <summary>
+        /// The fault-code database; the details link shows only when there is one.
+        /// </summary>
+        public string ConnectionString
+        {
+            get { return _connectionString; }
+            set
+            {
+                _connectionString = value;
+                lblDetailInfo.Visible = !string.IsNullOrEmpty(value);
+            }
+        }
+        private string _connectionString;
     }
 }

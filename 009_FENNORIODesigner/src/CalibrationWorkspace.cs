@@ -208,6 +208,7 @@ namespace FENNORIO.Designer
                             // from the Value attribute. For example, "1" on a boolean becomes 1m.
                             tmpParam.ComparedValue = Convert.ToDecimal(paramNode.Attributes["Value"].Value);
                             break;
+                        case A2LParameterType.Array:
                         case A2LParameterType.Chart2D:
                             tmpParam.SetArrayComparedValue(paramNode);
                             break;

@@ -1,0 +1,332 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using System.Xml;
+using FENNORIO.Calibration;
+using FENNORIO.Common;
+using FENNORIO.Communications;
+using FENNORIO.Configuration;
+using FENNORIO.Data;
+using FENNORIO.Designer;
+using FENNORIO.Main;
+using FENNORIO.Messages;
+using FENNORIO.Parameters;
+using FENNORIO.Security;
+using Xunit;
+using Grid = FENNORIO.FlexGrid.FlexGrid;
+
+namespace FENNORIO.Tests
+{
+    /// <summary>
+    /// The calibration, fault-code and slew workspaces on the sample ECM file, created as
+    /// MainWindow creates them behind the licence check. Saving and opening a .cal take the steps
+    /// of MainWindow's SaveCalibration/OpenCalibration (not buildable yet) through the classes
+    /// they call.
+    /// </summary>
+    [Collection("Config")]
+    public class CalibrationTests : IDisposable
+    {
+        private const long IdleSpeed = 10, Warmup = 11, SparkMap = 12, SpeedAxis = 13, FuelMode = 14, RevLimiter = 15;
+        private readonly CalibrationWorkspace _workspace = new CalibrationWorkspace();
+        private GUICommBridge _bridge;
+
+        public CalibrationTests()
+        {
+            Config.Instance.ParseA2L(ConfigTests.LoadSampleAxm());
+            Config.Instance.AutoSync = false;
+        }
+
+        public void Dispose()
+        {
+            _workspace.Dispose();
+            if (_bridge != null)
+                _bridge.Shutdown();
+        }
+
+        [Fact]
+        public void EachParameterTypeGetsItsEditorAndTablesTheirChart()
+        {
+            _workspace.ParamIDs = new[] { IdleSpeed, Warmup, SparkMap, FuelMode, RevLimiter };
+
+            Assert.Equal(new[] { typeof(CalNumericDisplay), typeof(CalDataTableDisplay), typeof(CalDataTableDisplay), typeof(CalEnumDisplay), typeof(CalCheckBoxDisplay) },
+                _workspace.GetCalControls().Select(c => c.GetType()));
+            Assert.Equal(800m, Field<TCNumericUpDown>(Editor(IdleSpeed), "numValue").Value);
+            Assert.Equal("Closed loop", Field<ComboBox>(Editor(FuelMode), "cboEnumerations").Text);
+            Assert.True(Field<CheckBox>(Editor(RevLimiter), "chkValue").Checked);
+            Grid map = Grid(SparkMap);
+            Assert.Equal("EngineSpeed [rpm]", map[0, 1]);
+            Assert.Equal("800", map[1, 1]);
+            Assert.Equal("25", map[3, 0]);
+            Assert.Equal("-2.5", map.GetDataDisplay(6, 4));
+
+            Label chartLink = Field<Label>(Editor(SparkMap), "lblChartLink");
+            Invoke(chartLink, "OnClick", EventArgs.Empty);
+            Invoke(chartLink, "OnClick", EventArgs.Empty);
+            DisplayChart chart = (DisplayChart)Assert.Single(_workspace.DisplayChartColl);
+            Assert.Same(Config.Instance.GetParameter(SparkMap), chart.ECMParam);
+            chart.Close();
+            Assert.Empty(_workspace.DisplayChartColl);
+        }
+
+        [Fact]
+        public void EditedValuesAreFlaggedAndUndoneNewestFirst()
+        {
+            _workspace.ParamIDs = new[] { IdleSpeed, Warmup };
+            ECMParameter warmup = Config.Instance.GetParameter(Warmup);
+
+            Field<TCNumericUpDown>(Editor(IdleSpeed), "numValue").Value = 900m;
+            Grid grid = Grid(Warmup);
+            grid.StartEditing(2, 3);
+            grid.Editor.Text = "30.2";
+            grid.FinishEditing(false);
+            grid.Select(2, 1);
+
+            // Kept on the parameter's step, flagged at the edited cell and coloured there.
+            Assert.Equal(30m, (decimal)warmup.ArrayData.Rows[0][2]);
+            Assert.True(warmup.UserModifiedTableFlagValues[2, 0]);
+            Assert.Equal(1, warmup.UserModifiedTableFlagValues.Cast<bool>().Count(f => f));
+            Assert.Equal(Color.Yellow, grid.GetCellRange(2, 3).StyleNew.BackColor);
+            Assert.Equal(900m, Config.Instance.GetParameter(IdleSpeed).Value);
+
+            _workspace.Undo();
+            Assert.Equal(12.5m, (decimal)warmup.ArrayData.Rows[0][2]);
+            Assert.Equal(900m, Config.Instance.GetParameter(IdleSpeed).Value);
+            _workspace.Undo();
+            Assert.Equal(800m, Config.Instance.GetParameter(IdleSpeed).Value);
+            Assert.True(_workspace.IsUndoQueueEmpty);
+        }
+
+        [Fact]
+        public void FormulaChangesTheSelectedRowWithinRangeAndEachCellUndoes()
+        {
+            _workspace.ParamIDs = new[] { SparkMap };
+            Grid grid = Grid(SparkMap);
+            Rectangle rowHeader = grid.GetCellRect(3, 0);
+            Invoke(grid, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, rowHeader.X + 2, rowHeader.Y + 2, 0));
+
+            ((CalDataTableDisplay)Editor(SparkMap)).ApplyFunction("X*2");
+
+            TCDataTable map = Config.Instance.GetParameter(SparkMap).ArrayData;
+            Assert.Equal(new[] { 18m, 36m, 50m, 50m }, map.Rows[1].ItemArray.Cast<decimal>());
+            Assert.Equal(new[] { 10m, 20m, 30m, 35m }, map.Rows[0].ItemArray.Cast<decimal>());
+            _workspace.Undo();
+            Assert.Equal(new[] { 18m, 36m, 50m, 32m }, map.Rows[1].ItemArray.Cast<decimal>());
+        }
+
+        [Fact]
+        public void CalibrationIsSavedReopenedIntoTheOpenEditorsAndComparedCellByCell()
+        {
+            _workspace.ParamIDs = new[] { IdleSpeed, SparkMap };
+            string path = Path.GetTempFileName();
+            Config.Instance.GetParameter(IdleSpeed).Value = 900m;
+            Config.Instance.GetParameter(SpeedAxis).ArrayData.Rows[0][0] = 1000m;
+            SaveCalibration(path);
+
+            Config.Instance.GetParameter(IdleSpeed).Value = 700m;
+            Config.Instance.GetParameter(SpeedAxis).ArrayData.Rows[0][0] = 800m;
+            Grid(SparkMap)[2, 1] = 11m;
+            XmlDocument saved = OpenCalibration(path);
+
+            Assert.Equal(900m, Field<TCNumericUpDown>(Editor(IdleSpeed), "numValue").Value);
+            Grid grid = Grid(SparkMap);
+            Assert.Equal(10m, grid[2, 1]);
+            Assert.Equal("1000", grid[1, 1]);
+            Assert.Equal("0", grid[2, 0]);
+            Assert.Equal(Color.Empty, grid.GetCellRange(2, 1).StyleNew.BackColor);
+
+            grid[6, 4] = 40m;
+            Config.Instance.GetParameter(SpeedAxis).ArrayData.Rows[0][1] = 2500m;
+            _workspace.IngestComparedCalibration(saved);
+            File.Delete(path);
+
+            Assert.Equal(CalCompareStatus.Same, Config.Instance.GetParameter(IdleSpeed).CompareStatus);
+            Assert.Equal(CalCompareStatus.Different, Config.Instance.GetParameter(SparkMap).CompareStatus);
+            Assert.Equal(1, Config.Instance.GetParameter(SparkMap).ArrayDifferenceCount);
+            Assert.Equal(Color.Red, grid.GetCellRange(6, 4).StyleNew.ForeColor);
+            Assert.Equal(Color.Green, grid.GetCellRange(6, 3).StyleNew.ForeColor);
+            Assert.Equal(Color.Red, grid.GetCellRange(1, 2).StyleNew.ForeColor);
+            Assert.Equal(Color.Green, grid.GetCellRange(1, 1).StyleNew.ForeColor);
+            Assert.Equal(Color.Green, Field<Label>(Editor(IdleSpeed), "lblParamName").ForeColor);
+        }
+
+        [Fact]
+        public void PageOfEditorsIsWrittenToTheECMAndReadBack()
+        {
+            Connect();
+            _workspace.ParamIDs = new[] { IdleSpeed, SparkMap };
+            Grid grid = Grid(SparkMap);
+            grid[4, 2] = 33m;
+            Config.Instance.GetParameter(SpeedAxis).ArrayData.Rows[0][3] = 6200m;
+
+            // SendCalibration(Page): the editors' parameters and their axis tables.
+            WriteCalibrationMessage write = new WriteCalibrationMessage();
+            ReadCalibrationMessage read = new ReadCalibrationMessage();
+            foreach (CalControlBase control in _workspace.GetCalControls())
+            {
+                write.AddParameter(control.ECMParam.AsWriteableMessageParameter());
+                read.AddParameter(control.ECMParam.AsReadableMessageParameter());
+                CalDataTableDisplay table = control as CalDataTableDisplay;
+                if (table != null && table.XAxisParameter != null)
+                {
+                    write.AddParameter(table.XAxisParameter.AsWriteableMessageParameter());
+                    read.AddParameter(table.XAxisParameter.AsReadableMessageParameter());
+                }
+            }
+            _bridge.MakeSureECMIsUnlocked(LockType.Calibration);
+            _bridge.SendBlockingMessage(write);
+
+            grid[4, 2] = 5m;
+            Config.Instance.GetParameter(SpeedAxis).ArrayData.Rows[0][3] = 6500m;
+            _bridge.SendBlockingMessage(read);
+
+            Assert.Equal(33m, grid[4, 2]);
+            Assert.Equal("6200", grid[1, 4]);
+            Assert.Equal(Color.White, grid.GetCellRange(4, 2).StyleNew.BackColor);
+            Assert.False(Config.Instance.GetParameter(SparkMap).UserModifiedValue);
+        }
+
+        [Fact]
+        public void ActiveFaultCodesAreListedWithTheirTextsAndCleared()
+        {
+            Connect();
+            FaultCodeManager manager = new FaultCodeManager();
+            manager.ConnectionString = "Data Source = " + TestData.Path("FaultCode.sdf");
+            manager.RequestSendMessage += message => _bridge.SendBlockingMessage(message);
+            ECMParameter slot = Config.Instance.GetParameter(21);
+            Live(slot, 110 * 32 + 0);
+            Live(Config.Instance.GetParameter(22), 651 * 32 + 5);
+
+            manager.UpdateFaultCodeData();
+            FaultCodeDisplay row = Assert.Single(manager.Controls[0].Controls.Cast<FaultCodeDisplay>());
+            Assert.Equal("P0217", Field<Label>(row, "lblSPNVAL").Text);
+            Assert.Equal("Coolant temperature high", Field<Label>(row, "lblSPNDescription").Text);
+            Assert.Equal("Data valid but above normal range", Field<Label>(row, "lblFMIDescription").Text);
+            Assert.True(Field<Label>(row, "lblDetailInfo").Visible);
+
+            manager.ClearFaultCodesActive();
+            ReadCalibrationMessage read = new ReadCalibrationMessage();
+            read.AddParameter(slot.AsReadableMessageParameter());
+            _bridge.SendBlockingMessage(read);
+            manager.UpdateFaultCodeData();
+            Assert.Equal(0m, slot.Value);
+            Assert.Empty(manager.Controls[0].Controls);
+
+            manager.DisplayMode = FaultCodeManager.FCDisplayMode.Logged;
+            manager.UpdateFaultCodeData();
+            Assert.Equal("P0201", Field<Label>(manager.Controls[0].Controls[0], "lblSPNVAL").Text);
+            manager.Dispose();
+        }
+
+        [Fact]
+        public void SlewedValueIsSentToTheECMAndKeptInTheWorkspace()
+        {
+            Connect();
+            SlewWorkspace slew = new SlewWorkspace();
+            BelderiaMessage onConnect = null;
+            slew.RequestSendMessage += message => onConnect = message;
+            // MainWindow's SlewToolWindow_SendAutoSyncRequest for an ECM not on K-line.
+            slew.SendAutoSyncRequest += args => _bridge.SendBlockingMessage(Message(new WriteCalibrationMessage(), args.ECMParam.AsWriteableMessageParameter()));
+            XmlDocument workspace = new XmlDocument();
+            workspace.LoadXml("<Workspace><Slew><Parameter>2</Parameter></Slew></Workspace>");
+            slew.Deserialize(workspace);
+            Config.Instance.OnSlewConnect = SlewConnectionBehavior.AutoUpload;
+            slew.Online = true;
+            Assert.IsType<ReadCalibrationMessage>(onConnect);
+
+            Field<TCNumericUpDown>(slew.Controls[0].Controls[0], "numValue").Value = 95m;
+
+            UploadMessage read = new UploadMessage();
+            read.AddParameter(new MessageParameter(0, 0x1002, 1));
+            _bridge.SendBlockingMessage(read);
+            Assert.Equal(new byte[] { 95 + 40 }, read[0].RawBytes);
+            Assert.Equal("<Slew><Parameter>2</Parameter></Slew>", slew.Serialize().OuterXml);
+            slew.Dispose();
+        }
+
+        private void Connect()
+        {
+            Config.Instance.CalibrationKeyByUser = new byte[] { 0x4B, 0x17, 0xD2, 0x68 };
+            _bridge = new GUICommBridge(new GatewayCommBridge());
+            _bridge.SendBlockingMessage(new ConnectMessage(Config.Instance.CRO, Config.Instance.CanMessageThrottle));
+        }
+
+        /// <summary>A live value as DAQ brings it (GUICommBridge.UpdateData).</summary>
+        private static void Live(ECMParameter parameter, int raw)
+        {
+            Config.Instance.MemoryAddresses[parameter.MemoryAddress].Value = new[] { (byte)(raw >> 8), (byte)raw };
+        }
+
+        private static BelderiaMessage Message(BelderiaMessage message, MessageParameter parameter)
+        {
+            message.AddParameter(parameter);
+            return message;
+        }
+
+        /// <summary>SaveCalibration(.cal): values into the AXM, SerializeCalibration, Encrypt.</summary>
+        private static void SaveCalibration(string path)
+        {
+            foreach (ECMParameter param in Config.Instance.ECMParamCollection.Values)
+                param.UpdateBaseA2L();
+            XmlDocument cal = new XmlDocument();
+            XmlElement root = (XmlElement)cal.AppendChild(cal.CreateElement("Calibration"));
+            root.SetAttribute("A2LVersion", Config.Instance.A2LVersion);
+            foreach (XmlNode node in Config.Instance.A2LXml.SelectNodes("A2L/Parameter[@Calibratable='True']"))
+            {
+                XmlElement param = (XmlElement)root.AppendChild(cal.CreateElement("Parameter"));
+                foreach (string name in new[] { "ID", "Name", "Formula", "Address", "Value" })
+                {
+                    if (node.Attributes[name] != null)
+                        param.SetAttribute(name, node.Attributes[name].Value);
+                }
+                foreach (XmlNode cell in node.SelectNodes("ArrayValue"))
+                    param.AppendChild(cal.ImportNode(cell, true));
+            }
+            File.WriteAllBytes(path, Cryptography.Encrypt(Encoding.UTF8.GetBytes(cal.OuterXml)));
+        }
+
+        /// <summary>OpenCalibration: Decrypt, DeserializeCalibration.</summary>
+        private static XmlDocument OpenCalibration(string path)
+        {
+            XmlDocument cal = new XmlDocument();
+            cal.Load(new MemoryStream(Cryptography.Decrypt(path)));
+            ECMParameter param;
+            foreach (XmlNode node in cal.SelectNodes("Calibration/Parameter"))
+            {
+                Assert.True(Config.Instance.CalibratableParamsCollection.TryGetValue(Convert.ToInt64(node.Attributes["ID"].Value), out param));
+                if (node.Attributes["Value"] != null)
+                    param.Value = Convert.ToDecimal(node.Attributes["Value"].Value);
+                if (param.AxisCollection.Count > 0)
+                {
+                    TCDataTable table = null;
+                    ECMParameter.GetParameterDataTable(param, node, ref table);
+                    param.ArrayData = table;
+                }
+            }
+            return cal;
+        }
+
+        private CalControlBase Editor(long id)
+        {
+            return _workspace.GetCalControls().First(c => c.ECMParam.ParameterID == id);
+        }
+
+        private Grid Grid(long id)
+        {
+            return Field<Grid>(Editor(id), "DataEditor");
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        private static void Invoke(object owner, string method, EventArgs e)
+        {
+            owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(owner, new object[] { e });
+        }
+    }
+}

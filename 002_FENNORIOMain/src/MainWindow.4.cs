@@ -104,6 +104,7 @@ namespace FENNORIO.Main
             InitializeFaultCodes();   // faultCodesRibbonTab
             InitializeSettings();     // settingsRibbonTab
             InitializeStripChart();
+            InitializeTestConfigurator();
 
             // Runs after every tab is set up, so the style reaches all of their controls.
             UpdateVisualStyle();

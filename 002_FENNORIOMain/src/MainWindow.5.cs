@@ -81,6 +81,9 @@ namespace FENNORIO.Main
                 case ApplicationTabs.StripChart:
                     ribbon.SelectedTab = stripChartTab;               
                     break;
+                case ApplicationTabs.TestConfigurator:
+                    ribbon.SelectedTab = testConfiguratorTab;
+                    break;
             }
             // Every tab's ribbon controls are refreshed, not only those of the selected tab, so
             // feature changes apply to hidden tabs as well.
@@ -91,6 +94,7 @@ namespace FENNORIO.Main
             UpdateFaultCodeRibbonControls();
             UpdateSettingsRibbonControls();
             UpdateStripChartRibbonControls();
+            UpdateTestConfiguratorRibbonControls();
             UpdateApplicationTitle();
             UpdateViewToggleButtons();
 
@@ -407,6 +411,10 @@ namespace FENNORIO.Main
                 {
                     _mainViewSettings.ActiveTab = ApplicationTabs.StripChart;
                     stripChartTab.Image = BLKstripChartToggleButton.SmallImage;
+                }
+                else if (ribbon.SelectedTab == testConfiguratorTab)
+                {
+                    _mainViewSettings.ActiveTab = ApplicationTabs.TestConfigurator;
                 }
             }
         }

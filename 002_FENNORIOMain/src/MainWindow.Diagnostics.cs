@@ -326,9 +326,10 @@ namespace FENNORIO.Main
             else
             {
                 // Non-KW: if already online but the logger is not a data consumer, communication
-                // is stopped. It is then restarted with the logger in the first consumer list, the
-                // dashboard, mini dashboard and parameters table in the second, and no fault-code
-                // consumers. If online with the logger already consuming, nothing changes.
+                // is stopped. It is then restarted with the logger and the strip charts in the
+                // first consumer list, the dashboard, mini dashboard and parameters table in the
+                // second, and no fault-code consumers. If online with the logger already
+                // consuming, nothing changes.
                 if (OnlineStatus && !Communications.Consumer.HasDataConsumer(_logger))
                     StopCommunication();
 
@@ -339,7 +340,7 @@ namespace FENNORIO.Main
                     btnEnableFaultCodes.Pressed = true;
                     Config.Instance.EnableFaultCodes = btnEnableFaultCodes.Pressed;
 
-                    StartCommunication(new IDataConsumer[] { _logger},
+                    StartCommunication(new IDataConsumer[] { _logger, _stripChartWorkspace, _miniStripChartWorkspace },
                                        new IDataConsumer[] { _dashboardWorkspace, 
                                                              _miniDashToolWindow, 
                                                              _parametersTable},
@@ -559,6 +560,7 @@ namespace FENNORIO.Main
         private void SetLoggingFeatures(bool enabled)
         {
             loggingTab.Enabled = enabled;
+            testConfiguratorTab.Enabled = enabled;
             SetEnabledRecursively(loggingWorkspaceGroup, enabled);
             SetEnabledRecursively(logSelectedParametersGroup, enabled);
         }

@@ -23,7 +23,7 @@ namespace FENNORIO.Charting
         private System.Windows.Forms.TableLayoutPanel chartTLP;
         private C1.Win.C1Chart.C1Chart c1Chart;
         private ChartHeader chartHeader;
-        private ECMParameterValues _xAxisParameterValues = null;
+        private ECMParameterValues _xAxisParameterValues;
         private List<ECMParameterValues> _yAxisParametersValues;
 
         private ECMParameter _xAxisParameter = null;

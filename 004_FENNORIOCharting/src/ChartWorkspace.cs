@@ -148,15 +148,15 @@ namespace FENNORIO.Charting
         }
 
         /// <summary>
-        /// Without a loaded log this returns a new empty list, so callers can enumerate it. Items
-        /// added to that list are not kept.
+        /// Without a loaded log this returns a new empty list, so callers can enumerate it. With
+        /// one it returns a copy, so sorting it leaves the log's column order alone.
         /// </summary>
         public List<LogSettings.ECMParameterValues> XAxisParametersValue
         {
             get
             {
                 if (_logFile != null && _logFile.LogSettings != null)
-                    return _logFile.LogSettings.ecmParamaterValues;
+                    return new List<LogSettings.ECMParameterValues>(_logFile.LogSettings.ecmParamaterValues);
                 else
 
                     return new List<LogSettings.ECMParameterValues>();
@@ -472,19 +472,16 @@ namespace FENNORIO.Charting
 
                         //If same X and same set, we're done - skip to next item.
                         if (activeChart.XAxisParameterValues.paramName == _chartSettings.XAxisParameterValues.paramName &&
-                            curParmList.Count == updatedParameterValues.Count)
+                            curParmList.Count == activeSet.Count)
                         {
                             //Compare lists (order doesn't matter)
                             bool bMatch = true;
                             for (int i = 0; i < activeSet.Count; i++)
                             {
-                                for (int j = 0; j < curParmList.Count; j++)
+                                if (!curParmList.Exists(p => p.paramName == activeSet[i].paramName))
                                 {
-                                    if (activeSet[i].paramName != curParmList[j].paramName)
-                                    {
-                                        bMatch = false;
-                                        break;
-                                    }
+                                    bMatch = false;
+                                    break;
                                 }
                             }
                             if (bMatch)
@@ -782,6 +779,8 @@ namespace FENNORIO.Charting
         #region Menu Event Handlers
         private void newChart_UpdateCharts()
         {
+            // The axis mode is read only when a chart is built, so every chart is built again.
+            ClearAllCharts();
             UpdateCharts();
         }
 

@@ -120,10 +120,10 @@ namespace FENNORIO.StripChart
             //stripchart list and strip chart clears the controls list and updates the strip charts.
             if (miniWindow)
             {
-                // The mini window drops every chart at once. Controls is emptied first, so
-                // UpdateStripCharts finds nothing to detach or dispose and only resets the layout.
+                // The mini window drops every chart at once. With the list empty,
+                // UpdateStripCharts disposes every chart, stopping its timer, and resets the
+                // layout.
                 stripChartandParametersList.Clear();
-                stripChartSizer.Controls.Clear();
                 UpdateStripCharts();
             }
                 //gets rid of the strip chart identified by its selectedStripChart number.
@@ -134,7 +134,8 @@ namespace FENNORIO.StripChart
                 stripChartandParametersList.RemoveAt(_selectedStripChart);
                 if (stripChartSizer.Controls.Count != 0)
                 {
-                    stripChartSizer.Controls.RemoveAt(_selectedStripChart);
+                    // Disposing detaches the chart and stops its timer.
+                    stripChartSizer.Controls[_selectedStripChart].Dispose();
                 }
                 else
                 {
@@ -567,7 +568,7 @@ namespace FENNORIO.StripChart
 
         /// <summary>
         /// When a strip chart window receives new data, it looks up the current values of all parameters in use
-        /// and passes them to the current strip chart for plotting.
+        /// and passes them to every strip chart for plotting.
         /// </summary>
         /// <param name="dataParameters">The incoming data message.</param>
         public void UpdateData(BelderiaMessage dataParameters)
@@ -578,15 +579,18 @@ namespace FENNORIO.StripChart
             {
                 // GetParameterList rebuilds _allECMParametersInUse from every chart on each call.
                 // Values are looked up by ID in ECMParamCollection, not in
-                // ChartableParamsCollection, and IDs missing there are skipped. Only the current
-                // chart is given values.
+                // ChartableParamsCollection, and IDs missing there are skipped. Every chart is
+                // given the values; each plots the ones of its own series.
                 foreach (ECMParameter param in GetParameterList())
                 {
                     if (Config.Instance.ECMParamCollection.TryGetValue(param.ParameterID, out tmpParameter))
                     {
                         forCurrentList.Add(tmpParameter);
-                        _currentStripChart.ValueToPlot = forCurrentList;
                     }
+                }
+                foreach (StripChartandParameters stripChart in stripChartandParametersList)
+                {
+                    stripChart.StripChart.ValueToPlot = forCurrentList;
                 }
             }
         }

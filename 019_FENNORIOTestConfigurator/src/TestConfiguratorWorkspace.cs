@@ -382,7 +382,7 @@ namespace FENNORIO.TestConfigurator
 
                     if(id != -1)
                     {
-                        Config.Instance.ChartableParamsCollection.TryGetValue(id, out parameter);
+                        Config.Instance.ECMParamCollection.TryGetValue(id, out parameter);
 
                         if(parameter != null)
                         {
@@ -431,7 +431,7 @@ namespace FENNORIO.TestConfigurator
 
                     // The parameter is looked up again by ID on each tick, so every sample reads
                     // its current Value.
-                    Config.Instance.ChartableParamsCollection.TryGetValue(c.Parameter.ParameterID, out p);
+                    Config.Instance.ECMParamCollection.TryGetValue(c.Parameter.ParameterID, out p);
 
                     if (p != null)
                     {

@@ -218,10 +218,11 @@ namespace FENNORIO.Main
 				chartingViewArrangeAllToggleButton.Pressed = (_chartingWorkspace.ActiveChartMode == ChartMode.ArrangeAll);
 				chartingViewOverplotToggleButton.Pressed = (_chartingWorkspace.ActiveChartMode == ChartMode.Overplot);
 				UpdateZoomStateButtons();
-				chartingXAxisComboBox.Text = (_chartingWorkspace.XAxisParameter != null) ? _chartingWorkspace.XAxisParameter.Name : "Time";
+				chartingXAxisComboBox.Text = (_chartingWorkspace.XAxisParameter != null) ? _chartingWorkspace.XAxisParameter.Name : (_chartingWorkspace.XAxisParameterValue.paramName ?? "Time");
 				
 				_isLoadingChartSettings = false;
 				_chartingWorkspace.UpdateCharts();
+				_chartingWorkspace.setYMaxMin((double)ribbonNumericBoxMax.Value, (double)ribbonNumericBoxMin.Value, (double)ribbonNumericBoxY2Max.Value, (double)ribbonNumericBoxY2Min.Value);
 			}
 		}
 	}

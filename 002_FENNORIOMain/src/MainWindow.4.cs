@@ -44,7 +44,7 @@ namespace FENNORIO.Main
         private Logger _logger = new Logger();
 
         // File path for the trouble code database
-        private string faultCodeDBLocation = "Data Source = " + Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments) +
+        private string faultCodeDBLocation = Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments) +
                                              @"\FENNORIO\Databases\" + @"FaultCode.sdf";
 
         // Time that we started logging
@@ -255,7 +255,10 @@ namespace FENNORIO.Main
                     }
 
                     // Remove the view settings from a copy of the last saved workspace
-                    XmlNode lastConfig = Config.Instance.LastKnownGoodConfig.Clone();
+                    // Parsed again rather than cloned: Mono's clone writes an empty element as
+                    // <A /> where the current XML has <A></A>, so the two never matched.
+                    XmlDocument lastConfig = new XmlDocument();
+                    lastConfig.LoadXml(Config.Instance.LastKnownGoodConfig.InnerXml);
                     XmlNode lastWorkspace = lastConfig.SelectSingleNode("Workspace");
                     if (lastWorkspace != null) {
                         XmlNode lastViewSettings = lastWorkspace.SelectSingleNode("ViewSettings");
@@ -413,6 +416,9 @@ namespace FENNORIO.Main
         /// Remember the current workspace as the last saved one
         /// </summary>
         private void SetLastKnownGoodConfig() {
+            // Stores the current tab's tool window states as WorkspaceHasChanged does, so the
+            // baseline matches an unchanged workspace.
+            ActiveTabChanging(_mainViewSettings.ActiveTab);
             Config.Instance.LastKnownGoodConfig = AssembleConfigXML();
         }
 
@@ -445,6 +451,7 @@ namespace FENNORIO.Main
             workspace.Append(parametersTableXml.InnerXml);
             workspace.Append(guageListXml.InnerXml);
             workspace.Append(viewSettingsXml.InnerXml);
+            workspace.Append(SerializeFaultCodeDB().InnerXml);
 
             if (Config.Instance.A2LXml != null) {
                 // Only this exact declaration text is stripped. A declaration written any other
@@ -541,6 +548,7 @@ namespace FENNORIO.Main
                 _slewToolWindow.Deserialize(workspaceXml);
                 _parametersTable.Deserialize(workspaceXml);
                 _guageList.Deserialize(workspaceXml);
+                DeserializeFaultCodeDB(workspaceXml);
 
                 ActiveTabChanged(_mainViewSettings.ActiveTab);
 

@@ -355,6 +355,8 @@ namespace FENNORIO.Main
             // Called directly so the initial tab's UI is applied even when no workspace was opened
             // and the active tab never changed.
             ActiveTabChanged(_mainViewSettings.ActiveTab);
+            // The workspace as started counts as unchanged, opened from a file or not.
+            SetLastKnownGoodConfig();
 
             /*
              * Close splash screen

@@ -2027,7 +2027,7 @@ namespace FENNORIO.Main
             this.faultCodeDatabaseGroup.Items.Add(this.searchDatabaseButton);
             this.faultCodeDatabaseGroup.Name = "faultCodeDatabaseGroup";
             this.faultCodeDatabaseGroup.Text = "Database";
-            this.faultCodeDatabaseGroup.Visible = false;
+            this.faultCodeDatabaseGroup.Visible = true;
             // 
             // selectDatabaseButton
             // 

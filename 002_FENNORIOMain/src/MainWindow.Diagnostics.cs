@@ -580,19 +580,19 @@ namespace FENNORIO.Main
                 if (settings != null)
                 {
                     // Each button is enabled only when its source has at least one parameter and
-                    // holds exactly the same parameters as the log set. The sets are compared both
-                    // ways with Contains, ignoring order and duplicates. For example, log {A,B}
-                    // with dashboard {B,A} enables the button, and dashboard {A} disables it.
+                    // does not already hold exactly the parameters of the log set. The sets are
+                    // compared both ways with Contains, ignoring order and duplicates. For example,
+                    // log {A,B} with dashboard {B,A} disables the button, and dashboard {A} enables it.
                     logSetToDashboardContentsButton.Enabled = (dashboardParameters.Count >= 1) &&
-                                                              (!settings.Parameters.Exists(param1 => !dashboardParameters.Contains(param1)) &&
+                                                              !(!settings.Parameters.Exists(param1 => !dashboardParameters.Contains(param1)) &&
                                                               !dashboardParameters.Exists(param2 => !settings.Parameters.Contains(param2)));
 
                     logSetToMiniDashboardContentsButton.Enabled = (miniDashboardParameters.Count >= 1) &&
-                                                                  (!settings.Parameters.Exists(param1 => !miniDashboardParameters.Contains(param1)) &&
+                                                                  !(!settings.Parameters.Exists(param1 => !miniDashboardParameters.Contains(param1)) &&
                                                                   !miniDashboardParameters.Exists(param2 => !settings.Parameters.Contains(param2)));
 
                     logSetToParametersTableContentsButton.Enabled = (parametersTableParameters.Count >= 1) &&
-                                                                    (!settings.Parameters.Exists(param1 => !parametersTableParameters.Contains(param1)) &&
+                                                                    !(!settings.Parameters.Exists(param1 => !parametersTableParameters.Contains(param1)) &&
                                                                     !parametersTableParameters.Exists(param2 => !settings.Parameters.Contains(param2)));
 
                     logClearAllParametersButton.Enabled = settings.Parameters.Count >= 1;

@@ -392,6 +392,9 @@ namespace FENNORIO.Main
             if (_stripChartWorkspace != null)
             {
                 _stripChartWorkspace.addStripchart();
+                // Online, the DAQ list is set up again, as for a new dashboard tab, so the new
+                // chart's parameters are polled. A recording keeps its session.
+                if (!_logger.IsRecording) Workspace_tabSwitched(true);
                 // After an add, the box's upper bound follows whatever getMaxStripCharts now
                 // reports.
                 ribbonNumericBoxSelectedIndex.Maximum = _stripChartWorkspace.getMaxStripCharts;
@@ -455,6 +458,7 @@ namespace FENNORIO.Main
             if (_stripChartWorkspace != null)
             {
                 _stripChartWorkspace.editStripChart();
+                if (!_logger.IsRecording) Workspace_tabSwitched(true);
                 // Read the bound again once the edit returns, since the branches below depend on
                 // it.
                 ribbonNumericBoxSelectedIndex.Maximum = _stripChartWorkspace.getMaxStripCharts;

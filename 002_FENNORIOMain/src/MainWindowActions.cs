@@ -70,6 +70,8 @@ namespace FENNORIO.Main
                         _guiBridge.StartECMSession();
 
                         OnlineStatus = true;
+                        // The strip charts that CleanUpCommunication paused run again on the new DAQ.
+                        _stripChartWorkspace.stopStartStripChartTimer(true);
 
                         if (Config.Instance.SendDevMemoryCommand)
                         {
@@ -425,6 +427,7 @@ namespace FENNORIO.Main
                 {
                     Config.Instance.ParseA2L(xDocument);
                     Config.Instance.AXMFileName = Path.GetFileName(path);
+                    UpdateApplicationTitle();
                     RegistryAccess.SetDefaultPath(FileLocations.ECMSettings, Path.GetDirectoryName(path));
                     RegistryAccess.SetRecentFile(FileLocations.ECMSettings, path);
                 }
@@ -552,8 +555,9 @@ namespace FENNORIO.Main
             if (!OnlineStatus)
             {//we are Online
                 StartCommunication();
-                statusBarConnectionOnlineButton.Text = "Online";
-                settingsConnectionGroup.Text = "Online";
+                // A refused or failed connect stays offline.
+                statusBarConnectionOnlineButton.Text = OnlineStatus ? "Online" : "Offline";
+                settingsConnectionGroup.Text = OnlineStatus ? "Online" : "Offline";
             }
             else
             {// we are Offline

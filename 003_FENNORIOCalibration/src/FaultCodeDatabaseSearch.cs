@@ -27,6 +27,8 @@ namespace FENNORIO.Calibration
         public FaultCodeDatabaseSearch()
         {
             InitializeComponent();
+            // Mono sizes an empty tool strip text box to no width; keep the designer's 100.
+            toolStripTextBoxSearch.TextBox.MinimumSize = new Size(100, 0);
         }
 
         /// <summary>

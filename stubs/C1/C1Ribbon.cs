@@ -351,11 +351,14 @@ namespace C1.Win.C1Ribbon
             {
                 return;
             }
-            if (applicationDropDown != null)
+            // The menu is kept and only its content replaced: a menu disposed while open, e.g. by
+            // a pick from its recent list, stays the message loop's keyboard capture and fails
+            // the next message.
+            ToolStripDropDown dropDown = applicationDropDown ?? new ToolStripDropDown();
+            foreach (ToolStripItem old in dropDown.Items.Cast<ToolStripItem>().ToList())
             {
-                applicationDropDown.Dispose();
+                old.Dispose();
             }
-            ToolStripDropDown dropDown = new ToolStripDropDown();
             dropDown.Padding = Padding.Empty;
             ToolStrip left = Pane(applicationMenu.LeftPaneItems, RibbonItem.Menu, dropDown);
             ToolStrip right = Pane(applicationMenu.RightPaneItems, RibbonItem.Menu, dropDown);
@@ -379,14 +382,16 @@ namespace C1.Win.C1Ribbon
             host.Size = panel.Size;
             host.Margin = Padding.Empty;
             dropDown.Items.Add(host);
-            // Submenus of the panes close with the menu.
-            dropDown.Closed += delegate
+            // Submenus of the panes close with the menu, as long as these panes are its content.
+            ToolStripDropDownClosedEventHandler closed = delegate
             {
                 foreach (ToolStripDropDownItem item in left.Items.OfType<ToolStripDropDownItem>())
                 {
                     item.HideDropDown();
                 }
             };
+            dropDown.Closed += closed;
+            host.Disposed += delegate { dropDown.Closed -= closed; };
             applicationDropDown = dropDown;
             applicationButton.DropDown = dropDown;
         }

@@ -53,13 +53,23 @@ namespace C1.Win.C1Ribbon
         {
             if (!(v is ToolStripControlHost))
             {
-                v.Text = Text;
-                // Large views are the ones drawn with unscaled images.
-                v.Image = v.ImageScaling == ToolStripItemImageScaling.None ? largeImage ?? smallImage : smallImage ?? largeImage;
+                // Large views are the ones drawn with unscaled images. One with no text is named
+                // by its tooltip, as the images here are blank placeholders.
+                bool large = v.ImageScaling == ToolStripItemImageScaling.None;
+                v.Text = large && string.IsNullOrEmpty(Text) ? toolTip ?? Name : Text;
+                v.Image = large ? largeImage ?? smallImage : smallImage ?? largeImage;
             }
             v.ToolTipText = toolTip;
             v.Enabled = IsEnabled;
-            v.Available = IsShown;
+            if (v.Available != IsShown)
+            {
+                // The strip lays out again, or an item shown after a layout keeps no place.
+                v.Available = IsShown;
+                if (v.Owner != null)
+                {
+                    v.Owner.PerformLayout();
+                }
+            }
         }
 
         internal void RefreshViews()

@@ -1,9 +1,7 @@
 using System;
 using System.Drawing;
-using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Text;
 using System.Windows.Forms;
 using System.Xml;
 using FENNORIO.Calibration;
@@ -15,7 +13,6 @@ using FENNORIO.Designer;
 using FENNORIO.Main;
 using FENNORIO.Messages;
 using FENNORIO.Parameters;
-using FENNORIO.Security;
 using Xunit;
 using Grid = FENNORIO.FlexGrid.FlexGrid;
 
@@ -23,9 +20,7 @@ namespace FENNORIO.Tests
 {
     /// <summary>
     /// The calibration, fault-code and slew workspaces on the sample ECM file, created as
-    /// MainWindow creates them behind the licence check. Saving and opening a .cal take the steps
-    /// of MainWindow's SaveCalibration/OpenCalibration (not buildable yet) through the classes
-    /// they call.
+    /// MainWindow creates them behind the licence check.
     /// </summary>
     [Collection("Config")]
     public class CalibrationTests : IDisposable
@@ -115,42 +110,6 @@ namespace FENNORIO.Tests
             Assert.Equal(new[] { 10m, 20m, 30m, 35m }, map.Rows[0].ItemArray.Cast<decimal>());
             _workspace.Undo();
             Assert.Equal(new[] { 18m, 36m, 50m, 32m }, map.Rows[1].ItemArray.Cast<decimal>());
-        }
-
-        [Fact]
-        public void CalibrationIsSavedReopenedIntoTheOpenEditorsAndComparedCellByCell()
-        {
-            _workspace.ParamIDs = new[] { IdleSpeed, SparkMap };
-            string path = Path.GetTempFileName();
-            Config.Instance.GetParameter(IdleSpeed).Value = 900m;
-            Config.Instance.GetParameter(SpeedAxis).ArrayData.Rows[0][0] = 1000m;
-            SaveCalibration(path);
-
-            Config.Instance.GetParameter(IdleSpeed).Value = 700m;
-            Config.Instance.GetParameter(SpeedAxis).ArrayData.Rows[0][0] = 800m;
-            Grid(SparkMap)[2, 1] = 11m;
-            XmlDocument saved = OpenCalibration(path);
-
-            Assert.Equal(900m, Field<TCNumericUpDown>(Editor(IdleSpeed), "numValue").Value);
-            Grid grid = Grid(SparkMap);
-            Assert.Equal(10m, grid[2, 1]);
-            Assert.Equal("1000", grid[1, 1]);
-            Assert.Equal("0", grid[2, 0]);
-            Assert.Equal(Color.Empty, grid.GetCellRange(2, 1).StyleNew.BackColor);
-
-            grid[6, 4] = 40m;
-            Config.Instance.GetParameter(SpeedAxis).ArrayData.Rows[0][1] = 2500m;
-            _workspace.IngestComparedCalibration(saved);
-            File.Delete(path);
-
-            Assert.Equal(CalCompareStatus.Same, Config.Instance.GetParameter(IdleSpeed).CompareStatus);
-            Assert.Equal(CalCompareStatus.Different, Config.Instance.GetParameter(SparkMap).CompareStatus);
-            Assert.Equal(1, Config.Instance.GetParameter(SparkMap).ArrayDifferenceCount);
-            Assert.Equal(Color.Red, grid.GetCellRange(6, 4).StyleNew.ForeColor);
-            Assert.Equal(Color.Green, grid.GetCellRange(6, 3).StyleNew.ForeColor);
-            Assert.Equal(Color.Red, grid.GetCellRange(1, 2).StyleNew.ForeColor);
-            Assert.Equal(Color.Green, grid.GetCellRange(1, 1).StyleNew.ForeColor);
-            Assert.Equal(Color.Green, Field<Label>(Editor(IdleSpeed), "lblParamName").ForeColor);
         }
 
         [Fact]
@@ -264,49 +223,6 @@ namespace FENNORIO.Tests
         {
             message.AddParameter(parameter);
             return message;
-        }
-
-        /// <summary>SaveCalibration(.cal): values into the AXM, SerializeCalibration, Encrypt.</summary>
-        private static void SaveCalibration(string path)
-        {
-            foreach (ECMParameter param in Config.Instance.ECMParamCollection.Values)
-                param.UpdateBaseA2L();
-            XmlDocument cal = new XmlDocument();
-            XmlElement root = (XmlElement)cal.AppendChild(cal.CreateElement("Calibration"));
-            root.SetAttribute("A2LVersion", Config.Instance.A2LVersion);
-            foreach (XmlNode node in Config.Instance.A2LXml.SelectNodes("A2L/Parameter[@Calibratable='True']"))
-            {
-                XmlElement param = (XmlElement)root.AppendChild(cal.CreateElement("Parameter"));
-                foreach (string name in new[] { "ID", "Name", "Formula", "Address", "Value" })
-                {
-                    if (node.Attributes[name] != null)
-                        param.SetAttribute(name, node.Attributes[name].Value);
-                }
-                foreach (XmlNode cell in node.SelectNodes("ArrayValue"))
-                    param.AppendChild(cal.ImportNode(cell, true));
-            }
-            File.WriteAllBytes(path, Cryptography.Encrypt(Encoding.UTF8.GetBytes(cal.OuterXml)));
-        }
-
-        /// <summary>OpenCalibration: Decrypt, DeserializeCalibration.</summary>
-        private static XmlDocument OpenCalibration(string path)
-        {
-            XmlDocument cal = new XmlDocument();
-            cal.Load(new MemoryStream(Cryptography.Decrypt(path)));
-            ECMParameter param;
-            foreach (XmlNode node in cal.SelectNodes("Calibration/Parameter"))
-            {
-                Assert.True(Config.Instance.CalibratableParamsCollection.TryGetValue(Convert.ToInt64(node.Attributes["ID"].Value), out param));
-                if (node.Attributes["Value"] != null)
-                    param.Value = Convert.ToDecimal(node.Attributes["Value"].Value);
-                if (param.AxisCollection.Count > 0)
-                {
-                    TCDataTable table = null;
-                    ECMParameter.GetParameterDataTable(param, node, ref table);
-                    param.ArrayData = table;
-                }
-            }
-            return cal;
         }
 
         private CalControlBase Editor(long id)

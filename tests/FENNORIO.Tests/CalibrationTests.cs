@@ -14,6 +14,7 @@ using FENNORIO.Main;
 using FENNORIO.Messages;
 using FENNORIO.Parameters;
 using Xunit;
+using static FENNORIO.Tests.MainWindowDriver;
 using Grid = FENNORIO.FlexGrid.FlexGrid;
 
 namespace FENNORIO.Tests
@@ -233,11 +234,6 @@ namespace FENNORIO.Tests
         private Grid Grid(long id)
         {
             return Field<Grid>(Editor(id), "DataEditor");
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
         }
 
         private static void Invoke(object owner, string method, EventArgs e)

@@ -46,8 +46,8 @@ namespace FENNORIO.Tests
             Assert.True(config.IsXCP);
             Assert.Equal(0x7E0u, config.CRO);
             Assert.Equal("7E7", config.GetDAQRate(1).MessageID);
-            Assert.Equal(15, config.ECMParamCollection.Count);
-            Assert.Equal(new long[] { 10, 11, 12, 13, 14, 15 }, config.CalibratableParamsCollection.Keys.ToArray());
+            Assert.Equal(16, config.ECMParamCollection.Count);
+            Assert.Equal(new long[] { 10, 11, 12, 13, 14, 15, 16 }, config.CalibratableParamsCollection.Keys.ToArray());
             Assert.Equal(6, config.ChartableParamsCollection.Count);
             // The two flags at 0x1004 share one memory address.
             Assert.Equal(config.ECMParamCollection.Count - 1, config.MemoryAddresses.Count);
@@ -77,7 +77,7 @@ namespace FENNORIO.Tests
             string message = null;
             Assert.False(XmlMessage.ValidateAXM(axm, ref message));
             Assert.Contains("DAQ List", message);
-            Assert.Equal(15, Config.Instance.ECMParamCollection.Count);
+            Assert.Equal(16, Config.Instance.ECMParamCollection.Count);
         }
 
         [Fact]

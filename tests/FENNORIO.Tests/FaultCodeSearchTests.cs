@@ -1,19 +1,14 @@
 using System.Drawing;
-using System.Reflection;
 using System.Windows.Forms;
 using C1.Win.C1List;
 using FENNORIO.Calibration;
 using Xunit;
+using static FENNORIO.Tests.MainWindowDriver;
 
 namespace FENNORIO.Tests
 {
     public class FaultCodeSearchTests
     {
-        private static T Field<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-        }
-
         [Fact]
         public void SearchByCodeAndTextSelectsTheMatchingCode()
         {

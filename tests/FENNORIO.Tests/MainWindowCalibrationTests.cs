@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using FENNORIO.Calibration;
 using FENNORIO.Common;
@@ -11,6 +10,7 @@ using FENNORIO.Configuration;
 using FENNORIO.Designer;
 using FENNORIO.Main;
 using Xunit;
+using static FENNORIO.Tests.MainWindowDriver;
 using Grid = FENNORIO.FlexGrid.FlexGrid;
 
 namespace FENNORIO.Tests
@@ -24,7 +24,6 @@ namespace FENNORIO.Tests
     public class MainWindowCalibrationTests : IDisposable
     {
         private const long IdleSpeed = 10, SparkMap = 12, SpeedAxis = 13;
-        private const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
         private readonly MainWindow _window = new MainWindow(Path.Combine(Path.GetTempPath(), "none.tcw"));
         private readonly string _file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".cal");
 
@@ -37,13 +36,7 @@ namespace FENNORIO.Tests
         public void Dispose()
         {
             // The window's handlers leave the config with it.
-            foreach (FieldInfo field in typeof(Config).GetFields(Private).Where(f => typeof(Delegate).IsAssignableFrom(f.FieldType)))
-            {
-                Delegate handlers = (Delegate)field.GetValue(Config.Instance);
-                foreach (Delegate handler in handlers == null ? new Delegate[0] : handlers.GetInvocationList())
-                    handlers = handler.Target is Control ? Delegate.Remove(handlers, handler) : handlers;
-                field.SetValue(Config.Instance, handlers);
-            }
+            RemoveWindowHandlersFromConfig();
             _window.Dispose();
             File.Delete(_file);
         }
@@ -55,13 +48,13 @@ namespace FENNORIO.Tests
             Config.Instance.GetParameter(IdleSpeed).Value = 900m;
             Config.Instance.GetParameter(SpeedAxis).ArrayData.Rows[0][0] = 1000m;
             _window.CalibrationDescription = "Warm";
-            Call("SaveCalibration", _file);
+            Call<object>(_window, "SaveCalibration", _file);
 
             Config.Instance.GetParameter(IdleSpeed).Value = 700m;
             Config.Instance.GetParameter(SpeedAxis).ArrayData.Rows[0][0] = 800m;
             Config.Instance.GetParameter(SparkMap).ArrayData.Rows[0][0] = 11m;
             _window.CalibrationDescription = string.Empty;
-            Assert.True((bool)Call("OpenCalibration", _file));
+            Assert.True(Call<bool>(_window, "OpenCalibration", _file));
 
             Assert.Equal(900m, Config.Instance.GetParameter(IdleSpeed).Value);
             Assert.Equal(1000m, Config.Instance.GetParameter(SpeedAxis).ArrayData.Rows[0][0]);
@@ -70,7 +63,7 @@ namespace FENNORIO.Tests
             Assert.Equal(_file, _window.CalibrationFileName);
 
             Config.Instance.GetParameter(SparkMap).ArrayData.Rows[4][3] = 40m;
-            AnswerFileDialog("Open calibration file", _file);
+            Answer("Open calibration file", d => FileDialog(d, _file, "Open"));
             _window.CompareCalibration();
             workspace.ParamIDs = new[] { IdleSpeed, SparkMap };
 
@@ -88,51 +81,19 @@ namespace FENNORIO.Tests
         public void ChosenFaultCodeDatabaseIsKeptInTheWorkspace()
         {
             string database = TestData.Path("FaultCode.sdf");
-            AnswerFileDialog("Open", database);
-            Call("selectDatabaseButton_Click", null, EventArgs.Empty);
-            Call("WriteWorkspaceToDisk", _file, true);
-            Call("ClearFaultCodeDB");
+            Answer("Open", d => FileDialog(d, database, "Open"));
+            Call<object>(_window, "selectDatabaseButton_Click", null, EventArgs.Empty);
+            Call<object>(_window, "WriteWorkspaceToDisk", _file, true);
+            Call<object>(_window, "ClearFaultCodeDB");
 
-            Call("OpenWorkspace", _file);
+            Call<object>(_window, "OpenWorkspace", _file);
 
             Assert.Equal("Data Source = " + database, Field<FaultCodeManager>(_window, "_faultCodesWorkspace").ConnectionString);
-        }
-
-        private object Call(string method, params object[] args)
-        {
-            return typeof(MainWindow).GetMethods(Private).First(m => m.Name == method && m.GetParameters().Length == args.Length).Invoke(_window, args);
-        }
-
-        /// <summary>Answers the next file dialog of this title with the file, as a user types it and clicks Open.</summary>
-        private static void AnswerFileDialog(string title, string file)
-        {
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += delegate
-            {
-                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Text == title);
-                if (dialog == null)
-                    return;
-                timer.Dispose();
-                List<Control> controls = Controls(dialog).ToList();
-                controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-                controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
-            };
-            timer.Start();
-        }
-
-        private static IEnumerable<Control> Controls(Control parent)
-        {
-            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
         }
 
         private static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
         {
             return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, Private).GetValue(owner);
         }
     }
 }

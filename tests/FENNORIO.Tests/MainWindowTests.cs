@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using C1.Win.C1Command;
 using C1.Win.C1Ribbon;
@@ -12,6 +11,7 @@ using FENNORIO.Gauges;
 using FENNORIO.Main;
 using FENNORIO.Parameters;
 using Xunit;
+using static FENNORIO.Tests.MainWindowDriver;
 
 namespace FENNORIO.Tests
 {
@@ -23,7 +23,6 @@ namespace FENNORIO.Tests
     [Collection("Config")]
     public class MainWindowTests : IDisposable
     {
-        private const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
         private readonly string _workspace = Path.GetTempFileName(), _other = Path.GetTempFileName();
         private MainWindow _window;
 
@@ -36,13 +35,7 @@ namespace FENNORIO.Tests
         public void Dispose()
         {
             // The window's handlers leave the config with it.
-            foreach (FieldInfo field in typeof(Config).GetFields(Private).Where(f => typeof(Delegate).IsAssignableFrom(f.FieldType)))
-            {
-                Delegate handlers = (Delegate)field.GetValue(Config.Instance);
-                foreach (Delegate handler in handlers == null ? new Delegate[0] : handlers.GetInvocationList())
-                    handlers = handler.Target is Control ? Delegate.Remove(handlers, handler) : handlers;
-                field.SetValue(Config.Instance, handlers);
-            }
+            RemoveWindowHandlersFromConfig();
             _window.Dispose();
             File.Delete(_workspace);
             File.Delete(_other);
@@ -55,9 +48,9 @@ namespace FENNORIO.Tests
 
             Assert.Equal("SampleECM.axm", Config.Instance.AXMFileName);
             Assert.Equal(0u, Config.Instance.CanMessageThrottle);
-            Assert.Equal(new[] { "EngineSpeed" }, Call<List<ECMParameter>>("GetDashboardContents").Select(p => p.Name));
-            Assert.Equal("Sample dashboard", Controls(Field<Control>("_dashboardWorkspace")).OfType<DesignerLabel>().Single().LabelText);
-            Assert.Equal(ApplicationTabs.Dashboard, Field<ViewSettings>("_mainViewSettings").ActiveTab);
+            Assert.Equal(new[] { "EngineSpeed" }, Call<List<ECMParameter>>(_window, "GetDashboardContents").Select(p => p.Name));
+            Assert.Equal("Sample dashboard", AllControls(Field<Control>(_window, "_dashboardWorkspace")).OfType<DesignerLabel>().Single().LabelText);
+            Assert.Equal(ApplicationTabs.Dashboard, Field<ViewSettings>(_window, "_mainViewSettings").ActiveTab);
             Assert.Equal("FENNORIO - Dashboard - [" + Path.GetFileName(_workspace) + "]", _window.Text);
             Assert.Equal(_workspace, RegistryAccess.GetRecentFiles(FileLocations.Workspace)[0]);
         }
@@ -66,13 +59,13 @@ namespace FENNORIO.Tests
         public void NothingChangedAsksNoSaveAndViewChangesAreSavedSilently()
         {
             Start(Path.Combine(Path.GetTempPath(), "none.tcw"));
-            Assert.False(Call<bool>("WorkspaceHasChanged"));
-            Call<object>("NewWorkspace");
-            Assert.False(Call<bool>("WorkspaceHasChanged"));
+            Assert.False(Call<bool>(_window, "WorkspaceHasChanged"));
+            Call<object>(_window, "NewWorkspace");
+            Assert.False(Call<bool>(_window, "WorkspaceHasChanged"));
 
-            Call<object>("OpenWorkspace", _workspace);
-            Field<C1Ribbon>("ribbon").SelectedTab = Field<RibbonTab>("faultCodesTab");
-            Assert.False(Call<bool>("WorkspaceHasChanged"));
+            Call<object>(_window, "OpenWorkspace", _workspace);
+            Field<C1Ribbon>(_window, "ribbon").SelectedTab = Field<RibbonTab>(_window, "faultCodesTab");
+            Assert.False(Call<bool>(_window, "WorkspaceHasChanged"));
             Assert.Contains("Tab Name=\"FaultCodes\"", Config.Instance.LastKnownGoodConfig.OuterXml);
         }
 
@@ -81,15 +74,15 @@ namespace FENNORIO.Tests
         {
             Start(_workspace);
             Config.Instance.CanMessageThrottle = 250;
-            Assert.True(Call<bool>("WorkspaceHasChanged"));
+            Assert.True(Call<bool>(_window, "WorkspaceHasChanged"));
             Answer("Save workspace file", d => FileDialog(d, _other, "Save"));
-            Call<object>("saveWorkspaceAsButton_Click", null, EventArgs.Empty);
+            Call<object>(_window, "saveWorkspaceAsButton_Click", null, EventArgs.Empty);
 
-            RibbonApplicationMenu menu = Field<RibbonApplicationMenu>("ribbonApplicationMenu");
+            RibbonApplicationMenu menu = Field<RibbonApplicationMenu>(_window, "ribbonApplicationMenu");
             Assert.Equal(new[] { _other, _workspace }, menu.RightPaneItems.Skip(2).Take(2).Select(i => ((RibbonListItem)i).Items[0].Text));
-            Call<object>("recentWorkspaceButton_Click", menu.RightPaneItems[3], EventArgs.Empty);
+            Call<object>(_window, "recentWorkspaceButton_Click", menu.RightPaneItems[3], EventArgs.Empty);
             Assert.Equal(0u, Config.Instance.CanMessageThrottle);
-            Call<object>("recentWorkspaceButton_Click", menu.RightPaneItems[3], EventArgs.Empty);
+            Call<object>(_window, "recentWorkspaceButton_Click", menu.RightPaneItems[3], EventArgs.Empty);
             Assert.Equal(250u, Config.Instance.CanMessageThrottle);
             Assert.Equal(_other, _window.ConfigFileName);
         }
@@ -98,18 +91,18 @@ namespace FENNORIO.Tests
         public void EcmFileIsLoadedAndPickedFromTheRecentList()
         {
             Start(Path.Combine(Path.GetTempPath(), "none.tcw"));
-            Field<RibbonTab>("settingsTab").Visible = Field<RibbonTab>("settingsTab").Enabled = true;
-            Field<C1Ribbon>("ribbon").SelectedTab = Field<RibbonTab>("settingsTab");
+            Field<RibbonTab>(_window, "settingsTab").Visible = Field<RibbonTab>(_window, "settingsTab").Enabled = true;
+            Field<C1Ribbon>(_window, "ribbon").SelectedTab = Field<RibbonTab>(_window, "settingsTab");
             Config.Instance.AXMFileName = null;
             Answer("Open ECM file", d => FileDialog(d, TestData.Path("SampleECM.axm"), "Open"));
-            Call<object>("activeECMMoreButton_Click", null, EventArgs.Empty);
+            Call<object>(_window, "activeECMMoreButton_Click", null, EventArgs.Empty);
             Assert.Equal("FENNORIO - Settings - [SampleECM.axm]", _window.Text);
 
-            RibbonComboBox box = Field<RibbonComboBox>("activeECMComboBox");
-            Call<object>("activeECMComboBox_DropDown", box, EventArgs.Empty);
+            RibbonComboBox box = Field<RibbonComboBox>(_window, "activeECMComboBox");
+            Call<object>(_window, "activeECMComboBox_DropDown", box, EventArgs.Empty);
             box.Text = box.Items[1].Text;
             Config.Instance.AXMFileName = null;
-            Call<object>("activeECMComboBox_ChangeCommitted", box, EventArgs.Empty);
+            Call<object>(_window, "activeECMComboBox_ChangeCommitted", box, EventArgs.Empty);
             Assert.Equal(TestData.Path("SampleECM.axm"), box.Text);
             Assert.Equal("SampleECM.axm", Config.Instance.AXMFileName);
         }
@@ -118,17 +111,17 @@ namespace FENNORIO.Tests
         public void TabsFollowCtrlDigitsAndPanesTheViewMenu()
         {
             Start(_workspace);
-            C1Ribbon ribbon = Field<C1Ribbon>("ribbon");
+            C1Ribbon ribbon = Field<C1Ribbon>(_window, "ribbon");
             foreach (var key in new[] { Tuple.Create(Keys.D3, "loggingTab"), Tuple.Create(Keys.D5, "faultCodesTab"),
                 Tuple.Create(Keys.D2, "faultCodesTab"), Tuple.Create(Keys.D6, "faultCodesTab"), Tuple.Create(Keys.D1, "dashboardTab") })
             {
-                Call<object>("OnKeyDown", new KeyEventArgs(Keys.Control | key.Item1));
-                Assert.Same(Field<RibbonTab>(key.Item2), ribbon.SelectedTab);
+                Call<object>(_window, "OnKeyDown", new KeyEventArgs(Keys.Control | key.Item1));
+                Assert.Same(Field<RibbonTab>(_window, key.Item2), ribbon.SelectedTab);
             }
-            Assert.Equal(ApplicationTabs.Dashboard, Field<ViewSettings>("_mainViewSettings").ActiveTab);
+            Assert.Equal(ApplicationTabs.Dashboard, Field<ViewSettings>(_window, "_mainViewSettings").ActiveTab);
 
-            Field<RibbonToggleButton>("viewMiniDashboardToggleButton").Pressed = false;
-            Assert.False(Field<C1DockingTabPage>("miniDashboardTabPage").TabVisible);
+            Field<RibbonToggleButton>(_window, "viewMiniDashboardToggleButton").Pressed = false;
+            Assert.False(Field<C1DockingTabPage>(_window, "miniDashboardTabPage").TabVisible);
         }
 
         [Fact]
@@ -139,43 +132,43 @@ namespace FENNORIO.Tests
                 new[] { "viewStripChartToggleButton", "viewStripChart_Clicked", "STRIP_CHART_PASSWORD" },
                 new[] { "viewGuageListToggleButton", "viewGuageListToggleButton_Clicked", "GAUGE_LIST_PASSWORD" } })
             {
-                RibbonToggleButton toggle = Field<RibbonToggleButton>(gate[0]);
+                RibbonToggleButton toggle = Field<RibbonToggleButton>(_window, gate[0]);
                 foreach (string password in new[] { "wrong", gate[2] })
                 {
-                    Answer("Enter Password", d => { Controls(d).OfType<TextBox>().Single().Text = password; d.AcceptButton.PerformClick(); });
+                    Answer("Enter Password", d => { AllControls(d).OfType<TextBox>().Single().Text = password; d.AcceptButton.PerformClick(); });
                     toggle.Pressed = true;
-                    Call<object>(gate[1], toggle, EventArgs.Empty);
+                    Call<object>(_window, gate[1], toggle, EventArgs.Empty);
                     Assert.Equal(password != "wrong", toggle.Pressed);
                 }
             }
-            Assert.True(Field<RibbonTab>("settingsTab").Visible && Field<RibbonTab>("stripChartTab").Visible);
-            Assert.True(Field<C1DockingTabPage>("guageListTabPage").TabVisible);
+            Assert.True(Field<RibbonTab>(_window, "settingsTab").Visible && Field<RibbonTab>(_window, "stripChartTab").Visible);
+            Assert.True(Field<C1DockingTabPage>(_window, "guageListTabPage").TabVisible);
         }
 
         [Fact]
         public void SettingsChoicesAreKeptInTheWorkspace()
         {
             Start(_workspace);
-            Field<RibbonToggleButton>("btnEnableDAQ").Pressed = false;
-            Call<object>("btnEnableDAQ_Click", null, EventArgs.Empty);
-            Field<RibbonToggleButton>("btnEnableFaultCodes").Pressed = true;
-            Call<object>("btnEnableFaultCodes_Click", null, EventArgs.Empty);
-            Field<RibbonEditBox>("ribbonEditBoxGatewayThrottle").Text = "2500";
-            Call<object>("ribbonEditBoxGatewayThrottle_ChangeCommitted", null, EventArgs.Empty);
-            Field<RibbonEditBox>("userCalKeyEditBox2").Text = "18";
-            Call<object>("userCalKeyEditBox_ChangeCommitted", null, EventArgs.Empty);
-            Call<object>("slewConnectionAutoDownloadToggleButton_Click", null, EventArgs.Empty);
-            Call<object>("WriteWorkspaceToDisk", _other, true);
+            Field<RibbonToggleButton>(_window, "btnEnableDAQ").Pressed = false;
+            Call<object>(_window, "btnEnableDAQ_Click", null, EventArgs.Empty);
+            Field<RibbonToggleButton>(_window, "btnEnableFaultCodes").Pressed = true;
+            Call<object>(_window, "btnEnableFaultCodes_Click", null, EventArgs.Empty);
+            Field<RibbonEditBox>(_window, "ribbonEditBoxGatewayThrottle").Text = "2500";
+            Call<object>(_window, "ribbonEditBoxGatewayThrottle_ChangeCommitted", null, EventArgs.Empty);
+            Field<RibbonEditBox>(_window, "userCalKeyEditBox2").Text = "18";
+            Call<object>(_window, "userCalKeyEditBox_ChangeCommitted", null, EventArgs.Empty);
+            Call<object>(_window, "slewConnectionAutoDownloadToggleButton_Click", null, EventArgs.Empty);
+            Call<object>(_window, "WriteWorkspaceToDisk", _other, true);
 
-            Call<object>("OpenWorkspace", _workspace);
+            Call<object>(_window, "OpenWorkspace", _workspace);
             Assert.True(Config.Instance.EnableDAQ);
-            Call<object>("OpenWorkspace", _other);
-            Assert.Equal("1000", Field<RibbonEditBox>("ribbonEditBoxGatewayThrottle").Text);
+            Call<object>(_window, "OpenWorkspace", _other);
+            Assert.Equal("1000", Field<RibbonEditBox>(_window, "ribbonEditBoxGatewayThrottle").Text);
             Assert.Equal(new byte[] { 0, 18, 0, 0 }, Config.Instance.CalibrationKeyByUser);
             Assert.Equal(SlewConnectionBehavior.AutoDownload, Config.Instance.OnSlewConnect);
             Assert.False(Config.Instance.EnableDAQ);
             Assert.True(Config.Instance.EnableFaultCodes);
-            Assert.False(Field<RibbonButton>("startDAQbutton").Enabled);
+            Assert.False(Field<RibbonButton>(_window, "startDAQbutton").Enabled);
         }
 
         [Fact]
@@ -184,12 +177,12 @@ namespace FENNORIO.Tests
             Start(_workspace);
             string message = null;
             Answer("ECM Connection Unsuccessful", d => { message = (string)d.GetType().GetField("msgbox_text", Private).GetValue(d); d.Close(); });
-            Call<object>("onlineButton_Click", null, EventArgs.Empty);
+            Call<object>(_window, "onlineButton_Click", null, EventArgs.Empty);
 
             Assert.Contains("not supported", message);
             Assert.False(_window.OnlineStatus);
-            Assert.Equal("Offline", Field<RibbonToggleButton>("statusBarConnectionOnlineButton").Text);
-            Assert.False(Field<RibbonTab>("calibrationTab").Enabled);
+            Assert.Equal("Offline", Field<RibbonToggleButton>(_window, "statusBarConnectionOnlineButton").Text);
+            Assert.False(Field<RibbonTab>(_window, "calibrationTab").Enabled);
         }
 
         private void Start(string workspace)
@@ -197,43 +190,6 @@ namespace FENNORIO.Tests
             _window = new MainWindow(workspace);
             _window.Show();
             Application.DoEvents();
-        }
-
-        private T Call<T>(string method, params object[] args)
-        {
-            return (T)typeof(MainWindow).GetMethods(Private).First(m => m.Name == method && m.GetParameters().Length == args.Length).Invoke(_window, args);
-        }
-
-        private T Field<T>(string name)
-        {
-            return (T)typeof(MainWindow).GetField(name, Private).GetValue(_window);
-        }
-
-        /// <summary>Answers the next window of this title as a user would.</summary>
-        private static void Answer(string title, Action<Form> answer)
-        {
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += delegate
-            {
-                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Text == title);
-                if (dialog != null)
-                {
-                    timer.Dispose();
-                    answer(dialog);
-                }
-            };
-            timer.Start();
-        }
-
-        private static void FileDialog(Form dialog, string file, string button)
-        {
-            Controls(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-            Controls(dialog).OfType<Button>().First(b => b.Text == button).PerformClick();
-        }
-
-        private static IEnumerable<Control> Controls(Control parent)
-        {
-            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
         }
     }
 }

@@ -55,9 +55,13 @@ using System; using System.Collections.Generic; using System.Linq; using System.
                 if(message.Usage == MessageUsage.DAQData) {
                     DAQData data = message as DAQData;
                     if(data != null) {
-                        // Only the newest reading is kept; readings that arrive between ticks are
-                        // overwritten and never logged.
-                        lock(this) _mostRecentMessage = data;
+                        // Only the newest reading of each parameter is kept, so the DAQ lists that
+                        // arrive between ticks all reach the next sample.
+                        lock(this) {
+                            if(_mostRecentMessage == null) _mostRecentMessage = new DAQData();
+                            _mostRecentMessage.RemoveAll(p => data.GetParameter(p.ParameterID) != null);
+                            _mostRecentMessage.AddRange(data);
+                        }
                         if(!_isRecording && _startTriggersEnabled && _logSettings != null) {
                             foreach(ParameterTrigger trigger in _logSettings.StartTriggers) {
                                 foreach(MessageParameter param in data) {

@@ -61,10 +61,14 @@ namespace FENNORIO.Tests
             logger.LogSettings = Settings(1, 2);
             Consumer.RegisterDataConsumer(logger);
             logger.StartLogging();
-            // CoolantTemp comes at another DAQ rate, so some samples lack it.
-            foreach (DAQData message in new[] { Message(4000, 100), Message(4400, null), Message(4800, 120) })
+            // CoolantTemp comes at another DAQ rate, so some samples lack it, and both lists can
+            // arrive within one sample.
+            DAQData coolant = new DAQData();
+            coolant.AddParameter(new MessageParameter(2, new byte[] { 120 }, 0x1002));
+            foreach (DAQData[] messages in new[] { new[] { Message(4000, 100) }, new[] { Message(4400, null) }, new[] { Message(4800, null), coolant } })
             {
-                GUICommBridge.UpdateData(message);
+                foreach (DAQData message in messages)
+                    GUICommBridge.UpdateData(message);
                 Thread.Sleep(100);
             }
             logger.StopLogging();

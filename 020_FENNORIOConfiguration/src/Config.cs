@@ -21,7 +21,7 @@ namespace FENNORIO.Configuration
 
         private List<DAQRate> _daqRates = new List<DAQRate>();
         private bool _enableDAQ = true;
-        private bool _enableFaultCodes;
+        private bool _enableFaultCodes = true;
         private MemoryType _calibrationMemoryType = MemoryType.Working;
         private VisualStyles _visualStyle = VisualStyles.Blue;
 

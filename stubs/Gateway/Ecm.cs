@@ -2,8 +2,8 @@
 // written; the calibration segment has a reference page (0, flash) and a working page (1, RAM),
 // and every other address has one copy. It locks calibration writes and flash programming until
 // it is sent the key it holds. DAQ lists send the bytes at the addresses set in them while the ECM
-// runs, and every tick the ECM moves the measurements they sample (addresses outside the
-// calibration segment). Each command answers a return code: Ok or one of the others below.
+// runs; the ECM changes none of them by itself. Each command answers a return code: Ok or one of
+// the others below.
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -291,18 +291,6 @@ namespace CanGateway
             {
                 if (!_connected)
                     return;
-                HashSet<uint> measured = new HashSet<uint>();
-                foreach (uint list in _runningLists.Keys)
-                {
-                    foreach (uint[] element in _daqLists[list].Values)
-                    {
-                        for (uint i = 0; i < element[1]; i++)
-                        {
-                            if (!InCalibration(element[0] + i) && measured.Add(element[0] + i))
-                                Write(element[0] + i, _ecuPage, (byte)(Read(element[0] + i, _ecuPage) + 1));
-                        }
-                    }
-                }
                 foreach (KeyValuePair<uint, int[]> running in _runningLists)
                 {
                     List<byte[]> packets = new List<byte[]>();

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
+using CanGateway;
 using FENNORIO.Calibration;
 using FENNORIO.Common;
 using FENNORIO.Communications;
@@ -39,6 +40,7 @@ namespace FENNORIO.Tests
         public void Dispose()
         {
             _workspace.Dispose();
+            Consumer.ClearFaultCodeConsumers();
             if (_bridge != null)
                 _bridge.Shutdown();
         }
@@ -150,34 +152,40 @@ namespace FENNORIO.Tests
         }
 
         [Fact]
-        public void ActiveFaultCodesAreListedWithTheirTextsAndCleared()
+        public void FaultCodesWrittenInTheECMAreListedWithTheirTextsAndCleared()
         {
             Connect();
             FaultCodeManager manager = new FaultCodeManager();
+            manager.CreateControl();
             manager.ConnectionString = "Data Source = " + TestData.Path("FaultCode.sdf");
             manager.RequestSendMessage += message => _bridge.SendBlockingMessage(message);
-            ECMParameter slot = Config.Instance.GetParameter(21);
-            Live(slot, 110 * 32 + 0);
-            Live(Config.Instance.GetParameter(22), 651 * 32 + 5);
+            // As StartCommunication registers the workspace and starts the session.
+            Consumer.RegisterFaultCodeConsumer(manager);
+            _bridge.InitializeDAQ += message => _bridge.SendMessage(message);
+            _bridge.StartECMSession();
+            // The ECM sets its active slot 2 and its logged slot 1 (DTC * 32 + FMI).
+            Ecm ecm = GatewayBox.Instance.Ecm;
+            ecm.Download(Config.Instance.GetParameter(20).MemoryAddress, new byte[2]);
+            ecm.Download(Config.Instance.GetParameter(21).MemoryAddress, new byte[] { 110 * 32 >> 8, 110 * 32 & 0xFF });
+            ecm.Download(Config.Instance.GetParameter(22).MemoryAddress, new byte[] { (651 * 32 + 5) >> 8, (651 * 32 + 5) & 0xFF });
 
-            manager.UpdateFaultCodeData();
-            FaultCodeDisplay row = Assert.Single(manager.Controls[0].Controls.Cast<FaultCodeDisplay>());
+            WaitFor(() => manager.Controls[0].Controls.Count == 1);
+            FaultCodeDisplay row = (FaultCodeDisplay)manager.Controls[0].Controls[0];
             Assert.Equal("P0217", Field<Label>(row, "lblSPNVAL").Text);
             Assert.Equal("Coolant temperature high", Field<Label>(row, "lblSPNDescription").Text);
             Assert.Equal("Data valid but above normal range", Field<Label>(row, "lblFMIDescription").Text);
             Assert.True(Field<Label>(row, "lblDetailInfo").Visible);
 
             manager.ClearFaultCodesActive();
-            ReadCalibrationMessage read = new ReadCalibrationMessage();
-            read.AddParameter(slot.AsReadableMessageParameter());
-            _bridge.SendBlockingMessage(read);
-            manager.UpdateFaultCodeData();
-            Assert.Equal(0m, slot.Value);
-            Assert.Empty(manager.Controls[0].Controls);
+            byte[] slot;
+            ecm.Upload(Config.Instance.GetParameter(21).MemoryAddress, 2, out slot);
+            Assert.Equal(new byte[2], slot);
+            WaitFor(() => manager.Controls[0].Controls.Count == 0 && Config.Instance.GetParameter(21).Value == 0m);
 
             manager.DisplayMode = FaultCodeManager.FCDisplayMode.Logged;
-            manager.UpdateFaultCodeData();
+            WaitFor(() => manager.Controls[0].Controls.Count == 1);
             Assert.Equal("P0201", Field<Label>(manager.Controls[0].Controls[0], "lblSPNVAL").Text);
+            Assert.Equal("Current below normal or open circuit", Field<Label>(manager.Controls[0].Controls[0], "lblFMIDescription").Text);
             manager.Dispose();
         }
 
@@ -214,10 +222,16 @@ namespace FENNORIO.Tests
             _bridge.SendBlockingMessage(new ConnectMessage(Config.Instance.CRO, Config.Instance.CanMessageThrottle));
         }
 
-        /// <summary>A live value as DAQ brings it (GUICommBridge.UpdateData).</summary>
-        private static void Live(ECMParameter parameter, int raw)
+        /// <summary>Runs the UI thread's messages until the condition holds.</summary>
+        private static void WaitFor(Func<bool> condition)
         {
-            Config.Instance.MemoryAddresses[parameter.MemoryAddress].Value = new[] { (byte)(raw >> 8), (byte)raw };
+            DateTime end = DateTime.Now.AddSeconds(5);
+            while (!condition())
+            {
+                Assert.True(DateTime.Now < end, "timed out");
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
         }
 
         private static BelderiaMessage Message(BelderiaMessage message, MessageParameter parameter)

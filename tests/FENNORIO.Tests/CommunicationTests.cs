@@ -5,6 +5,7 @@ using System.Linq;
 using System.Text;
 using System.Threading;
 using System.Xml;
+using CanGateway;
 using FENNORIO.Common;
 using FENNORIO.Communications;
 using FENNORIO.Configuration;
@@ -74,10 +75,14 @@ namespace FENNORIO.Tests
             _bridge.InitializeDAQ += message => _bridge.SendMessage(message);
             _bridge.StartECMSession();
 
-            // Each measurement arrives at least twice and, as the ECM runs, moves in between.
+            // Each measurement arrives and follows what the ECM's sensors write into its memory.
+            consumer.WaitForTwoSamplesEach();
+            foreach (ECMParameter parameter in consumer.Parameters)
+                GatewayBox.Instance.Ecm.Download(parameter.MemoryAddress, Enumerable.Repeat((byte)0x42, (int)parameter.TotalByteSize).ToArray());
+            consumer.Clear();
             foreach (List<byte[]> samples in consumer.WaitForTwoSamplesEach())
             {
-                Assert.NotEqual(samples[0], samples[samples.Count - 1]);
+                Assert.All(samples[samples.Count - 1], b => Assert.Equal(0x42, b));
             }
         }
 

@@ -732,7 +732,7 @@ namespace FENNORIO.Main
                 if (value)
                 {
                     statusBarConnectionOnlineButton.SmallImage = statusBarConnectionOnlineButton.SmallImage;
-                    statusBarConnectionOnlineButton.Text = statusBarConnectionOnlineButton.Text;
+                    statusBarConnectionOnlineButton.Text = settingsConnectionGroup.Text = "Online";
                     
                     // The connection clock restarts at zero each time the status goes online.
                     statusBarConnectionTimeLabel.Text = "Time: 00:00:00";
@@ -743,7 +743,7 @@ namespace FENNORIO.Main
                 else
                 {
                     statusBarConnectionOnlineButton.SmallImage = onlineToggleButton.SmallImage;
-                    statusBarConnectionOnlineButton.Text = statusBarConnectionOnlineButton.Text;
+                    statusBarConnectionOnlineButton.Text = settingsConnectionGroup.Text = "Offline";
                     connectionTimer.Stop();
                 }
 

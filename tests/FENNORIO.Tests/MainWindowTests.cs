@@ -3,12 +3,15 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using CanGateway;
 using C1.Win.C1Command;
 using C1.Win.C1Ribbon;
 using FENNORIO.Common;
+using FENNORIO.Communications;
 using FENNORIO.Configuration;
 using FENNORIO.Gauges;
 using FENNORIO.Main;
+using FENNORIO.Messages;
 using FENNORIO.Parameters;
 using Xunit;
 using static FENNORIO.Tests.MainWindowDriver;
@@ -183,6 +186,35 @@ namespace FENNORIO.Tests
             Assert.False(_window.OnlineStatus);
             Assert.Equal("Offline", Field<RibbonToggleButton>(_window, "statusBarConnectionOnlineButton").Text);
             Assert.False(Field<RibbonTab>(_window, "calibrationTab").Enabled);
+        }
+
+        [Fact]
+        public void FailedAutomaticRecoveryShowsOffline()
+        {
+            Start(_workspace);
+            // Behind the licence check: the bridge StartCommunication makes and hands its recovery
+            // requests to.
+            GUICommBridge bridge = new GUICommBridge(new GatewayCommBridge());
+            bridge.SendBlockingMessage(new ConnectMessage(Config.Instance.CRO, Config.Instance.CanMessageThrottle));
+            bridge.AutoRecoveryRequested += message => Call<object>(_window, "guiBridge_AutoRecoveryRequested", message);
+            typeof(MainWindow).GetField("_guiBridge", Private).SetValue(_window, bridge);
+            _window.OnlineStatus = true;
+            Assert.Equal("Online", Field<RibbonToggleButton>(_window, "statusBarConnectionOnlineButton").Text);
+            Assert.Equal("Online", Field<RibbonGroup>(_window, "settingsConnectionGroup").Text);
+
+            // The ECM drops the link, and the gateway refuses to reconnect: this workspace no longer
+            // holds its key.
+            typeof(Config).GetProperty("GatewaySecurityKey").SetValue(Config.Instance, new byte[4]);
+            GatewayBox.Instance.Ecm.Disconnect();
+            UploadMessage read = new UploadMessage();
+            read.AddParameter(new MessageParameter(0, 0x1000, 2));
+            bridge.SendMessage(read);
+            for (DateTime end = DateTime.Now.AddSeconds(10); _window.OnlineStatus && DateTime.Now < end; System.Threading.Thread.Sleep(20))
+                Application.DoEvents();
+
+            Assert.False(_window.OnlineStatus);
+            Assert.Equal("Offline", Field<RibbonToggleButton>(_window, "statusBarConnectionOnlineButton").Text);
+            Assert.Equal("Offline", Field<RibbonGroup>(_window, "settingsConnectionGroup").Text);
         }
 
         private void Start(string workspace)

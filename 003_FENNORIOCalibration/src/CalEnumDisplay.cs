@@ -220,6 +220,8 @@ namespace FENNORIO.Calibration
 				{
 					components.Dispose();
 				}
+				this.ECMParam.ValueChanged -= new EventHandler(ECMParam_ValueChanged);
+				this.ECMParam.ComparedValueChanged -= new EventHandler(ECMParam_ComparedValueChanged);
 			}
 			base.Dispose( disposing );
 		}

@@ -210,6 +210,11 @@ namespace FENNORIO.Calibration
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                ECMParam.ValueChanged -= new EventHandler(ECMParam_ValueChanged);
+                ECMParam.ComparedValueChanged -= new EventHandler(ECMParam_ComparedValueChanged);
+            }
             base.Dispose(disposing);
         }
 

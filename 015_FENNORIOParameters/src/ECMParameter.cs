@@ -122,6 +122,7 @@ namespace FENNORIO.Parameters
             {
                 _sharedAddress.ValueChanged += new EventHandler(SharedAddress_ValueChanged);
             }
+            KeepKnownBits();
         }
 
         #endregion Constructor
@@ -532,12 +533,27 @@ namespace FENNORIO.Parameters
             if (value != _value)
             {
                 _value = value;
+                KeepKnownBits();
                 if (byUser)
                     _userModifiedValue = true;
                 if (_hasComparedValue)
                     UpdateCompareStatus(false);
                 if (ValueChanged != null)
                     ValueChanged(this, EventArgs.Empty);
+            }
+        }
+
+        /// <summary>
+        /// The bits known at the address follow a bit-masked field's value, so a write of any field
+        /// there carries the others.
+        /// </summary>
+        private void KeepKnownBits()
+        {
+            if (_bitMask != 0)
+            {
+                byte[] raw = new byte[_elementSize];
+                ToRaw(_value, raw, 0);
+                _sharedAddress.Value = raw;
             }
         }
 

@@ -222,18 +222,6 @@ namespace FENNORIO.Tests
             _bridge.SendBlockingMessage(new ConnectMessage(Config.Instance.CRO, Config.Instance.CanMessageThrottle));
         }
 
-        /// <summary>Runs the UI thread's messages until the condition holds.</summary>
-        private static void WaitFor(Func<bool> condition)
-        {
-            DateTime end = DateTime.Now.AddSeconds(5);
-            while (!condition())
-            {
-                Assert.True(DateTime.Now < end, "timed out");
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
-        }
-
         private static BelderiaMessage Message(BelderiaMessage message, MessageParameter parameter)
         {
             message.AddParameter(parameter);

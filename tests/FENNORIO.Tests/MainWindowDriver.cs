@@ -3,8 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using FENNORIO.Communications;
 using FENNORIO.Configuration;
 using FENNORIO.Main;
+using FENNORIO.Messages;
 
 namespace FENNORIO.Tests
 {
@@ -24,6 +26,32 @@ namespace FENNORIO.Tests
                 foreach (Delegate handler in handlers == null ? new Delegate[0] : handlers.GetInvocationList())
                     handlers = handler.Target is Control ? Delegate.Remove(handlers, handler) : handlers;
                 field.SetValue(Config.Instance, handlers);
+            }
+        }
+
+        /// <summary>
+        /// Connects as StartCommunication does behind the licence check and hands the window the
+        /// bridge.
+        /// </summary>
+        public static GUICommBridge Online(MainWindow window)
+        {
+            Config.Instance.CalibrationKeyByUser = new byte[] { 0x4B, 0x17, 0xD2, 0x68 };
+            GUICommBridge bridge = new GUICommBridge(new GatewayCommBridge());
+            bridge.SendBlockingMessage(new ConnectMessage(Config.Instance.CRO, Config.Instance.CanMessageThrottle));
+            typeof(MainWindow).GetField("_guiBridge", Private).SetValue(window, bridge);
+            window.OnlineStatus = true;
+            return bridge;
+        }
+
+        /// <summary>Runs the UI thread's messages until the condition holds.</summary>
+        public static void WaitFor(Func<bool> condition)
+        {
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (!condition())
+            {
+                Xunit.Assert.True(DateTime.Now < end, "timed out");
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
             }
         }
 

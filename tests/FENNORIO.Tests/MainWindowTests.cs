@@ -192,13 +192,8 @@ namespace FENNORIO.Tests
         public void FailedAutomaticRecoveryShowsOffline()
         {
             Start(_workspace);
-            // Behind the licence check: the bridge StartCommunication makes and hands its recovery
-            // requests to.
-            GUICommBridge bridge = new GUICommBridge(new GatewayCommBridge());
-            bridge.SendBlockingMessage(new ConnectMessage(Config.Instance.CRO, Config.Instance.CanMessageThrottle));
+            GUICommBridge bridge = Online(_window);
             bridge.AutoRecoveryRequested += message => Call<object>(_window, "guiBridge_AutoRecoveryRequested", message);
-            typeof(MainWindow).GetField("_guiBridge", Private).SetValue(_window, bridge);
-            _window.OnlineStatus = true;
             Assert.Equal("Online", Field<RibbonToggleButton>(_window, "statusBarConnectionOnlineButton").Text);
             Assert.Equal("Online", Field<RibbonGroup>(_window, "settingsConnectionGroup").Text);
 
@@ -209,10 +204,8 @@ namespace FENNORIO.Tests
             UploadMessage read = new UploadMessage();
             read.AddParameter(new MessageParameter(0, 0x1000, 2));
             bridge.SendMessage(read);
-            for (DateTime end = DateTime.Now.AddSeconds(10); _window.OnlineStatus && DateTime.Now < end; System.Threading.Thread.Sleep(20))
-                Application.DoEvents();
+            WaitFor(() => !_window.OnlineStatus);
 
-            Assert.False(_window.OnlineStatus);
             Assert.Equal("Offline", Field<RibbonToggleButton>(_window, "statusBarConnectionOnlineButton").Text);
             Assert.Equal("Offline", Field<RibbonGroup>(_window, "settingsConnectionGroup").Text);
         }

@@ -78,7 +78,10 @@ namespace FENNORIO.Tests
 
             Field<TCNumericUpDown>(Editor(IdleSpeed), "numValue").Value = 900m;
             Grid grid = Grid(Warmup);
-            grid.StartEditing(2, 3);
+            Rectangle cell = grid.GetCellRect(2, 3);
+            Invoke(grid, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, cell.X + 2, cell.Y + 2, 0));
+            Invoke(grid, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, cell.X + 2, cell.Y + 2, 0));
+            Invoke(grid, "OnKeyDown", new KeyEventArgs(Keys.F2));
             grid.Editor.Text = "30.2";
             grid.FinishEditing(false);
             grid.Select(2, 1);

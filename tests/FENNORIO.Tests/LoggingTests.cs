@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
 using FENNORIO.Charting;
 using FENNORIO.Common;
 using FENNORIO.Communications;
@@ -11,6 +12,7 @@ using FENNORIO.Logging;
 using FENNORIO.Messages;
 using FENNORIO.Parameters;
 using Xunit;
+using static FENNORIO.Tests.MainWindowDriver;
 
 namespace FENNORIO.Tests
 {
@@ -92,11 +94,12 @@ namespace FENNORIO.Tests
             workspace.UpdateCharts();
             Assert.Single(workspace.Controls[0].Controls.OfType<Chart>());
 
-            // The X-axis list is sorted by name where the ribbon shows it; the export keeps the
+            // The X-axis list is sorted by name where the ribbon shows it; Export to CSV keeps the
             // log's column order.
             workspace.XAxisParametersValue.Sort((a, b) => a.paramName.CompareTo(b.paramName));
             string csv = Path.Combine(_folder, "run.csv");
-            new LogFile(workspace.ActiveLogFile).ExportToCSV(csv);
+            Answer("Export to CSV", d => FileDialog(d, csv, "Save"));
+            workspace.ExportToCSV();
             string[] lines = File.ReadAllLines(csv);
             Assert.Equal("PC Timestamp,EngineSpeed,CoolantTemp,", lines[1]);
             Assert.Equal("sec,rpm,degC,", lines[2]);
@@ -126,14 +129,16 @@ namespace FENNORIO.Tests
         {
             LoggingWorkspace workspace = new LoggingWorkspace();
             workspace.LogParameters = new List<ECMParameter> { Config.Instance.GetParameter(3), Config.Instance.GetParameter(1) };
+            ComboBox trigger = Field<ComboBox>(workspace, "startTrigger1ComboBox");
+            trigger.SelectedItem = trigger.Items.Cast<KeyValuePair<string, ECMParameter>>().First(i => i.Value == Config.Instance.GetParameter(3));
+            Field<CheckBox>(workspace, "startTrigger1LowCheckBox").Checked = true;
+            Field<NumericUpDown>(workspace, "startTrigger1LowUpDown").Value = 12.5m;
+            Field<CheckBox>(workspace, "maxDurationCheckBox").Checked = true;
+            Field<CheckBox>(workspace, "repeatCheckBox").Checked = true;
+            Field<NumericUpDown>(workspace, "repeatUpDown").Value = 4;
             string path = Path.Combine(_folder, "a.lsg");
             workspace.SaveLogSettings(path);
 
-            LogSettings saved = workspace.LogSettings;
-            saved.StartTriggers.Add(new ParameterTrigger(Config.Instance.GetParameter(3), true, 12.5, false, 100));
-            saved.RepeatEnabled = true;
-            saved.RepeatTimes = 4;
-            saved.Save(path);
             LogSettings opened = new LogSettings();
             opened.Open(path);
 
@@ -143,7 +148,7 @@ namespace FENNORIO.Tests
             Assert.True(opened.StartTriggers[0].LowEnabled);
             Assert.Equal(4, opened.RepeatTimes);
             Assert.True(opened.RepeatEnabled);
-            Assert.Equal(saved.SamplePeriod, opened.SamplePeriod);
+            Assert.Equal(workspace.LogSettings.SamplePeriod, opened.SamplePeriod);
         }
     }
 }

@@ -10,13 +10,14 @@ namespace FENNORIO.Calibration
     {
         public LinkEventArgs(ECMParameter ecmParam)
         {
-            ECMParam = ecmParam;
+            ECMParam = ECMParamVal = ecmParam;
         }
 
         public ECMParameter ECMParam { get; private set; }
 
         /// <summary>
-        /// The parameter holding the value of a K-line slew whose mode is ECMParam; null here.
+        /// The parameter holding the value of a K-line slew whose mode is ECMParam: the edited
+        /// parameter itself.
         /// </summary>
         public ECMParameter ECMParamVal { get; private set; }
     }

@@ -1,7 +1,8 @@
 // Stand-in for the ECM behind the gateway box, which can't be had here. Its memory keeps what is
 // written; the calibration segment has a reference page (0, flash) and a working page (1, RAM),
 // and every other address has one copy. It locks calibration writes and flash programming until
-// it is sent the key it holds. DAQ lists send the bytes at the addresses set in them while the ECM
+// it is sent the key it holds; behind the K-line box it holds no lock, and it answers StopDaq
+// before it is connected. DAQ lists send the bytes at the addresses set in them while the ECM
 // runs; the ECM changes none of them by itself. Each command answers a return code: Ok or one of
 // the others below.
 using System;
@@ -54,7 +55,7 @@ namespace CanGateway
             }
         }
 
-        /// <summary>Stops and clears the DAQ lists and locks the ECM again.</summary>
+        /// <summary>Stops and clears the DAQ lists and locks the ECM again (behind the CAN box).</summary>
         public byte Disconnect()
         {
             lock (this)
@@ -62,7 +63,7 @@ namespace CanGateway
                 _connected = false;
                 _daqLists.Clear();
                 _runningLists.Clear();
-                _locked = LockCalibration | LockFlash;
+                _locked = (byte)(KLine ? 0 : LockCalibration | LockFlash);
                 return Ok;
             }
         }
@@ -272,7 +273,7 @@ namespace CanGateway
         {
             lock (this)
             {
-                if (!_connected)
+                if (!_connected && !KLine)
                     return NotConnected;
                 _runningLists.Remove(list);
                 return Ok;
@@ -322,6 +323,11 @@ namespace CanGateway
                 if (handler != null && packets.Count > 0)
                     handler(packets);
             }
+        }
+
+        private static bool KLine
+        {
+            get { return GatewayBox.HardwareVersion == 2; }
         }
 
         private static bool InCalibration(uint address)

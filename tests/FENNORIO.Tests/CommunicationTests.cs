@@ -148,7 +148,7 @@ namespace FENNORIO.Tests
             Assert.Equal(new byte[] { 0x11, 0x22, 0x33, 0x44, 0x55, 0x66 }, read[0].RawBytes);
         }
 
-        private static string SRecord(string type, uint address, params byte[] data)
+        internal static string SRecord(string type, uint address, params byte[] data)
         {
             List<byte> bytes = new List<byte> { (byte)(data.Length + 4), (byte)(address >> 16), (byte)(address >> 8), (byte)address };
             bytes.AddRange(data);

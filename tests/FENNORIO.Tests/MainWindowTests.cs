@@ -3,12 +3,15 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml;
 using CanGateway;
 using C1.Win.C1Command;
 using C1.Win.C1Ribbon;
+using FENNORIO.Calibration;
 using FENNORIO.Common;
 using FENNORIO.Communications;
 using FENNORIO.Configuration;
+using FENNORIO.Firmware;
 using FENNORIO.Gauges;
 using FENNORIO.Main;
 using FENNORIO.Messages;
@@ -208,6 +211,45 @@ namespace FENNORIO.Tests
 
             Assert.Equal("Offline", Field<RibbonToggleButton>(_window, "statusBarConnectionOnlineButton").Text);
             Assert.Equal("Offline", Field<RibbonGroup>(_window, "settingsConnectionGroup").Text);
+        }
+
+        [Fact]
+        public void KLineEcmFileConnectsThroughTheKLineBoxWithDAQAndAFirmwareFlash()
+        {
+            Environment.SetEnvironmentVariable("GATEWAY_HARDWARE_VERSION", "2");
+            string firmware = Path.ChangeExtension(_other, ".ptp");
+            try
+            {
+                Start(_workspace);
+                XmlDocument axm = ConfigTests.LoadSampleAxm();
+                ((XmlElement)axm.SelectSingleNode("A2L/InterfaceInformation")).SetAttribute("CommunicationProtocol", "KW");
+                Config.Instance.ParseA2L(axm);
+                GUICommBridge bridge = Online(_window);
+                Consumer.RegisterDataConsumer(Field<FENNORIO.Interfaces.IDataConsumer>(_window, "_dashboardWorkspace"));
+                bridge.InitializeDAQ += message => Call<object>(_window, "guiBridge_InitializeDAQ", message);
+                bridge.StartECMSession();
+                GatewayBox.Instance.Ecm.Download(0x1000, new byte[] { 0x1F, 0x40 });
+                WaitFor(() => Config.Instance.GetParameter(1).Value == 2000m);
+
+                // A slew from the slew window goes out as a K-line slew and is answered.
+                string failed = null;
+                Answer("AutoSync Flashing", d => { failed = d.Text; d.Close(); });
+                Call<object>(_window, "SlewToolWindow_SendAutoSyncRequest", new LinkEventArgs(Config.Instance.GetParameter(2)));
+                Assert.Null(failed);
+
+                // A Motron block (0x3000 bytes at 0xC05000), the firmware a K-line ECM takes.
+                File.WriteAllLines(firmware, Enumerable.Range(0, 96).Select(i => CommunicationTests.SRecord("S2", 0xC05000 + (uint)i * 128, Enumerable.Repeat((byte)i, 128).ToArray())));
+                _window.FlashFirmware(FirmwareLoader.OpenFirmwareFromFile(firmware));
+                byte[] flashed;
+                GatewayBox.Instance.Ecm.Upload(0xC05000 + 95 * 128, 4, out flashed);
+                Assert.Equal(new byte[] { 95, 95, 95, 95 }, flashed);
+            }
+            finally
+            {
+                Call<object>(_window, "StopCommunication");
+                Environment.SetEnvironmentVariable("GATEWAY_HARDWARE_VERSION", null);
+                File.Delete(firmware);
+            }
         }
 
         private void Start(string workspace)

@@ -555,15 +555,10 @@ namespace FENNORIO.Main
             if (!OnlineStatus)
             {//we are Online
                 StartCommunication();
-                // A refused or failed connect stays offline.
-                statusBarConnectionOnlineButton.Text = OnlineStatus ? "Online" : "Offline";
-                settingsConnectionGroup.Text = OnlineStatus ? "Online" : "Offline";
             }
             else
             {// we are Offline
                 StopCommunication();
-                statusBarConnectionOnlineButton.Text = "Offline";
-                settingsConnectionGroup.Text = "Offline";
                 // When IsKW is set, the online buttons stay disabled for 4 s after going offline.
                 // A new timer is created on each disconnect.
                 if (Config.Instance.IsKW)

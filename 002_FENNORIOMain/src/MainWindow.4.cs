@@ -377,7 +377,6 @@ namespace FENNORIO.Main
                 }
 
                 XmlDocument workspaceXml = AssembleConfigXML();
-                Config.Instance.LastKnownGoodConfig = workspaceXml;
 
                 // Write the xml to memory and encrypt it
                 MemoryStream memoryStream = new MemoryStream();
@@ -399,6 +398,7 @@ namespace FENNORIO.Main
                 binaryWriter.Write(encryptedWorkspace);
                 binaryWriter.Close();
                 fileStream.Close();
+                Config.Instance.LastKnownGoodConfig = workspaceXml;
             }
             catch (Exception ex) {
                 // With showErrors false a failed write is silent. WorkspaceHasChanged relies on
@@ -528,6 +528,7 @@ namespace FENNORIO.Main
                 if (!XmlMessage.ValidateWorkspace(workspaceXml, ref validationError)) {
                     MessageBox.Show("An error has occured while loading the workspace." + Environment.NewLine + Environment.NewLine + validationError,
                                     "Loading the Workspace unsuccessful", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    ConfigFileName = string.Empty;
                     return;
                 }
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 using System.Xml;
 using CanGateway;
@@ -16,6 +17,7 @@ using FENNORIO.Gauges;
 using FENNORIO.Main;
 using FENNORIO.Messages;
 using FENNORIO.Parameters;
+using FENNORIO.Security;
 using Xunit;
 using static FENNORIO.Tests.MainWindowDriver;
 
@@ -81,6 +83,9 @@ namespace FENNORIO.Tests
             Start(_workspace);
             Config.Instance.CanMessageThrottle = 250;
             Assert.True(Call<bool>(_window, "WorkspaceHasChanged"));
+            // A write that fails leaves the change unsaved.
+            Call<object>(_window, "WriteWorkspaceToDisk", Path.Combine(_other, "none.tcw"), false);
+            Assert.True(Call<bool>(_window, "WorkspaceHasChanged"));
             Answer("Save workspace file", d => FileDialog(d, _other, "Save"));
             Call<object>(_window, "saveWorkspaceAsButton_Click", null, EventArgs.Empty);
 
@@ -91,6 +96,12 @@ namespace FENNORIO.Tests
             Call<object>(_window, "recentWorkspaceButton_Click", menu.RightPaneItems[3], EventArgs.Empty);
             Assert.Equal(250u, Config.Instance.CanMessageThrottle);
             Assert.Equal(_other, _window.ConfigFileName);
+
+            // A file that is no workspace leaves no file name behind, so a save asks for one.
+            File.WriteAllBytes(_workspace, Cryptography.Encrypt(Encoding.UTF8.GetBytes("<Other />")));
+            Answer("Loading the Workspace unsuccessful", d => d.Close());
+            Call<object>(_window, "OpenWorkspace", _workspace);
+            Assert.Equal("", _window.ConfigFileName);
         }
 
         [Fact]

@@ -186,6 +186,7 @@ namespace FENNORIO.Main
             {
                 // The bridge may raise this from a non-UI thread. BeginInvoke marshals the dialog
                 // onto the window thread without blocking the caller.
+                _autoRecoveryInProgress = true;
                 BeginInvoke(new PassMessageEventHandler(AutoRecover), new object[] { msg });
                 return;
             }

@@ -46,8 +46,8 @@ namespace FENNORIO.Calibration
         {
             if (LinkClick != null)
             {
-                // Passes this form's parameter rather than the incoming args.
-                LinkClick(new LinkEventArgs(calDataTableDisplay.ECMParam));
+                // Forwards the incoming args so subscribers receive the clicked link target.
+                LinkClick(args);
             }
         }
 

@@ -54,6 +54,7 @@ namespace FENNORIO.Calibration
                         {
                             // Cleared so that loading again does not add the rows twice.
                             myFaultCodeTable.Clear();
+                            foundFaultCodeIndicies = null;
 
                             while (data.Read())
                             {

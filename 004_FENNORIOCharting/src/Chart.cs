@@ -563,6 +563,8 @@ namespace FENNORIO.Charting
                 if (!double.IsNaN(seriesMin) && !double.IsNaN(seriesMax))
                 {
                     double seriesRange = seriesMax - seriesMin;
+                    if (seriesRange == 0)
+                        seriesRange = 1;
                     Array yValues = (Array)series.Y.CopyDataOut(typeof(double[]));
                     // The shared flag is read only while series are created, so a mode switch
                     // shows only after the owner rebuilds the charts.
@@ -618,6 +620,8 @@ namespace FENNORIO.Charting
                 if (!double.IsNaN(seriesMin) && !double.IsNaN(seriesMax))
                 {
                     double seriesRange = seriesMax - seriesMin;
+                    if (seriesRange == 0)
+                        seriesRange = 1;
                     Array yValues = (Array)series.Y.CopyDataOut(typeof(double[]));
                     if (chartOnOneAxis == true)
                     {

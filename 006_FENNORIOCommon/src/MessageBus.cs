@@ -151,7 +151,7 @@ namespace FENNORIO.Common
         public uint TransmitSize()
         {
             uint dataLength = 0;
-            uint memAddress = 0;
+            uint? memAddress = null;
 
             // The sort reorders this list in place, so callers see parameters in memory-address
             // order afterwards; parameters sharing an address are counted once.
@@ -175,8 +175,8 @@ namespace FENNORIO.Common
                                 ++dataLength;
                         }
                     }
-                    // Because memAddress starts at 0, a parameter at address 0 matches it and is
-                    // never counted.
+                    // Because memAddress starts with no value, the first parameter is always
+                    // counted, even at address 0.
                     memAddress = parameter.MemoryAddress;
                 }
             }
@@ -229,17 +229,17 @@ namespace FENNORIO.Common
                 // entities.
                 xmlStream.DtdProcessing = DtdProcessing.Prohibit;
                 xmlStream.XmlResolver = null;
-                xmlStream.ReadStartElement("Message");
+                xmlStream.MoveToContent();
 
                 // Usage and Time are read from the Message element, which must hold both;
                 // Enum.Parse throws on a name MessageUsage lacks, and a missing Time converts to
                 // 0.
                 MessageUsage usage = (MessageUsage)Enum.Parse(typeof(MessageUsage), xmlStream.GetAttribute("Usage"));
                 long time = Convert.ToInt64(xmlStream.GetAttribute("Time"));
+                xmlStream.ReadStartElement("Message");
                 // The Parameters element is stepped over without reading its children, so the
                 // parsed values are dropped and the method always returns null.
-                xmlStream.ReadStartElement("Parameters");
-                xmlStream.ReadEndElement();
+                xmlStream.Skip();
                 xmlStream.ReadEndElement();
 
                 return null;

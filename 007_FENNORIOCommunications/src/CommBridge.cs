@@ -122,6 +122,7 @@ namespace FENNORIO.Communications
       _queuesSignal.WaitOne(IDLE_TIME, false);
 
       BelderiaMessage inMessage = null;
+      BelderiaMessage outMessage = null;
       // Locks are taken out queue first, then in queue, and Dispose takes each alone, so no thread
       // holds them in the opposite order.
       lock (_outQueue)
@@ -132,7 +133,7 @@ namespace FENNORIO.Communications
           // queued and keep the signal set for the next call.
           if (_outQueue.Count > 0)
           {
-            BroadcastMessage(_outQueue.Dequeue());
+            outMessage = _outQueue.Dequeue();
           }
 
           if (_inQueue.Count > 0)
@@ -147,6 +148,12 @@ namespace FENNORIO.Communications
             _queuesSignal.Reset();
           }
         }
+      }
+
+      // Broadcast outside the queue locks, since it takes the incoming-queue lock of other bridges.
+      if (outMessage != null)
+      {
+        BroadcastMessage(outMessage);
       }
 
       return inMessage;

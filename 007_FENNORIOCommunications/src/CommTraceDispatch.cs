@@ -30,11 +30,21 @@ namespace FENNORIO.Communications
 
     public void StopTrace()
     {
+      if (_CommTrace.InvokeRequired)
+      {
+        _CommTrace.Invoke(new MethodInvoker(_CommTrace.Close));
+        return;
+      }
       _CommTrace.Close();
     }
 
     public void AddMessage(string Message)
     {
+      if (_CommTrace.InvokeRequired)
+      {
+        _CommTrace.Invoke(new MethodInvoker(() => AddMessage(Message)));
+        return;
+      }
       // Once the text reaches MaxLength the whole log is cleared instead of trimmed, so older
       // entries are lost at once.
       if (_CommTrace.Message.Text.Length >= _CommTrace.Message.MaxLength)

@@ -192,7 +192,7 @@ namespace FENNORIO.Firmware
                     fir = firmwareFile[i].Split(SRECStreamReader.OUTPUT_DELIMITER);
                     if (fir[0] == cal[0])
                     {
-                        mergedline = cal[0] + SRECStreamReader.OUTPUT_DELIMITER + cal[1];
+                        mergedline = cal.Length > 1 ? cal[0] + SRECStreamReader.OUTPUT_DELIMITER + cal[1] : cal[0];
                         mergedPTP.Add(mergedline);
                         count++;
                         // The final calibration entry is never substituted. Only the entries

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Xml;
@@ -146,6 +147,16 @@ namespace FENNORIO.Tests
             _bridge.SendBlockingMessage(read);
             Assert.Single(flash);
             Assert.Equal(new byte[] { 0x11, 0x22, 0x33, 0x44, 0x55, 0x66 }, read[0].RawBytes);
+
+            // A calibration file merged in, as the Merging Files choice does, replaces the record
+            // at its address; both files start with an S0 header.
+            string calibration = Path.ChangeExtension(Path.GetTempFileName(), ".ptp");
+            File.WriteAllLines(path, new[] { "S005000048446E", SRecord("S2", 0xC04000, 0x11, 0x22, 0x33, 0x44), SRecord("S2", 0xC04004, 0x55, 0x66), SRecord("S8", 0xC04000) });
+            File.WriteAllLines(calibration, new[] { "S005000048446E", SRecord("S2", 0xC04004, 0x77, 0x88), SRecord("S8", 0xC04000) });
+            firmware = (FirmwareObject)typeof(FirmwareLoader).GetMethod("ParseSRECFile", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { path, calibration });
+            File.Delete(path);
+            File.Delete(calibration);
+            Assert.Equal(new byte[] { 0x11, 0x22, 0x33, 0x44, 0x77, 0x88 }, MemoryBlock.Consolidate(firmware.MemoryBlocks).Single().Data);
         }
 
         internal static string SRecord(string type, uint address, params byte[] data)

@@ -73,12 +73,13 @@ namespace FENNORIO.Firmware
                             String_Address = lineHolder[n].Substring(4, 6);
 
                             // If at the end of the file, next address = address + byte count - 4
-                            if (n + 1 < lineHolder.Count && lineHolder[n + 1].Substring(0, 2) != "S8")
+                            string nextType = n + 1 < lineHolder.Count ? lineHolder[n + 1].Substring(0, 2) : null;
+                            if (nextType != null && nextType != "S8" && nextType != "S5" && nextType != "S7" && nextType != "S9")
                                 String_NextAddress = lineHolder[n + 1].Substring(4, 6);
                             else
                             {
-                                // The last record, or one followed by S8, ends exactly here, so it
-                                // is never padded. Count minus 4 is the S2 data length.
+                                // The last record, or one followed by S5, S7, S8 or S9, ends exactly
+                                // here, so it is never padded. Count minus 4 is the S2 data length.
                                 long tmp = Convert.ToInt64(String_Address, 16) + (Convert.ToInt64(String_BC, 16) - 4);
                                 String_NextAddress = tmp.ToString("X2");
                             }

@@ -18,6 +18,8 @@ namespace FENNORIO.Tests
             var records = Reader("S005000048446E", "S20800100001020304DD", "S206001008AABB7C", "S804001000EB").ReadFile();
 
             Assert.Equal(new[] { "", "001000|0102030400000000", "001008|AABB", "001000" }, records);
+            // A count record after the last data record ends the data there, as S8 does.
+            Assert.Equal(new[] { "001000|01020304", "", "001000" }, Reader("S20800100001020304DD", "S5030001FB", "S804001000EB").ReadFile());
         }
 
         [Fact]

@@ -3,6 +3,7 @@ using System.Text;
 using System.IO;
 using System.Xml;
 using System.Data;
+using System.Globalization;
 using FENNORIO.Security;
 using FENNORIO.Parameters;
 
@@ -27,7 +28,8 @@ namespace FENNORIO.Logging
             _path = path;
 
             XmlDocument doc = new XmlDocument();
-            doc.Load(File.OpenRead(path));
+            using (FileStream stream = File.OpenRead(path))
+                doc.Load(stream);
             XmlNode logF = doc.SelectSingleNode("LogFile");
             XmlAttribute timeAtt = logF.Attributes["Time"];
             if (timeAtt != null)
@@ -89,7 +91,7 @@ namespace FENNORIO.Logging
 				{
                     if (!string.IsNullOrEmpty(value))
                     {
-                        double theDouble = Convert.ToDouble(value);
+                        double theDouble = Convert.ToDouble(value, CultureInfo.InvariantCulture);
                         // Column 0 holds the time, so reading k of a message goes to column k+1,
                         // while lastValues is indexed from 0 by reading.
                         row[colum + 1] = theDouble;

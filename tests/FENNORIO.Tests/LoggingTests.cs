@@ -149,6 +149,15 @@ namespace FENNORIO.Tests
             Assert.Equal(4, opened.RepeatTimes);
             Assert.True(opened.RepeatEnabled);
             Assert.Equal(workspace.LogSettings.SamplePeriod, opened.SamplePeriod);
+
+            // A file whose sample period lies below the box's range fails to open, and later edits
+            // still reach the settings.
+            opened.SamplePeriod = 1;
+            opened.Save(path);
+            Answer("Open log settings", d => { Answer("Opening Log Settings", e => e.Close()); FileDialog(d, path, "Open"); });
+            Assert.Equal("", workspace.OpenLogSettings());
+            Field<NumericUpDown>(workspace, "repeatUpDown").Value = 5;
+            Assert.Equal(5, workspace.LogSettings.RepeatTimes);
         }
     }
 }

@@ -814,50 +814,56 @@ namespace FENNORIO.Logging
 				// field is filled. Otherwise the first handler would copy the half-loaded screen
 				// back over _logSettings before the rest is read.
 				_isUpdating = true;
-				// The setter's own UpdateAllTriggerControls call is skipped while the flag is set,
-				// so the trigger lists are rebuilt explicitly afterwards.
-				this.LogParameters = _logSettings.Parameters;
-				samplePeriodUpDown.Value = _logSettings.SamplePeriod;
-				maxDurationCheckBox.Checked = _logSettings.MaxDurationEnabled;
-				maxDurationUpDown.Value = _logSettings.MaxDuration;
-				repeatCheckBox.Checked = _logSettings.RepeatEnabled;
-				repeatUpDown.Value = _logSettings.RepeatTimes;
-				fileLocationTextBox.Text = _logSettings.FileName;
-				ecmTypeTextBox.Text = _logSettings.ECMType;
-				commentsTextBox.Text = _logSettings.Comments;
-
-				// Start triggers
-				UpdateTriggerDataSources(new ComboBox[] { startTrigger1ComboBox, startTrigger2ComboBox });
-				// Fewer than two saved triggers fill the gap with an empty trigger. Its 0 and 100
-				// thresholds match the 0..100 range of a disabled set.
-				ParameterTrigger trigger1 = _logSettings.StartTriggers.Count >= 1 ? _logSettings.StartTriggers[0] : new ParameterTrigger(null, false, 0, false, 100);
-				SetTriggerParameter(startTrigger1ComboBox, trigger1.Parameter);
-				// The range, step and decimal places must be set from the parameter before the
-				// thresholds are assigned, because NumericUpDown.Value has to lie within
-				// Minimum..Maximum. The check boxes it clears are then restored from the trigger.
-				UpdateTriggerSet(startTrigger1ComboBox, startTrigger1LowCheckBox, startTrigger1LowUpDown, startTrigger1HighCheckBox, startTrigger1HighUpDown, true);
-				startTrigger1LowCheckBox.Checked = trigger1.LowEnabled;
-				startTrigger1LowUpDown.Value = Convert.ToDecimal(trigger1.LowThreshold);
-				startTrigger1HighCheckBox.Checked = trigger1.HighEnabled;
-				startTrigger1HighUpDown.Value = Convert.ToDecimal(trigger1.HighThreshold);
-
-				ParameterTrigger trigger2 = _logSettings.StartTriggers.Count >= 2 ? _logSettings.StartTriggers[1] : new ParameterTrigger(null, false, 0, false, 100);
-				SetTriggerParameter(startTrigger2ComboBox, trigger2.Parameter);
-				UpdateTriggerSet(startTrigger2ComboBox, startTrigger2LowCheckBox, startTrigger2LowUpDown, startTrigger2HighCheckBox, startTrigger2HighUpDown, true);
-				startTrigger2LowCheckBox.Checked = trigger2.LowEnabled;
-				startTrigger2LowUpDown.Value = Convert.ToDecimal(trigger2.LowThreshold);
-				startTrigger2HighCheckBox.Checked = trigger2.HighEnabled;
-				startTrigger2HighUpDown.Value = Convert.ToDecimal(trigger2.HighThreshold);
-
-				UpdateDurationAndRepeatControls();
-
-				// The event fires while the flag is still set, so a handler that reads LogSettings
-				// gets the loaded values rather than a screen refresh.
-				if (LogSettingsChanged != null)
+				try
 				{
-					LogSettingsChanged(_logSettings, EventArgs.Empty);
+					// The setter's own UpdateAllTriggerControls call is skipped while the flag is set,
+					// so the trigger lists are rebuilt explicitly afterwards.
+					this.LogParameters = _logSettings.Parameters;
+					samplePeriodUpDown.Value = _logSettings.SamplePeriod;
+					maxDurationCheckBox.Checked = _logSettings.MaxDurationEnabled;
+					maxDurationUpDown.Value = _logSettings.MaxDuration;
+					repeatCheckBox.Checked = _logSettings.RepeatEnabled;
+					repeatUpDown.Value = _logSettings.RepeatTimes;
+					fileLocationTextBox.Text = _logSettings.FileName;
+					ecmTypeTextBox.Text = _logSettings.ECMType;
+					commentsTextBox.Text = _logSettings.Comments;
+
+					// Start triggers
+					UpdateTriggerDataSources(new ComboBox[] { startTrigger1ComboBox, startTrigger2ComboBox });
+					// Fewer than two saved triggers fill the gap with an empty trigger. Its 0 and 100
+					// thresholds match the 0..100 range of a disabled set.
+					ParameterTrigger trigger1 = _logSettings.StartTriggers.Count >= 1 ? _logSettings.StartTriggers[0] : new ParameterTrigger(null, false, 0, false, 100);
+					SetTriggerParameter(startTrigger1ComboBox, trigger1.Parameter);
+					// The range, step and decimal places must be set from the parameter before the
+					// thresholds are assigned, because NumericUpDown.Value has to lie within
+					// Minimum..Maximum. The check boxes it clears are then restored from the trigger.
+					UpdateTriggerSet(startTrigger1ComboBox, startTrigger1LowCheckBox, startTrigger1LowUpDown, startTrigger1HighCheckBox, startTrigger1HighUpDown, true);
+					startTrigger1LowCheckBox.Checked = trigger1.LowEnabled;
+					startTrigger1LowUpDown.Value = Convert.ToDecimal(trigger1.LowThreshold);
+					startTrigger1HighCheckBox.Checked = trigger1.HighEnabled;
+					startTrigger1HighUpDown.Value = Convert.ToDecimal(trigger1.HighThreshold);
+
+					ParameterTrigger trigger2 = _logSettings.StartTriggers.Count >= 2 ? _logSettings.StartTriggers[1] : new ParameterTrigger(null, false, 0, false, 100);
+					SetTriggerParameter(startTrigger2ComboBox, trigger2.Parameter);
+					UpdateTriggerSet(startTrigger2ComboBox, startTrigger2LowCheckBox, startTrigger2LowUpDown, startTrigger2HighCheckBox, startTrigger2HighUpDown, true);
+					startTrigger2LowCheckBox.Checked = trigger2.LowEnabled;
+					startTrigger2LowUpDown.Value = Convert.ToDecimal(trigger2.LowThreshold);
+					startTrigger2HighCheckBox.Checked = trigger2.HighEnabled;
+					startTrigger2HighUpDown.Value = Convert.ToDecimal(trigger2.HighThreshold);
+
+					UpdateDurationAndRepeatControls();
+
+					// The event fires while the flag is still set, so a handler that reads LogSettings
+					// gets the loaded values rather than a screen refresh.
+					if (LogSettingsChanged != null)
+					{
+						LogSettingsChanged(_logSettings, EventArgs.Empty);
+					}
 				}
-				_isUpdating = false;
+				finally
+				{
+					_isUpdating = false;
+				}
 			}
 		}
 

@@ -224,10 +224,11 @@ namespace FENNORIO.Messages
             {
                 uint odt = 0;
                 uint odtEntry = 0;
+                uint odtSize = 0;
 
                 foreach (DAQParameter daqParameter in daqGroup.Parameters)
                 {
-                    if ((odtEntry + daqParameter.MemoryLength) > MaxODTSize)
+                    if ((odtSize + daqParameter.MemoryLength) > MaxODTSize)
                     {
                         if (daqParameter.MemoryLength > MaxODTSize)
                         {
@@ -236,12 +237,15 @@ namespace FENNORIO.Messages
 
                         odt++;
                         odtEntry = 0;
+                        odtSize = 0;
 
                         if (odt >= daqGroup.AvailableODTs)
                         {
                             return new VirtualResponse(false, "There are more DAQ parameters requested than the ECM can support.");
                         }
                     }
+
+                    odtSize += daqParameter.MemoryLength;
 
                     Byte[] pid;
                     if (Config.Instance.IsXCP)

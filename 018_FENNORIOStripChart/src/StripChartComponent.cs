@@ -26,6 +26,7 @@ namespace FENNORIO.StripChart
             // TimerInterval is in milliseconds, as System.Timers.Timer uses, while the argument is
             // in seconds, so 0.25 becomes 250.
             TimerInterval = timerInterval * 1000;
+            _timer.SynchronizingObject = this;
             _timer.Elapsed += _timer_Elapsed;
             stripChartHeader1.SetStaticChartHeaders(parameters);
         }
@@ -770,7 +771,7 @@ namespace FENNORIO.StripChart
         public void _timer_Elapsed(object sender, ElapsedEventArgs e)
         {
             _xMax += (float)(TimerInterval / 1000);
-            // Elapsed runs on a thread-pool thread, as no SynchronizingObject is set. The flag
+            // Elapsed runs on the UI thread, as SynchronizingObject is set to this control. The flag
             // leaves marker times unchanged while a mouse or key handler is editing markers.
             if (!modifingMarker)
             {

@@ -425,7 +425,7 @@ namespace FENNORIO.TestConfigurator
             //Add a data point for the selected cells
             foreach (TableCell c in _tableCells)
             {
-                if (c.RowNumber == selectedRowNumericUpDown.Value)
+                if (c.RowNumber == selectedRowNumericUpDown.Value && c.Parameter != null)
                 {
                     ECMParameter p;
 
@@ -692,6 +692,8 @@ namespace FENNORIO.TestConfigurator
 
             // The book is disposed whether or not the save succeeded.
             c1XLBook.Dispose();
+            c1XLBook = new C1XLBook();
+            c1XLBook.CompatibilityMode = CompatibilityMode.NoLimits;
 
             return result;
         }
@@ -802,7 +804,7 @@ namespace FENNORIO.TestConfigurator
             int rate = -1;
             Int32.TryParse(DAQRateComboBox.Text, out rate);
 
-            if (rate != -1)
+            if (rate > 0)
             {
                 _DAQRateTimer.Interval = rate;
             }
@@ -811,7 +813,7 @@ namespace FENNORIO.TestConfigurator
             int time = -1;
             Int32.TryParse(testPointTimeComboBox.Text, out time);
 
-            if (time != -1)
+            if (time > 0)
             {
                 _acquistionTimer.Interval = time * 1000;
             }

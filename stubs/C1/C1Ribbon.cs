@@ -513,7 +513,7 @@ namespace C1.Win.C1Ribbon
 
 namespace C1.Win.C1Ribbon.RibbonConcreteItems
 {
-    // The namespace is imported by MainWindow.6.cs; nothing in it is used.
+    // The namespace is imported by MainWindow.Dashboard.cs; nothing in it is used.
     internal static class NamespaceHolder
     {
     }

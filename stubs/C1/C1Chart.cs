@@ -1,5 +1,5 @@
 // Stand-in for ComponentOne C1.Win.C1Chart (the 2D chart control), which can't be had here: the
-// members that 003 CalChartDisplay, 004 Chart and 018 StripChartComponent call. It keeps the data,
+// members that CalChartDisplay, Chart and StripChartComponent call. It keeps the data,
 // axes and value labels the code sets, draws them with GDI+ (lines or bars per series, axes,
 // markers, an X scroll strip) and converts between data values and pixels with the same transform
 // it draws with (DataCoordToCoord, CoordToDataIndex).

@@ -1,5 +1,5 @@
 // Stand-in for ComponentOne C1.Win.C1Chart3D (the 3D chart control), which can't be had here: the
-// members that 003 CalChartDisplay calls to show a map. It keeps the grid, axes and value labels the
+// members that CalChartDisplay calls to show a map. It keeps the grid, axes and value labels the
 // code sets and draws them with GDI+ in a simple projection (surface, bars or points); dragging
 // with the mouse turns the view and View.ResetTransformation turns it back.
 using System;

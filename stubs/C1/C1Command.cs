@@ -1,6 +1,6 @@
 // Stand-in for ComponentOne's C1.Win.C1Command (docking panes C1CommandDock, C1DockingTab and
 // C1DockingTabPage; commands, links, context menus and their holder), written from the calls in
-// 002_FENNORIOMain, 004 ChartWorkspace and 013 LoggingWorkspace on plain Windows Forms.
+// FENNORIO.Main, ChartWorkspace and LoggingWorkspace on plain Windows Forms.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -1,5 +1,5 @@
 // Stand-in for ComponentOne C1.C1Excel (C1XLBook, XLSheet), which can't be had here: the members
-// that 019 TestConfiguratorWorkspace calls to export a test table. A thin wrapper that hands on to
+// that TestConfiguratorWorkspace calls to export a test table. A thin wrapper that hands on to
 // NPOI's HSSF writer, so Save writes a real Excel 97-2003 .xls (sheets, cell values, thin borders,
 // cell comments). Sizes (DefaultRowHeight, DefaultColumnWidth, comment rectangles) are in twips.
 using System;

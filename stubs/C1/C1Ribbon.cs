@@ -1,5 +1,5 @@
 // Stand-in for ComponentOne's C1.Win.C1Ribbon controls (C1RibbonForm, C1Ribbon, C1StatusBar, the
-// item collections and enums), written from the calls in 002_FENNORIOMain on plain Windows Forms:
+// item collections and enums), written from the calls in FENNORIO.Main on plain Windows Forms:
 // the ribbon is a tab strip with the application menu and QAT over the selected tab's groups.
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,6 @@
 // Stand-in for ComponentOne's C1.Win.C1Ribbon items (RibbonItem, RibbonTab, RibbonGroup, buttons,
 // toggles, boxes, menus, the application menu and the QAT), written from the calls in
-// 002_FENNORIOMain on plain Windows Forms: each item shows as ToolStrip items and keeps them current.
+// FENNORIO.Main on plain Windows Forms: each item shows as ToolStrip items and keeps them current.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

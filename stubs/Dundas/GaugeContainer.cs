@@ -1,5 +1,5 @@
 // Stand-in for the Dundas gauge control (Dundas.Gauges.WinControl), which can't be had here: the
-// members that 012 Gauge builds a dashboard gauge from. It keeps the gauges, scales, ranges,
+// members that Gauge builds a dashboard gauge from. It keeps the gauges, scales, ranges,
 // pointers, labels and state indicators the code adds and draws them with GDI+. Positions and sizes
 // are percent: of the container for gauges, labels and indicators, of the gauge for pivot, radius,
 // widths and tick sizes. Angles run clockwise from the bottom. A linear gauge fills the container.

@@ -234,11 +234,11 @@ namespace FENNORIO.Designer
         {
             CalControlBase ctrl = null;
 
-            foreach (Control foo in panel.Controls)
+            foreach (Control control in panel.Controls)
             {
-                if (foo is CalControlBase && ((CalControlBase)foo).ECMParam.ParameterID == objUndo.CalControl.ECMParam.ParameterID)
+                if (control is CalControlBase && ((CalControlBase)control).ECMParam.ParameterID == objUndo.CalControl.ECMParam.ParameterID)
                 {
-                    ctrl = (CalControlBase)foo;
+                    ctrl = (CalControlBase)control;
                     break;
                 }
             }
@@ -251,11 +251,11 @@ namespace FENNORIO.Designer
                 LinkEventArgs args = new LinkEventArgs(objUndo.CalControl.ECMParam);
                 OnSelectTreeNode(args);
 
-                foreach (Control foo in panel.Controls)
+                foreach (Control control in panel.Controls)
                 {
-                    if (foo is CalControlBase && ((CalControlBase)foo).ECMParam.ParameterID == objUndo.CalControl.ECMParam.ParameterID)
+                    if (control is CalControlBase && ((CalControlBase)control).ECMParam.ParameterID == objUndo.CalControl.ECMParam.ParameterID)
                     {
-                        ctrl = (CalControlBase)foo;
+                        ctrl = (CalControlBase)control;
                         break;
                     }
                 }

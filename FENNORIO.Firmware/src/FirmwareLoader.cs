@@ -69,8 +69,8 @@ namespace FENNORIO.Firmware
             // file loads unmerged.
             string FileName = null;
 
-            DialogResult qqq = MessageBox.Show("Would you like to merge this file with another?\nFor Example: Changing the calibration in the App + Default cal ptp", "Merging Files", MessageBoxButtons.YesNo);
-            if (qqq == DialogResult.Yes)
+            DialogResult mergeAnswer = MessageBox.Show("Would you like to merge this file with another?\nFor Example: Changing the calibration in the App + Default cal ptp", "Merging Files", MessageBoxButtons.YesNo);
+            if (mergeAnswer == DialogResult.Yes)
             {
                 OpenFileDialog ofd = new OpenFileDialog();
                 ofd.DefaultExt = "ptp";

@@ -97,9 +97,8 @@ namespace FENNORIO.Firmware
                                     // Copy the data from the original line
                                     string DataCopy = lineHolder[n].Substring(10, lineHolder[n].Length - 12);
 
-                                    // Holders for temp string holdings
-                                    string temp;
-                                    string temp3 = null;
+                                    // Holder for each rebuilt record, before its checksum
+                                    string record = null;
 
                                     // if the line with the extra bytes holds at most 16 data bytes, pad the existing line
                                     if (NumExtraBytes + LengthInBytes <= 16)
@@ -111,8 +110,8 @@ namespace FENNORIO.Firmware
                                         {
                                             DataCopy += 0.ToString("X2");
                                         }
-                                        temp3 = lineHolder[n].Substring(0, 2) + (Convert.ToInt32(String_BC, 16) + NumExtraBytes).ToString("X2") + String_Address + DataCopy;
-                                        lineContent.Add(ReadLine(temp3 + calulatePTPChecksum(temp3)));
+                                        record = lineHolder[n].Substring(0, 2) + (Convert.ToInt32(String_BC, 16) + NumExtraBytes).ToString("X2") + String_Address + DataCopy;
+                                        lineContent.Add(ReadLine(record + calulatePTPChecksum(record)));
                                     }
 
                                     // otherwise, create as many PTP lines of 16 data bytes as necessary
@@ -133,8 +132,8 @@ namespace FENNORIO.Firmware
                                             // first emitted line is that data plus one zero byte.
                                             if (ByteCountFinished >= 16)
                                             {
-                                                temp3 = lineHolder[n].Substring(0, 2) + (ByteCountFinished + 4).ToString("X2") + StartAddress.ToString("X6") + DataCopy;
-                                                lineContent.Add(ReadLine(temp3 + calulatePTPChecksum(temp3)));
+                                                record = lineHolder[n].Substring(0, 2) + (ByteCountFinished + 4).ToString("X2") + StartAddress.ToString("X6") + DataCopy;
+                                                lineContent.Add(ReadLine(record + calulatePTPChecksum(record)));
                                                 StartAddress += ByteCountFinished;
                                                 DataCopy = "";
                                                 ByteCountFinished = 0;
@@ -143,8 +142,8 @@ namespace FENNORIO.Firmware
 
                                         if (ByteCountFinished != 0)
                                         {
-                                            temp3 = lineHolder[n].Substring(0, 2) + (ByteCountFinished + 4).ToString("X2") + StartAddress.ToString("X6") + DataCopy;
-                                            lineContent.Add(ReadLine(temp3 + calulatePTPChecksum(temp3)));
+                                            record = lineHolder[n].Substring(0, 2) + (ByteCountFinished + 4).ToString("X2") + StartAddress.ToString("X6") + DataCopy;
+                                            lineContent.Add(ReadLine(record + calulatePTPChecksum(record)));
                                         }
                                     }
                                 }

@@ -92,10 +92,10 @@ namespace FENNORIO.Calibration
                 this.Invoke(_PopulateInfoDelgate);
                 return;
             }
-            // With ECMHWType 2 or above, the SPN label shows the text looked up by DTCCode in
+            // With ECMHWType MEFI5D or above, the SPN label shows the text looked up by DTCCode in
             // place of the raw SPN number, or "<not defined>" when DTCCode is negative or has no
             // entry.
-            if((int)Config.Instance.ECMHWType >= 2)
+            if(Config.Instance.ECMHWType >= ECMHWType.MEFI5D)
             {
                 lblSPNVAL.Text = _faultCode.SPNCode.ToString();
                 if (AssociatedFaultCode.DTCCode > -1)

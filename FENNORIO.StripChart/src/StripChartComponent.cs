@@ -540,11 +540,8 @@ namespace FENNORIO.StripChart
                             DeleteMarker(GetMarkerIndex(_focusedMarker), true);
                             break;
 
-                        // Keys.LButton | MButton | Space has the same value as Keys.Left, and
-                        // adding RButton gives Keys.Right, so these cases are Shift+Left and
-                        // Shift+Right.
-                        case Keys.LButton | Keys.MButton | Keys.Space | Keys.Shift:
-                        case Keys.LButton | Keys.RButton | Keys.MButton | Keys.Space | Keys.Shift:
+                        case Keys.Shift | Keys.Left:
+                        case Keys.Shift | Keys.Right:
                             HandleShiftArrowKeys(keyData);
                             break;
 
@@ -572,7 +569,7 @@ namespace FENNORIO.StripChart
         {
             int curMarkerIndex = GetMarkerIndex(_focusedMarker);
             int curDataIndex = GetMarkerDataIndex(_focusedMarker);
-            bool isLeftKey = (keyData == (Keys.LButton | Keys.MButton | Keys.Space | Keys.Shift));
+            bool isLeftKey = (keyData == (Keys.Shift | Keys.Left));
             int newMarkerIndex = isLeftKey ? Int32.MinValue : Int32.MaxValue;
             int newDataIndex = isLeftKey ? Int32.MinValue : Int32.MaxValue;
             C1.Win.C1Chart.ValueLabel newMarker = _focusedMarker;

@@ -87,11 +87,9 @@ namespace FENNORIO.Calibration
         /// <param name="e">Event activated from the mouse move event.</param>
         private void picBoxWiringDiagram_MouseMove(object sender, MouseEventArgs e)
         {
-            var me = e;
-
-            if (me.Button == MouseButtons.Left)
+            if (e.Button == MouseButtons.Left)
             {
-                Point ptm = me.Location;
+                Point ptm = e.Location;
                 int xDelta = ptm.X - mouseDown.X;
                 int yDelta = ptm.Y - mouseDown.Y;
                 // Offsets are in image units, so the screen drag is divided by zoom. They are
@@ -157,8 +155,7 @@ namespace FENNORIO.Calibration
                 zoom = Math.Max(zoom - 0.1f, 0.01f);
             }
 
-            var me = e as MouseEventArgs;
-            Point ptm = me.Location;
+            Point ptm = e.Location;
 
             // Picture-box coordinates of the cursor. The box sits below the menu strip.
             int xGrab = ptm.X - picBoxWiringDiagram.Location.X;

@@ -184,7 +184,6 @@ namespace FENNORIO.Firmware
             // An empty calibration list throws here, and LoadFirmwareFromFile reports the error.
             string[] cal = calFile[count].Split(SRECStreamReader.OUTPUT_DELIMITER);
             string[] fir;
-            string mergedline;
             for (int i = 0; i < firmwareFile.Count; i++)
             {
                 if (FileDone == false)
@@ -192,8 +191,7 @@ namespace FENNORIO.Firmware
                     fir = firmwareFile[i].Split(SRECStreamReader.OUTPUT_DELIMITER);
                     if (fir[0] == cal[0])
                     {
-                        mergedline = cal.Length > 1 ? cal[0] + SRECStreamReader.OUTPUT_DELIMITER + cal[1] : cal[0];
-                        mergedPTP.Add(mergedline);
+                        mergedPTP.Add(cal.Length > 1 ? cal[0] + SRECStreamReader.OUTPUT_DELIMITER + cal[1] : cal[0]);
                         count++;
                         // The final calibration entry is never substituted. Only the entries
                         // before it replace firmware lines.

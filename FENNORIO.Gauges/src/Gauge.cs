@@ -24,8 +24,8 @@ namespace FENNORIO.Gauges
         /// <summary>
         /// Defaults used when a saved gauge has no angle attributes.
         /// </summary>
-        private decimal _SweepAngle = (decimal) 300M;
-        private decimal _StartAngle = (decimal) 30M;
+        private decimal _SweepAngle = 300M;
+        private decimal _StartAngle = 30M;
         private bool _ShowMajorTicks = true;
         private bool _ShowMinorTicks = true;
         private Common.MajorTickTypes _MajorTickType = Common.MajorTickTypes.Automatic;

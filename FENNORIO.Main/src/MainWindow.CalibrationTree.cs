@@ -40,14 +40,13 @@ namespace FENNORIO.Main
         public string calulatePTPChecksum(string SRECFile)
         {
             string checksumString = "00";
-            long checksumDecimal = 0, temp;
+            long checksumDecimal = 0;
 
 
 
             for (int i = 2; i < SRECFile.Length; i += 2)
             {
-                temp = Convert.ToInt64(SRECFile.Substring(i, 2), 16);
-                checksumDecimal = checksumDecimal + temp;
+                checksumDecimal = checksumDecimal + Convert.ToInt64(SRECFile.Substring(i, 2), 16);
             }
             // The mask keeps the result in 0x00..0xFF, so "X2" always yields exactly two digits
             // and the Substring below returns the whole string.

@@ -385,8 +385,7 @@ namespace FENNORIO.Main
                 {
                     DateTime dT = DateTime.Now;
                     ShowProgressAndSend(message, "Flash Memory Map Progress");
-                    DateTime dT2 = DateTime.Now;
-                    Console.WriteLine("Total Time Flashing: " + dT2.Subtract(dT).ToString());
+                    Console.WriteLine("Total Time Flashing: " + DateTime.Now.Subtract(dT).ToString());
                 }
 
                 #endregion

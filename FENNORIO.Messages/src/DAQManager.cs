@@ -262,7 +262,7 @@ namespace FENNORIO.Messages
                         pid = new Byte[1] { (byte)(daqGroup.FirstPID + odt) };
                         for (UInt32 address = 0; address < daqParameter.MemoryLength; address++)
                         {
-                            gatewayResponse = _Gateway.SetupDAQElement(daqGroup.DAQRateID, odt, (Byte)odtEntry++, ((UInt32)daqParameter.MemoryAddress + address), (Byte)1);
+                            gatewayResponse = _Gateway.SetupDAQElement(daqGroup.DAQRateID, odt, (Byte)odtEntry++, (daqParameter.MemoryAddress + address), (Byte)1);
                             if (!gatewayResponse.Success)
                             {
                                 return gatewayResponse;

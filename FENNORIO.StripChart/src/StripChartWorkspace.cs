@@ -261,7 +261,7 @@ namespace FENNORIO.StripChart
             {
                 if (stripChartandParametersList != null && stripChartandParametersList.Count != 0 && _selectedStripChart != -1)
                 {
-                    return (((double)stripChartandParametersList[_selectedStripChart].StripChart.TimerInterval / 1000.0));
+                    return ((stripChartandParametersList[_selectedStripChart].StripChart.TimerInterval / 1000.0));
                 }
                 else
                 {

@@ -757,9 +757,7 @@ namespace FENNORIO.TestConfigurator
 
                             foreach (double datavalue in cell.DataValues)
                             {
-                                double x = (double)datavalue;
-
-                                sb.Append(x + ",");
+                                sb.Append(datavalue + ",");
                             }
 
                             rawwriter.WriteLine(sb.ToString() + ",");

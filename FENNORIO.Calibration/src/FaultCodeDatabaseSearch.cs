@@ -129,28 +129,28 @@ namespace FENNORIO.Calibration
                         string hexCode = faultCodeList.GetItemText(i, "Hex Code");
                         // Row position can't index myFaultCodeTable after sorting, so the entry is
                         // looked up by hex code. A duplicate hex code opens the first entry.
-                        int df = myFaultCodeTable.Find(hex => hex.HexCode == hexCode).DecimalCode;
+                        int decimalCode = myFaultCodeTable.Find(hex => hex.HexCode == hexCode).DecimalCode;
 
                         // load the details
-                        FaultCodeDetails fd = new FaultCodeDetails(df);
+                        FaultCodeDetails fd = new FaultCodeDetails(decimalCode);
                         fd.ConnectionString = ConnectionString;
 
                         // try loading and displaying the pdf first
                         try
                         {
-                            if (!fd.OpenPDFFile(df)) // only show the details window if the pdf couldn't be opened correctly
+                            if (!fd.OpenPDFFile(decimalCode)) // only show the details window if the pdf couldn't be opened correctly
                             {
                                 fd.Show();
-                                fd.setTextDecimal(df);
-                                fd.setAllTextboxes(df);
+                                fd.setTextDecimal(decimalCode);
+                                fd.setAllTextboxes(decimalCode);
                             }
                         }
                         catch
                         {
                             // if no pdf was found, then show the details
                             fd.Show();
-                            fd.setTextDecimal(df);
-                            fd.setAllTextboxes(df);
+                            fd.setTextDecimal(decimalCode);
+                            fd.setAllTextboxes(decimalCode);
                         }
 
                         // Only the first selected row opens a page or details window.

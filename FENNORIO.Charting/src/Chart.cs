@@ -360,9 +360,9 @@ namespace FENNORIO.Charting
             int selectedIndex = GetMarkerIndex(_focusedMarker);
             int selectedDataIndex = GetMarkerDataIndex(_focusedMarker);
 
-            bool isDown = (keyData == (Keys.Shift | Keys.Left));
-            int minIndex = isDown ? int.MinValue : int.MaxValue;
-            int minDataIndex = isDown ? int.MinValue : int.MaxValue;
+            bool isLeftKey = (keyData == (Keys.Shift | Keys.Left));
+            int minIndex = isLeftKey ? int.MinValue : int.MaxValue;
+            int minDataIndex = isLeftKey ? int.MinValue : int.MaxValue;
 
             ValueLabel newFocusMarker = _focusedMarker;
 

@@ -446,26 +446,26 @@ namespace FENNORIO.Designer
         private void Gauge_MouseMove(object sender, MouseEventArgs e)
         {
             //Get a reference to the gauge being moved
-            Gauge publicGauge = (Gauge)sender;
+            Gauge movedGauge = (Gauge)sender;
 
-            if (publicGauge.Moving)
+            if (movedGauge.Moving)
             {
                 // The new location is the current location plus the cursor's move since the grab
                 // point. For example, a location of (100,50), an offset of (10,10) and the mouse
                 // at (15,12) give (105,52).
-                Point newLocation = new Point(e.X - publicGauge.MouseOffset.X + publicGauge.Location.X, e.Y - publicGauge.MouseOffset.Y + publicGauge.Location.Y);
+                Point newLocation = new Point(e.X - movedGauge.MouseOffset.X + movedGauge.Location.X, e.Y - movedGauge.MouseOffset.Y + movedGauge.Location.Y);
 
                 if (newLocation.X < 0) newLocation.X = 0;
                 if (newLocation.Y < 0) newLocation.Y = 0;
 
                 // The limit uses the Designer's size, not the tab page's, so objects can be
                 // dragged into area that the tab headers cover.
-                if (newLocation.X > this.Width - publicGauge.Width)
-                    newLocation.X = this.Width - publicGauge.Width;
-                if (newLocation.Y > this.Height - publicGauge.Height)
-                    newLocation.Y = this.Height - publicGauge.Height;
+                if (newLocation.X > this.Width - movedGauge.Width)
+                    newLocation.X = this.Width - movedGauge.Width;
+                if (newLocation.Y > this.Height - movedGauge.Height)
+                    newLocation.Y = this.Height - movedGauge.Height;
 
-                publicGauge.Location = newLocation;
+                movedGauge.Location = newLocation;
             }
         }
 
@@ -1067,18 +1067,17 @@ namespace FENNORIO.Designer
             List<Control> controlList = GetSelectedControls();
 
             int iTopmostEdge = Int32.MaxValue;
-            // Despite its name, this holds the lowest bottom edge of the selection.
-            int iLeftmostEdge = Int32.MinValue;
+            int iBottommostEdge = Int32.MinValue;
 
             foreach (Control c in controlList)
             {
                 iTopmostEdge = Math.Min(iTopmostEdge, c.Top);
-                iLeftmostEdge = Math.Max(iLeftmostEdge, c.Bottom);
+                iBottommostEdge = Math.Max(iBottommostEdge, c.Bottom);
             }
 
-            if (iTopmostEdge < iLeftmostEdge)
+            if (iTopmostEdge < iBottommostEdge)
             {
-                int iCurMiddle = (iTopmostEdge + iLeftmostEdge) / 2;
+                int iCurMiddle = (iTopmostEdge + iBottommostEdge) / 2;
 
                 foreach (Control c in controlList)
                 {
@@ -1092,16 +1091,16 @@ namespace FENNORIO.Designer
         {
             List<Control> controlList = GetSelectedControls();
 
-            int iLeftmostEdge = Int32.MinValue;
+            int iBottommostEdge = Int32.MinValue;
 
             foreach (Control c in controlList)
             {
-                iLeftmostEdge = Math.Max(iLeftmostEdge, c.Bottom);
+                iBottommostEdge = Math.Max(iBottommostEdge, c.Bottom);
             }
 
             foreach (Control c in controlList)
             {
-                c.Top = c.Top + iLeftmostEdge - c.Bottom;
+                c.Top = c.Top + iBottommostEdge - c.Bottom;
             }
         }
 

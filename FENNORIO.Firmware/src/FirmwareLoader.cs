@@ -67,7 +67,7 @@ namespace FENNORIO.Firmware
         {
             // Stays null when the user declines the merge or cancels the second dialog, so the
             // file loads unmerged.
-            string FileName = null;
+            string calibrationPath = null;
 
             DialogResult mergeAnswer = MessageBox.Show("Would you like to merge this file with another?\nFor Example: Changing the calibration in the App + Default cal ptp", "Merging Files", MessageBoxButtons.YesNo);
             if (mergeAnswer == DialogResult.Yes)
@@ -80,7 +80,7 @@ namespace FENNORIO.Firmware
 
                 if (ofd.ShowDialog() == DialogResult.OK)
                 {
-                    FileName = ofd.FileName;
+                    calibrationPath = ofd.FileName;
                 }
             }
             try
@@ -89,7 +89,7 @@ namespace FENNORIO.Firmware
                 switch (Path.GetExtension(path).ToLower())
                 {
                     case ".ptp":
-                        return ParseSRECFile(path, FileName);
+                        return ParseSRECFile(path, calibrationPath);
                     default:
                         throw new IOException("Unrecognized file extension.");
                 }

@@ -33,7 +33,7 @@ using System; using System.Collections.Generic; using System.Linq; using System.
                     // Captured before the flag is cleared so the recent file is noted only when a
                     // recording was running; a Stop or Dispose with nothing recorded leaves the
                     // registry alone.
-                    bool había = _isRecording;
+                    bool wasRecording = _isRecording;
                     _isRecording = false;
                     // Dropped so a reading from before the stop is never written into the next
                     // session's file.
@@ -46,7 +46,7 @@ using System; using System.Collections.Generic; using System.Linq; using System.
                         _logWriter.Dispose();
                         _logWriter = null;
                     }
-                    if(había) RegistryAccess.SetRecentFile(FileLocations.Logging, _logSettings.GeneratedFileName);
+                    if(wasRecording) RegistryAccess.SetRecentFile(FileLocations.Logging, _logSettings.GeneratedFileName);
                 }}
             /// Keeps the newest data provided for the next sample and checks the start triggers.
             /// This method is defined in <see cref="IDataConsumer">IDataConsumer</see><br/>

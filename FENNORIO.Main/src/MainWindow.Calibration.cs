@@ -233,15 +233,15 @@ namespace FENNORIO.Main {
                     // kept, and they are stored low byte first. Example: data 12 34 00 01 ?? ??
                     // gives 0x1234 + 0x0001 = 0x1235, so the last two bytes become 35 12. A block
                     // shorter than two bytes makes the store index negative, which throws.
-                    int answer = 0;
+                    int checksum = 0;
                     // Calculate a simple sum as a checksum for the data.
                     for (int x = 0; x < (calBlock.Data.Length - 2); x += 2) {
-                        answer += (((int)calBlock.Data[x]) & 0x00FF) << 8;
-                        answer += calBlock.Data[x + 1];
+                        checksum += (((int)calBlock.Data[x]) & 0x00FF) << 8;
+                        checksum += calBlock.Data[x + 1];
                     }
                     //Store the checksum at the end of the block where the final CRC should go.
-                    calBlock.Data[calBlock.Data.Length - 2] = (byte)(answer & 0x00FF);
-                    calBlock.Data[calBlock.Data.Length - 1] = (byte)((answer & 0xFF00) >> 8);
+                    calBlock.Data[calBlock.Data.Length - 2] = (byte)(checksum & 0x00FF);
+                    calBlock.Data[calBlock.Data.Length - 1] = (byte)((checksum & 0xFF00) >> 8);
 
                     if (!message.Empty) {
                         ShowProgressAndSend(message, "Flash Calibration Progress");
@@ -420,12 +420,12 @@ namespace FENNORIO.Main {
             ClearTreeNodeCompareStatus((TreeNode)_calibrationTree.TopNode);
 
             // dirty forcing refresh of tree window
-            TreeNode hackNode = (TreeNode)_calibrationTree.SelectedNode;
+            TreeNode previouslySelectedNode = (TreeNode)_calibrationTree.SelectedNode;
             // Moving the selection away and back raises the selection events, so the views redraw
             // without compare marks. If the top node is already selected, both assignments change
             // nothing.
             _calibrationTree.SelectedNode = _calibrationTree.TopNode;
-            _calibrationTree.SelectedNode = hackNode;
+            _calibrationTree.SelectedNode = previouslySelectedNode;
             //End dirty forcing refresh hack
 
             _calibrationWorkspace.ComparedCalibration = null;

@@ -786,17 +786,17 @@ namespace FENNORIO.Main
             // The slew group is enabled only when the Slew flag bit is set.
             settingsSlewGroup.Enabled = !((Config.Instance.EnabledFeatures & ApplicationFeatures.Slew) == 0);
 
-            byte[] userSlewKey = Config.Instance.CalibrationKeyByUser;
+            byte[] userCalKey = Config.Instance.CalibrationKeyByUser;
 
             // Only the first four bytes are shown, and a key shorter than four bytes shows all
             // boxes empty. A zero byte shows as an empty box, so {12,0,7,255} gives "12", "", "7",
             // "255".
-            if (userSlewKey != null && userSlewKey.Length >= 4)
+            if (userCalKey != null && userCalKey.Length >= 4)
             {
-                userCalKeyEditBox1.Text = (userSlewKey[0] != 0) ? userSlewKey[0].ToString() : string.Empty;
-                userCalKeyEditBox2.Text = (userSlewKey[1] != 0) ? userSlewKey[1].ToString() : string.Empty;
-                userCalKeyEditBox3.Text = (userSlewKey[2] != 0) ? userSlewKey[2].ToString() : string.Empty;
-                userCalKeyEditBox4.Text = (userSlewKey[3] != 0) ? userSlewKey[3].ToString() : string.Empty;
+                userCalKeyEditBox1.Text = (userCalKey[0] != 0) ? userCalKey[0].ToString() : string.Empty;
+                userCalKeyEditBox2.Text = (userCalKey[1] != 0) ? userCalKey[1].ToString() : string.Empty;
+                userCalKeyEditBox3.Text = (userCalKey[2] != 0) ? userCalKey[2].ToString() : string.Empty;
+                userCalKeyEditBox4.Text = (userCalKey[3] != 0) ? userCalKey[3].ToString() : string.Empty;
             }
             else
             {

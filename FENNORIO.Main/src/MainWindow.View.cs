@@ -301,9 +301,9 @@ namespace FENNORIO.Main
             }
         }
 
-        private void SetVisibleRecursively(C1.Win.C1Ribbon.RibbonGroup group, bool enabled)
+        private void SetVisibleRecursively(C1.Win.C1Ribbon.RibbonGroup group, bool visible)
         {
-            group.Visible = enabled;
+            group.Visible = visible;
             foreach (C1.Win.C1Ribbon.RibbonItem item in group.Items)
             {
                
@@ -725,15 +725,15 @@ namespace FENNORIO.Main
 
         private void testingShortcutHelpButton_Click(object sender, EventArgs e)
         {
-            string axmFilePath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonDocuments)
+            string manualPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonDocuments)
                 + @"\FENNORIO\Manual\FENNORIO manual.pdf";
-            if (File.Exists(axmFilePath))
+            if (File.Exists(manualPath))
             {
                 Process helpFile = new Process();
                 helpFile.StartInfo.FileName = "AcroRd32.exe";
                 // The manual opens in Acrobat Reader at page 5, and only if the PDF exists in the
                 // common documents folder.
-                helpFile.StartInfo.Arguments = string.Format("/A \"page={0}=OpenActions\" \"{1}\"", 5, axmFilePath);
+                helpFile.StartInfo.Arguments = string.Format("/A \"page={0}=OpenActions\" \"{1}\"", 5, manualPath);
                 helpFile.Start();
             }
         }

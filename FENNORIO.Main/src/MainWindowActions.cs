@@ -282,15 +282,15 @@ namespace FENNORIO.Main
         /// <param name="firmwareObject">The firmware object holding the memory blocks to flash</param>
         public void FlashFirmware(FirmwareObject firmwareObject)
         {
-            bool flag = true;
+            bool writeChecksums = true;
             if (_guiBridge != null)
             {
                 FlashFirmwareMessage message = new FlashFirmwareMessage();
                 #region Iterate through relevant memory blocks and flash firmware
                 List<MemoryBlock> consolidateMemoryBlocks = MemoryBlock.Consolidate(firmwareObject.MemoryBlocks);
-                foreach (MemoryBlock ddd in consolidateMemoryBlocks)
+                foreach (MemoryBlock block in consolidateMemoryBlocks)
                 {
-                    message.AddParameter(ddd.AsWriteableMessageParameter());
+                    message.AddParameter(block.AsWriteableMessageParameter());
 
                     #region Calc checksums
                     bool isMotron = false;
@@ -300,18 +300,18 @@ namespace FENNORIO.Main
                     // A block is classified by the first address and length pair it matches. Any
                     // block that matches none aborts the whole flash with a message, and nothing
                     // is sent, including blocks already added to the message.
-                    if (ddd.Address == 12603392 && (ddd.Data.Length == 12288 || ddd.Data.Length == 24576)) // check to see if Mono-Motron
+                    if (block.Address == 12603392 && (block.Data.Length == 12288 || block.Data.Length == 24576)) // check to see if Mono-Motron
                     {
                         isMotron = true;
                     }
-                    else if (ddd.Address == 12599296 && (ddd.Data.Length == 114688 || ddd.Data.Length == 245760)) // ONLY for PTP
+                    else if (block.Address == 12599296 && (block.Data.Length == 114688 || block.Data.Length == 245760)) // ONLY for PTP
                     {
                         isMotron = false;
                     }
-                    else if (ddd.Address == 12599296 && Config.Instance.IsKW == false) // PTP case that wont work on Gateway
+                    else if (block.Address == 12599296 && Config.Instance.IsKW == false) // PTP case that wont work on Gateway
                     {
                         isMotron = false;
-                        flag = false;
+                        writeChecksums = false;
                     }
                     else
                     {
@@ -319,41 +319,41 @@ namespace FENNORIO.Main
                         return;
                     }
 
-                    if (flag == true)
+                    if (writeChecksums == true)
                     {
 
                         // Stops before the final 16-bit word, so the last two bytes of the block
                         // never count toward their own checksum. Each word is read big-endian:
                         // bytes 0x12, 0x34 add 0x1234.
-                        for (int i = 0; i < (ddd.Data.Length - 2); i += 2)
+                        for (int i = 0; i < (block.Data.Length - 2); i += 2)
                         {
                             if (isMotron)
                             {
-                                sum += (ddd.Data[i] & 0xff) << 8;
-                                sum += ddd.Data[i + 1];
+                                sum += (block.Data[i] & 0xff) << 8;
+                                sum += block.Data[i + 1];
                             }
                             else
                             {
                                 if (i < 0x1000)
                                 {
-                                    sum2 += (ddd.Data[i] & 0xff) << 8;
-                                    sum2 += ddd.Data[i + 1];
+                                    sum2 += (block.Data[i] & 0xff) << 8;
+                                    sum2 += block.Data[i + 1];
                                 }
                                 else if (i < 0x3FFE)
                                 {
-                                    sum += (ddd.Data[i] & 0xff) << 8;
-                                    sum += ddd.Data[i + 1];
+                                    sum += (block.Data[i] & 0xff) << 8;
+                                    sum += block.Data[i + 1];
                                 }
                                 else if (i >= 0x4000)
                                 {
-                                    if (i < (ddd.Data.Length - 4))
+                                    if (i < (block.Data.Length - 4))
                                     {
-                                        sum2 += (ddd.Data[i] & 0xff) << 8;
-                                        sum2 += ddd.Data[i + 1];
+                                        sum2 += (block.Data[i] & 0xff) << 8;
+                                        sum2 += block.Data[i + 1];
                                     }
-                                    else if (i < (ddd.Data.Length - 2))
+                                    else if (i < (block.Data.Length - 2))
                                     {
-                                        sum2 += (ddd.Data[i] & 0xff) << 8;
+                                        sum2 += (block.Data[i] & 0xff) << 8;
                                     }
                                 }
                             }
@@ -363,18 +363,18 @@ namespace FENNORIO.Main
                         {
                             // Stored little-endian in the last two bytes, and bits above 16 are
                             // dropped. For example, sum 0x1ABCD writes 0xCD, then 0xAB.
-                            ddd.Data[ddd.Data.Length - 2] = (byte)(sum & 0xff);
-                            ddd.Data[ddd.Data.Length - 1] = (byte)((sum & 0xff00) >> 8);
+                            block.Data[block.Data.Length - 2] = (byte)(sum & 0xff);
+                            block.Data[block.Data.Length - 1] = (byte)((sum & 0xff00) >> 8);
                         }
                         else
                         {
                             // These writes need Data.Length of at least 0x1C000 (114688). Both
-                            // lengths accepted by the PTP branch meet this, but the flag-clearing
+                            // lengths accepted by the PTP branch meet this, but the writeChecksums-clearing
                             // branch skips this code entirely.
-                            ddd.Data[0x3FFE] = (byte)(sum & 0xff);
-                            ddd.Data[0x3FFF] = (byte)((sum & 0xff00) >> 8);
-                            ddd.Data[0x1BFFE] = (byte)(sum2 & 0xff);
-                            ddd.Data[0x1BFFF] = (byte)((sum2 & 0xff00) >> 8);
+                            block.Data[0x3FFE] = (byte)(sum & 0xff);
+                            block.Data[0x3FFF] = (byte)((sum & 0xff00) >> 8);
+                            block.Data[0x1BFFE] = (byte)(sum2 & 0xff);
+                            block.Data[0x1BFFF] = (byte)((sum2 & 0xff00) >> 8);
                         }
                         #endregion
                     }

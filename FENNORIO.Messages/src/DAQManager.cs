@@ -260,9 +260,9 @@ namespace FENNORIO.Messages
                     else
                     {
                         pid = new Byte[1] { (byte)(daqGroup.FirstPID + odt) };
-                        for (UInt32 address = 0; address < daqParameter.MemoryLength; address++)
+                        for (UInt32 offset = 0; offset < daqParameter.MemoryLength; offset++)
                         {
-                            gatewayResponse = _Gateway.SetupDAQElement(daqGroup.DAQRateID, odt, (Byte)odtEntry++, (daqParameter.MemoryAddress + address), (Byte)1);
+                            gatewayResponse = _Gateway.SetupDAQElement(daqGroup.DAQRateID, odt, (Byte)odtEntry++, (daqParameter.MemoryAddress + offset), (Byte)1);
                             if (!gatewayResponse.Success)
                             {
                                 return gatewayResponse;

@@ -647,8 +647,8 @@ namespace FENNORIO.Parameters
             }
             else if (_signed)
             {
-                int unused = 64 - 8 * _elementSize;
-                x = ((long)(rawValue << unused)) >> unused;
+                int spareBits = 64 - 8 * _elementSize;
+                x = ((long)(rawValue << spareBits)) >> spareBits;
             }
             else
             {

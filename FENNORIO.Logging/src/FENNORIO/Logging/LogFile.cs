@@ -141,8 +141,8 @@ namespace FENNORIO.Logging
                 textWriter.Write(_logSettings.ECMType + ",");
                 textWriter.WriteLine(_logSettings.Comments + ",");
 
-                StringBuilder sb1 = new StringBuilder();
-                StringBuilder sb2 = new StringBuilder("sec,");
+                StringBuilder namesLine = new StringBuilder();
+                StringBuilder unitsLine = new StringBuilder("sec,");
                 // The names row starts with this label and the units row starts with "sec", so
                 // both line up with the Time column.
                 textWriter.Write("PC Timestamp,");
@@ -151,21 +151,21 @@ namespace FENNORIO.Logging
 			    {
                     foreach (ECMParameter p in _logSettings.Parameters)
                     {
-                        sb1.Append(p.Name + ",");
-                        sb2.Append(p.Unit + ",");
+                        namesLine.Append(p.Name + ",");
+                        unitsLine.Append(p.Unit + ",");
                     }
                 }
                 else
                 {
                     foreach (LogSettings.ECMParameterValues values in _logSettings.ecmParamaterValues)
                     {
-                        sb1.Append(values.paramName + ",");
-                        sb2.Append(values.paramUnit + ",");
+                        namesLine.Append(values.paramName + ",");
+                        unitsLine.Append(values.paramUnit + ",");
                     }
                 }
 
-                textWriter.WriteLine(sb1.ToString());
-                textWriter.WriteLine(sb2.ToString());
+                textWriter.WriteLine(namesLine.ToString());
+                textWriter.WriteLine(unitsLine.ToString());
 
                 foreach (DataRow row in _data.Rows)
                 {

@@ -310,15 +310,13 @@ namespace FENNORIO.Communications
     /// <returns><see langword="true"/> if the type could be unlocked; otherwise <see langword="false"/>.</returns>
     private bool PromptToUnlock(LockType lockType)
     {
-      // Here success means "still failing": the loop runs while the last key was refused, and the
-      // result is inverted on return.
-      bool success = true;
+      bool keyRefused = true;
       int unlockAttempts = 0;
 
       // So the user has time to enter the key
       DAQManager.AreDAQBroadcastTimeoutsActive = false;
 
-      while (success && unlockAttempts < MAX_UNLOCK_ATTEMPTS)
+      while (keyRefused && unlockAttempts < MAX_UNLOCK_ATTEMPTS)
       {
         byte[] ecmKey;
 
@@ -333,13 +331,13 @@ namespace FENNORIO.Communications
           ecmKey = lockKeyForm.ECMKey;
         }
 
-        success = !SendUnlockMessage(ecmKey);
+        keyRefused = !SendUnlockMessage(ecmKey);
         ++unlockAttempts;
       }
 
       DAQManager.AreDAQBroadcastTimeoutsActive = true;
 
-      return !success;
+      return !keyRefused;
     }
 
     /// <summary>

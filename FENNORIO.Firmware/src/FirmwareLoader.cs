@@ -179,10 +179,10 @@ namespace FENNORIO.Firmware
         {
             List<string> mergedPTP = new List<string>();
 
-            int count = 0;
+            int calIndex = 0;
             bool FileDone = false;
             // An empty calibration list throws here, and LoadFirmwareFromFile reports the error.
-            string[] cal = calFile[count].Split(SRECStreamReader.OUTPUT_DELIMITER);
+            string[] cal = calFile[calIndex].Split(SRECStreamReader.OUTPUT_DELIMITER);
             string[] fir;
             for (int i = 0; i < firmwareFile.Count; i++)
             {
@@ -192,11 +192,11 @@ namespace FENNORIO.Firmware
                     if (fir[0] == cal[0])
                     {
                         mergedPTP.Add(cal.Length > 1 ? cal[0] + SRECStreamReader.OUTPUT_DELIMITER + cal[1] : cal[0]);
-                        count++;
+                        calIndex++;
                         // The final calibration entry is never substituted. Only the entries
                         // before it replace firmware lines.
-                        if (count < calFile.Count - 1)
-                            cal = calFile[count].Split(SRECStreamReader.OUTPUT_DELIMITER);
+                        if (calIndex < calFile.Count - 1)
+                            cal = calFile[calIndex].Split(SRECStreamReader.OUTPUT_DELIMITER);
                         else
                         {
                             FileDone = true;

@@ -173,15 +173,15 @@ namespace FENNORIO.Firmware
         /// keeps the low byte of the one's complement, e.g. "S1030000" gives "FC". The input must
         /// have even length.
         /// </summary>
-        public string calulatePTPChecksum(string SRECFile)
+        public string calulatePTPChecksum(string record)
         {
             string Checksum = "00";
 
 
             long sum = 0;
-            for (int i = 2; i < SRECFile.Length; i += 2)
+            for (int i = 2; i < record.Length; i += 2)
             {
-                sum += Convert.ToInt64(SRECFile.Substring(i, 2), 16);
+                sum += Convert.ToInt64(record.Substring(i, 2), 16);
 
             }
             Checksum = (~(sum)).ToString("X2");

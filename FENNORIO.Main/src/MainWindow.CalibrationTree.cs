@@ -37,16 +37,16 @@ namespace FENNORIO.Main
         /// "FF". An odd-length string makes the last Substring throw, and a non-hex pair throws
         /// FormatException.
         /// </summary>
-        public string calulatePTPChecksum(string SRECFile)
+        public string calulatePTPChecksum(string record)
         {
             string checksumString = "00";
             long checksumDecimal = 0;
 
 
 
-            for (int i = 2; i < SRECFile.Length; i += 2)
+            for (int i = 2; i < record.Length; i += 2)
             {
-                checksumDecimal = checksumDecimal + Convert.ToInt64(SRECFile.Substring(i, 2), 16);
+                checksumDecimal = checksumDecimal + Convert.ToInt64(record.Substring(i, 2), 16);
             }
             // The mask keeps the result in 0x00..0xFF, so "X2" always yields exactly two digits
             // and the Substring below returns the whole string.

@@ -33,15 +33,15 @@ namespace FENNORIO.Security
         }
         public static void DecryptAndSaveFile(string Source, string Dest)
         {
-            byte[] cypher = Decrypt(Source);
-            if (cypher != null)
+            byte[] plain = Decrypt(Source);
+            if (plain != null)
             {
-                FileStream saveCypher = new FileStream(Dest, FileMode.Create, FileAccess.Write);
-                BinaryWriter sWriter = new BinaryWriter(saveCypher);
-                sWriter.Write(cypher);
+                FileStream savePlain = new FileStream(Dest, FileMode.Create, FileAccess.Write);
+                BinaryWriter sWriter = new BinaryWriter(savePlain);
+                sWriter.Write(plain);
                 sWriter.Flush();
                 sWriter.Close();
-                saveCypher.Close();
+                savePlain.Close();
             }
         }
         public static byte[] Encrypt(string FileName)
@@ -98,11 +98,11 @@ namespace FENNORIO.Security
                 lPos += Read;
             }
             cStream.FlushFinalBlock();
-            byte[] cypher = sOut.ToArray();
+            byte[] plain = sOut.ToArray();
             cStream.Close();
             sOut.Close();
             fSource.Close();
-            return cypher;
+            return plain;
         }
         public static byte[] Decrypt(byte[] Data)
         {
@@ -111,29 +111,29 @@ namespace FENNORIO.Security
             CryptoStream cStream = new CryptoStream(sOut, des.CreateDecryptor(), CryptoStreamMode.Write);
             cStream.Write(Data, 0, Data.Length);
             cStream.FlushFinalBlock();
-            byte[] cypher = sOut.ToArray();
+            byte[] plain = sOut.ToArray();
             cStream.Close();
             sOut.Close();
-            return cypher;
+            return plain;
         }
         public static byte[] StringToByteArray(string Source)
         {
             if (Source.Length <= 0) { return null; }
-            byte[] cypher = new byte[Source.Length];
-            char[] C = Source.ToCharArray();
-            for (int i = 0; i < C.Length && i < cypher.Length; i++)
+            byte[] bytes = new byte[Source.Length];
+            char[] chars = Source.ToCharArray();
+            for (int i = 0; i < chars.Length && i < bytes.Length; i++)
             {
-                cypher[i] = (byte)C[i];
+                bytes[i] = (byte)chars[i];
             }
-            return cypher;
+            return bytes;
         }
         public static char[] ByteToCharArray(byte[] Source)
         {
             if (Source == null) { return null; }
-            char[] Cypher = new char[Source.Length];
-            for (int i = 0; i < Cypher.Length && i < Source.Length; i++)
-                Cypher[i] = (char)Source[i];
-            return Cypher;
+            char[] chars = new char[Source.Length];
+            for (int i = 0; i < chars.Length && i < Source.Length; i++)
+                chars[i] = (char)Source[i];
+            return chars;
         }
     }
 }

@@ -534,7 +534,7 @@ namespace FENNORIO.TestConfigurator
             tableBorder.BorderLeft = XLLineStyleEnum.Thin;
 
             //Starting point
-            int x = 7;
+            int sheetRow = 7;
 
             //Rows
             sheet[6, 0].Value = "Test Point";
@@ -573,26 +573,26 @@ namespace FENNORIO.TestConfigurator
                         {
                             for (int k = 0; k < time.Count; k++)
                             {
-                                sheet[x + k, 0].Value = "Test Point " + i;
-                                sheet[x + k, 0].Style = tableBorder;
+                                sheet[sheetRow + k, 0].Value = "Test Point " + i;
+                                sheet[sheetRow + k, 0].Style = tableBorder;
 
-                                sheet[x + k, 1].Value = (time[k] / 1000);
-                                sheet[x + k, 1].Style = tableBorder;
+                                sheet[sheetRow + k, 1].Value = (time[k] / 1000);
+                                sheet[sheetRow + k, 1].Style = tableBorder;
                             }
                         }
 
                         //add in the parameter data
                         for (int k = 0; k < datavalues.Count; k++)
                         {
-                            sheet[x + k, j + 1].Value = datavalues[k];
-                            sheet[x + k, j + 1].Style = tableBorder;
+                            sheet[sheetRow + k, j + 1].Value = datavalues[k];
+                            sheet[sheetRow + k, j + 1].Style = tableBorder;
                         }
                     }
                 }
 
                 // The next point starts below this one. For example, 100 samples at point 1 fill
                 // rows 7-106, and point 2 starts at row 107.
-                x = x + count;
+                sheetRow = sheetRow + count;
             }
         }
 

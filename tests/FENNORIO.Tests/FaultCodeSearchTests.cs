@@ -28,6 +28,9 @@ namespace FENNORIO.Tests
                 searchBox.Text = "0x027C";
                 Assert.True(list.GetSelected(list.Find("0x027C", MatchCompareEnum.Equal, true, 0, 0)));
                 Assert.False(list.GetSelected(list.Find("0x006E", MatchCompareEnum.Equal, true, 0, 0)));
+                // Loading the list again drops the last search, so Next has nothing to step to.
+                search.FillInList();
+                Field<ToolStripButton>(search, "toolStripButtonSearchNext").PerformClick();
 
                 searchBox.Text = "no such fault";
                 Assert.Equal(Color.Pink, searchBox.BackColor);

@@ -204,19 +204,19 @@ namespace FENNORIO.Calibration
             CellRange cr = DataEditor.Selection;
             if (cr.IsValid)
             {
-                List<UndoQueueEventArgs> _undoList = new List<UndoQueueEventArgs>();
+                List<UndoQueueEventArgs> undoList = new List<UndoQueueEventArgs>();
                 for (int r = cr.TopRow; r <= cr.BottomRow; r++)
                 {
                     for (int c = cr.LeftCol; c <= cr.RightCol; c++)
                     {
                         // The cast assumes every selected cell holds a decimal. A fixed heading
                         // cell in the selection would make this cast throw.
-                        _undoList.Add(new UndoQueueEventArgs(this, (decimal)DataEditor[r, c], c, r));
+                        undoList.Add(new UndoQueueEventArgs(this, (decimal)DataEditor[r, c], c, r));
                     }
                 }
                 DataEditor.ApplyFunction(expr);
                 
-                foreach (UndoQueueEventArgs undoEvents in _undoList)
+                foreach (UndoQueueEventArgs undoEvents in undoList)
                 {
                     // SaveUndoValue works on the _undoArgs field, so each snapshot is loaded there
                     // in turn. This also overwrites any pending edit snapshot.

@@ -183,11 +183,9 @@ namespace FENNORIO.Calibration
                         break;
                     case FENNORIO.Common.CalCompareStatus.Different:
                     case FENNORIO.Common.CalCompareStatus.Same:
-                        decimal comparedValue = 0;
                         // Rounded to the parameter's Scale so it matches the decimals shown, e.g.
                         // 1.23456 with Scale 2 shows 1.23.
-                        comparedValue = Math.Round(ECMParam.ComparedValue, ECMParam.Scale);
-                        s = comparedValue.ToString();
+                        s = Math.Round(ECMParam.ComparedValue, ECMParam.Scale).ToString();
                         break;
                 }
 

@@ -315,8 +315,7 @@ namespace FENNORIO.Main {
                         && param.UserModifiedValue) {
                         message.AddParameter(param.AsWriteableMessageParameter(true));
                     } else {
-                        MessageParameter x = param.AsWriteableMessageParameter();
-                        message.AddParameter(x);
+                        message.AddParameter(param.AsWriteableMessageParameter());
                     }
 
                     
@@ -556,19 +555,19 @@ namespace FENNORIO.Main {
                     CalibrationFileName = path;
                 } else if (Path.GetExtension(path).ToLower() == ".csv") {
 
-                    StreamWriter _sw = null;
+                    StreamWriter fileWriter = null;
 
                     try {
-                        _sw = new StreamWriter(path, false);
+                        fileWriter = new StreamWriter(path, false);
 
                         foreach (ECMParameter ecmParameter in Config.Instance.ECMParamCollection.Values) {
                             // Each parameter gets a header line "name,description,unit,". Tables
                             // then get an axis-title line, an X-value line and one line per row
                             // (row label, then cells). Scalars get "Value,value". A blank line
                             // separates parameters.
-                            _sw.Write("" + ecmParameter.Name + ",");
-                            _sw.Write("" + ecmParameter.Description + ",");
-                            _sw.WriteLine("" + ecmParameter.Unit + ",");
+                            fileWriter.Write("" + ecmParameter.Name + ",");
+                            fileWriter.Write("" + ecmParameter.Description + ",");
+                            fileWriter.WriteLine("" + ecmParameter.Unit + ",");
 
                             if (ecmParameter.ArrayData != null) {
 
@@ -641,49 +640,49 @@ namespace FENNORIO.Main {
                                     }
                                 }
                                 if (ecmParameter.AxisCollection.Count == 1 && ecmParameter.XAxis == null) {
-                                    _sw.Write(dataString);
+                                    fileWriter.Write(dataString);
                                 } else {
-                                    _sw.WriteLine(dataString);
+                                    fileWriter.WriteLine(dataString);
                                 }
 
-                                _sw.WriteLine(buildXvalues);
+                                fileWriter.WriteLine(buildXvalues);
 
                                 // Each row label comes from the Y axis in the same way as the X
                                 // values. With a single axis and no Y axis, the unit is written in
                                 // its place.
                                 for (int row = 0; row < ecmParameter.ArrayData.Rows.Count; row++) {
                                     if (ecmParameter.AxisCollection.Count == 1 && ecmParameter.YAxis == null) {
-                                        _sw.Write(ecmParameter.Unit + ",");
+                                        fileWriter.Write(ecmParameter.Unit + ",");
                                     } else {
                                         ECMParameter axisParam = Config.Instance.GetConfigurableAxisParameter(ecmParameter.YAxis);
                                         if (axisParam != null) {
                                             decimal calUnrounded = (decimal)axisParam.ArrayData.Rows[0][row];
-                                            _sw.Write(decimal.Round(calUnrounded, axisParam.Scale).ToString() + ",");
+                                            fileWriter.Write(decimal.Round(calUnrounded, axisParam.Scale).ToString() + ",");
                                         } else {
-                                            _sw.Write(yAxis.GetAxisLabel(row) + ",");
+                                            fileWriter.Write(yAxis.GetAxisLabel(row) + ",");
                                         }
                                     }
 
                                     for (int col = 0; col < ecmParameter.ArrayData.Columns.Count; col++) {
-                                        _sw.Write("" + ecmParameter.ArrayData.Rows[row][col].ToString() + ",");
+                                        fileWriter.Write("" + ecmParameter.ArrayData.Rows[row][col].ToString() + ",");
                                     }
-                                    _sw.WriteLine();
+                                    fileWriter.WriteLine();
                                 }
 
                             } else {
                                 // If array data is null, then it's a scalar parameter
-                                _sw.Write("Value,");
-                                _sw.WriteLine("" + ecmParameter.Value);
+                                fileWriter.Write("Value,");
+                                fileWriter.WriteLine("" + ecmParameter.Value);
                             }
 
-                            _sw.WriteLine("");
+                            fileWriter.WriteLine("");
                         }
                     } finally {
                         // The file is closed even when writing fails. The exception still reaches
                         // the outer catch, and a partly written file remains.
-                        if (_sw != null) {
-                            _sw.Flush();
-                            _sw.Close();
+                        if (fileWriter != null) {
+                            fileWriter.Flush();
+                            fileWriter.Close();
                         }
                     }
 
@@ -714,7 +713,7 @@ namespace FENNORIO.Main {
 
                     const int TOTAL_DATABYTES_PERLINE = 16; //decimal to PTP format is 16(10 translates to 16)
 
-                    string _hexString = null;
+                    string hexString = null;
 
                     //PTP Record Syntax (decimal translates to 16)
                     //Record Type[00=1 byte##01=2 bytes##10=3 bytes##11=S3], Count, Starting Address,
@@ -726,8 +725,8 @@ namespace FENNORIO.Main {
                     uint address = uint.Parse("000000", System.Globalization.NumberStyles.HexNumber);
 
                     string[] bytesPerLine = new string[TOTAL_DATABYTES_PERLINE]; // Reset the tmp message array
-                    uint bytesPosition = 0, _databytesCount = 0, COUNTconstant = 0;
-                    string _dataLine = null;
+                    uint bytesPosition = 0, dataBytesCount = 0, COUNTconstant = 0;
+                    string dataLine = null;
                     //Identifies whether starting address is 1-byte(00), 2-bytes(01), 3-bytes(10), 4-bytes(11)
                     switch (typeStart)
                     {
@@ -758,15 +757,15 @@ namespace FENNORIO.Main {
                             break;
                     }
 
-                    using (StreamWriter _sw = new StreamWriter(path))
+                    using (StreamWriter fileWriter = new StreamWriter(path))
                     {
-                        foreach (MessageParameter _param in message)
+                        foreach (MessageParameter parameter in message)
                         {
                             // Each parameter starts at its own MemoryAddress, so record addresses
                             // never carry over from the previous parameter.
-                            address = _param.MemoryAddress; // Copy to the top of the loop to get the address of the Cal item
-                            _hexString += typeStart;
-                            for (int i = 0; i < _param.RawBytes.Length; i++)
+                            address = parameter.MemoryAddress; // Copy to the top of the loop to get the address of the Cal item
+                            hexString += typeStart;
+                            for (int i = 0; i < parameter.RawBytes.Length; i++)
                             {
                                 // A line is emitted when the 17th, 33rd and later bytes arrive, so
                                 // a full 16-byte line is written before that byte is buffered. A
@@ -781,8 +780,8 @@ namespace FENNORIO.Main {
                                         // reports its real byte count.
                                         if (bytesPerLine[j] != null) // remove empty spaces
                                         {
-                                            _databytesCount++;
-                                            _dataLine = _dataLine + bytesPerLine[j];
+                                            dataBytesCount++;
+                                            dataLine = dataLine + bytesPerLine[j];
                                             bytesPerLine[j] = null;
                                         }
                                     }
@@ -791,26 +790,26 @@ namespace FENNORIO.Main {
                                     // COUNTconstant, which covers the address and checksum bytes.
                                     // For S2, a full line of 16 data bytes gives 16 + 4 = 20,
                                     // written as "14".
-                                    _hexString += (_databytesCount + COUNTconstant).ToString("X2");
-                                    _hexString += address.ToString(NNstart);// PTP NN field denotes add byte count, and they all denote 6, 8, A whatever the definition is currently.. should be general 4;
+                                    hexString += (dataBytesCount + COUNTconstant).ToString("X2");
+                                    hexString += address.ToString(NNstart);// PTP NN field denotes add byte count, and they all denote 6, 8, A whatever the definition is currently.. should be general 4;
                                     // The next line's address continues right after the bytes just
                                     // written. For example, 0x001000 plus 16 bytes gives 0x001010.
-                                    address = address + _databytesCount;
-                                    _hexString += _dataLine;// write the data field from the local variable message.RawBytes
+                                    address = address + dataBytesCount;
+                                    hexString += dataLine;// write the data field from the local variable message.RawBytes
                                     // calulatePTPChecksum receives the whole line text built so
                                     // far, record type included.
-                                    _hexString += calulatePTPChecksum(_hexString);
-                                    _sw.Write(_hexString);
-                                    _sw.Write(System.Environment.NewLine);
-                                    _hexString = null;
+                                    hexString += calulatePTPChecksum(hexString);
+                                    fileWriter.Write(hexString);
+                                    fileWriter.Write(System.Environment.NewLine);
+                                    hexString = null;
 
-                                    _hexString += typeStart;
-                                    _dataLine = null;
-                                    _databytesCount = 0;
+                                    hexString += typeStart;
+                                    dataLine = null;
+                                    dataBytesCount = 0;
                                 }
                                 // bytesPerLine holds up to 16 two-digit hex strings for the line
                                 // being built. Slots are set back to null as they are consumed.
-                                bytesPerLine[bytesPosition] = _param.RawBytes[i].ToString("X2");
+                                bytesPerLine[bytesPosition] = parameter.RawBytes[i].ToString("X2");
                                 bytesPosition++;
                             }
 
@@ -819,30 +818,30 @@ namespace FENNORIO.Main {
                             {
                                 if (bytesPerLine[j] != null) // remove empty spaces
                                 {
-                                    _databytesCount++;
-                                    _dataLine = _dataLine + bytesPerLine[j];
+                                    dataBytesCount++;
+                                    dataLine = dataLine + bytesPerLine[j];
                                     bytesPerLine[j] = null;
                                 }
                             }
 
-                            _hexString += (_databytesCount + COUNTconstant).ToString("X2");
-                            _hexString += address.ToString(NNstart);// PTP NN field denotes add byte count, and they all denote 6, 8, A whatever the definition is currently.. should be general 4;
-                            address = address + _databytesCount;
-                            _hexString += _dataLine;// write the data field from the local variable message.RawBytes
-                            _hexString += calulatePTPChecksum(_hexString);
-                            _sw.Write(_hexString);
-                            _sw.Write(System.Environment.NewLine);
-                            _hexString = null;
-                            _dataLine = null;
-                            _databytesCount = 0;
+                            hexString += (dataBytesCount + COUNTconstant).ToString("X2");
+                            hexString += address.ToString(NNstart);// PTP NN field denotes add byte count, and they all denote 6, 8, A whatever the definition is currently.. should be general 4;
+                            address = address + dataBytesCount;
+                            hexString += dataLine;// write the data field from the local variable message.RawBytes
+                            hexString += calulatePTPChecksum(hexString);
+                            fileWriter.Write(hexString);
+                            fileWriter.Write(System.Environment.NewLine);
+                            hexString = null;
+                            dataLine = null;
+                            dataBytesCount = 0;
                             // Each parameter ends with its own terminator record. It has type S8,
                             // no data, count 4 (0 data bytes + 4), and the address just past the
                             // parameter's last byte.
-                            _hexString += typeEnd;
-                            _hexString += (_databytesCount + COUNTconstant).ToString("X2");
-                            _hexString += address.ToString(NNstart);// PTP NN field denotes add byte count, and they all denote 6, 8, A whatever the definition is currently.. should be general 4;
-                            _hexString += calulatePTPChecksum(_hexString);
-                            _sw.Write(_hexString);
+                            hexString += typeEnd;
+                            hexString += (dataBytesCount + COUNTconstant).ToString("X2");
+                            hexString += address.ToString(NNstart);// PTP NN field denotes add byte count, and they all denote 6, 8, A whatever the definition is currently.. should be general 4;
+                            hexString += calulatePTPChecksum(hexString);
+                            fileWriter.Write(hexString);
                         }
 
                     }

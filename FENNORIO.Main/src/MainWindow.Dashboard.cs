@@ -390,8 +390,7 @@ namespace FENNORIO.Main
                     // The gateway is only told when the value actually changes and a bridge
                     // exists. With no bridge, the new value is still stored below and takes no
                     // effect on the gateway now.
-                    ChangeCANMessageFilter ccmf = new ChangeCANMessageFilter(val);
-                    _guiBridge.SendBlockingMessage(ccmf);
+                    _guiBridge.SendBlockingMessage(new ChangeCANMessageFilter(val));
                 }
                 catch (Exception ex)
                 {

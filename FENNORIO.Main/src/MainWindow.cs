@@ -376,12 +376,10 @@ namespace FENNORIO.Main
 
         private void UpdateStripChartRibbonControls()
         {
-            bool enableStripChartWorkspace;
-            enableStripChartWorkspace = IsOnTab(ApplicationTabs.StripChart);
             // Visibility follows the active ribbon tab. InitializeStripChart must have run first;
             // otherwise _stripChartWorkspace is null here and this line throws
             // NullReferenceException, because there is no null check as in the click handlers.
-            _stripChartWorkspace.Visible = enableStripChartWorkspace;
+            _stripChartWorkspace.Visible = IsOnTab(ApplicationTabs.StripChart);
         }
 
         /// <summary>

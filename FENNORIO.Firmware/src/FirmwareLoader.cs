@@ -191,7 +191,7 @@ namespace FENNORIO.Firmware
                     fir = firmwareFile[i].Split(SRECStreamReader.OUTPUT_DELIMITER);
                     if (fir[0] == cal[0])
                     {
-                        mergedPTP.Add(cal.Length > 1 ? cal[0] + SRECStreamReader.OUTPUT_DELIMITER + cal[1] : cal[0]);
+                        mergedPTP.Add(calFile[calIndex]);
                         calIndex++;
                         // The final calibration entry is never substituted. Only the entries
                         // before it replace firmware lines.

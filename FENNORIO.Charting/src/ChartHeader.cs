@@ -137,8 +137,8 @@ namespace FENNORIO.Charting
             String paramID = (parameterValue.paramID != null ? parameterValue.paramID.ToString() : "Time");
             String paramName = (parameterValue.paramName != null ? parameterValue.paramName : "Time");
             String paramUnit = (parameterValue.paramUnit != null ? parameterValue.paramUnit : "Sec");
-            Double dataMinXAxis = Convert.ToDouble(this._table.Compute(String.Format("MIN([{0}])", paramID), String.Empty));
-            Double dataMaxXAxis = Convert.ToDouble(this._table.Compute(String.Format("MAX([{0}])", paramID), String.Empty));
+            Double dataMinXAxis = (this._table.Rows.Count > 0 ? Convert.ToDouble(this._table.Compute(String.Format("MIN([{0}])", paramID), String.Empty)) : Double.NaN);
+            Double dataMaxXAxis = (this._table.Rows.Count > 0 ? Convert.ToDouble(this._table.Compute(String.Format("MAX([{0}])", paramID), String.Empty)) : Double.NaN);
 
             // Setup X axis header names and units.
             this.xNameLabel.Text = paramName;
@@ -146,7 +146,7 @@ namespace FENNORIO.Charting
             // designer's "0".
             this.xValueLabel.Text = String.Empty;
             this.xUnitLabel.Text = paramUnit;
-            // E.g. a minimum of -40 shows as "Min: -40.000".
+            // E.g. a minimum of -40 shows as "Min: -40.000"; a log without samples shows "Min: NaN".
             this.xMinLabel.Text = String.Concat("Min: ", dataMinXAxis.ToString("F3", CultureInfo.InvariantCulture));
             this.xMaxLabel.Text = String.Concat("Max: ", dataMaxXAxis.ToString("F3", CultureInfo.InvariantCulture));
         }
@@ -159,8 +159,8 @@ namespace FENNORIO.Charting
         {
             if (parameterValue.paramID != null)
             {
-                Double dataMinYAxis = Convert.ToDouble(this._table.Compute(String.Format("MIN([{0}])", parameterValue.paramID), String.Empty));
-                Double dataMaxYAxis = Convert.ToDouble(this._table.Compute(String.Format("MAX([{0}])", parameterValue.paramID), String.Empty));
+                Double dataMinYAxis = (this._table.Rows.Count > 0 ? Convert.ToDouble(this._table.Compute(String.Format("MIN([{0}])", parameterValue.paramID), String.Empty)) : Double.NaN);
+                Double dataMaxYAxis = (this._table.Rows.Count > 0 ? Convert.ToDouble(this._table.Compute(String.Format("MAX([{0}])", parameterValue.paramID), String.Empty)) : Double.NaN);
 
                 // Setup Y axis header names and units.
                 axisLabel.BackColor = ParameterColorManager.GetActiveColor(parameterValue);
@@ -189,8 +189,8 @@ namespace FENNORIO.Charting
             String paramID = (parameter != null ? parameter.ParameterID.ToString() : "Time");
             String paramName = (parameter != null ? parameter.Name : "Time");
             String paramUnit = (parameter != null ? parameter.Unit : "Sec");
-            Double dataMinXAxis = Convert.ToDouble(this._table.Compute(String.Format("MIN([{0}])", paramID), String.Empty));
-            Double dataMaxXAxis = Convert.ToDouble(this._table.Compute(String.Format("MAX([{0}])", paramID), String.Empty));
+            Double dataMinXAxis = (this._table.Rows.Count > 0 ? Convert.ToDouble(this._table.Compute(String.Format("MIN([{0}])", paramID), String.Empty)) : Double.NaN);
+            Double dataMaxXAxis = (this._table.Rows.Count > 0 ? Convert.ToDouble(this._table.Compute(String.Format("MAX([{0}])", paramID), String.Empty)) : Double.NaN);
 
             // Setup X axis header names and units.
             this.xNameLabel.Text = paramName;
@@ -209,8 +209,8 @@ namespace FENNORIO.Charting
             if (parameter != null)
             {
                 // Same bracket, empty-table and missing-column rules as the x axis.
-                Double dataMinYAxis = Convert.ToDouble(this._table.Compute(String.Format("MIN([{0}])", parameter.ParameterID), String.Empty));
-                Double dataMaxYAxis = Convert.ToDouble(this._table.Compute(String.Format("MAX([{0}])", parameter.ParameterID), String.Empty));
+                Double dataMinYAxis = (this._table.Rows.Count > 0 ? Convert.ToDouble(this._table.Compute(String.Format("MIN([{0}])", parameter.ParameterID), String.Empty)) : Double.NaN);
+                Double dataMaxYAxis = (this._table.Rows.Count > 0 ? Convert.ToDouble(this._table.Compute(String.Format("MAX([{0}])", parameter.ParameterID), String.Empty)) : Double.NaN);
 
                 // Setup Y axis header names and units.
                 axisLabel.BackColor = ParameterColorManager.GetActiveColor(parameter);

@@ -772,8 +772,8 @@ namespace FENNORIO.Designer
                 // removed separately; with duplicate names the first match is removed.
                 _tabPages.RemoveAt(_tabPages.FindIndex(name => name.Text == tabPage));
 
-                //Reset the _currentTabPage to 0 to ensure events are still firing
-                _currentTabPage = 0;
+                //Point _currentTabPage at the tab shown now, so that events still reach it
+                _currentTabPage = _tabControl.SelectedIndex;
 
                 //If the TabControl is on the tab selected (right-clicked) then change view
                 //to the previous tab.
@@ -1292,16 +1292,15 @@ namespace FENNORIO.Designer
             string strXML = "";
             int xOffset=0;
             int yOffset=0;
-            // The offsets come only from the current tab but are applied to the objects of every
-            // tab written below.
-            GetGaugeOffsets(ref xOffset,  ref yOffset);
 
             strXML = "<MaxUpdateRate>" + this.MaxUpdateRate + "</MaxUpdateRate>";
             foreach (TabPage tabPage in _tabPages)
             {
                 if (tabPage.Text != "+")
                 {
-                    string tabs = "<TabPage>" + tabPage.Text + "</TabPage>";
+                    // Each tab's objects are shifted by that tab's own offsets.
+                    GetGaugeOffsets(tabPage, ref xOffset, ref yOffset);
+                    string tabs = "<TabPage>" + System.Security.SecurityElement.Escape(tabPage.Text) + "</TabPage>";
                     strXML += tabs;
 
                     foreach (Control c in tabPage.Controls)
@@ -1483,9 +1482,14 @@ namespace FENNORIO.Designer
             DesignerObjectClipboard doc = Config.Instance.DesignerObjectClipboard;
 
             //Handle any events that occur on the shared collection
+            //Each handler is removed first so that it is subscribed only once
+            SS.CopyEnabled -= new EventHandler(SDOCollection_CopyEnabled);
             SS.CopyEnabled += new EventHandler(SDOCollection_CopyEnabled);
+            SS.CopyDisabled -= new EventHandler(SDOCollection_CopyDisabled);
             SS.CopyDisabled += new EventHandler(SDOCollection_CopyDisabled);
+            doc.PasteEnabled -= new EventHandler(doc_PasteEnabled);
             doc.PasteEnabled += new EventHandler(doc_PasteEnabled);
+            doc.PasteDisabled -= new EventHandler(doc_PasteDisabled);
             doc.PasteDisabled += new EventHandler(doc_PasteDisabled);
 
             //If the control key was not pressed when we selected a designer object, we will not append the
@@ -1676,11 +1680,12 @@ namespace FENNORIO.Designer
         #region "Helper Functions"
 
         /// <summary>
-        /// Determines how far the serializable objects on the current tab lie beyond the top and left edges
+        /// Determines how far the serializable objects on the given tab lie beyond the top and left edges
         /// </summary>
+        /// <param name="tabPage">The tab whose objects are measured</param>
         /// <param name="xOffset">Receives the horizontal offset</param>
         /// <param name="yOffset">Receives the vertical offset</param>
-        private void GetGaugeOffsets(ref int xOffset, ref int yOffset)
+        private void GetGaugeOffsets(TabPage tabPage, ref int xOffset, ref int yOffset)
         {
             xOffset = 0;
             yOffset = 0;
@@ -1688,7 +1693,7 @@ namespace FENNORIO.Designer
             if (_tabPages.Count > 0)
             {
                 //Find the smallest (most negative) location of any serializable object
-                foreach (Control control in _tabPages[_currentTabPage].Controls)
+                foreach (Control control in tabPage.Controls)
                 {
                     if (control is IVisualSerializer)
                     {

@@ -70,6 +70,16 @@ namespace FENNORIO.Tests
             typeof(Chart).GetMethod("changeGraphMenu_SwitchModes_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(overplot, new object[] { overplot, EventArgs.Empty });
             Assert.True(overplot.IsDisposed);
             Assert.Single(Charts());
+
+            // A log stopped before its first sample is charted with no values.
+            LogSettings empty = new LogFile(_log).LogSettings;
+            empty.CreateGeneratedFileName();
+            new LogWriter(empty).Dispose();
+            _workspace.ActiveLogFile = empty.GeneratedFileName;
+            File.Delete(empty.GeneratedFileName);
+            _selection.SelectedParametersValues = empty.ecmParamaterValues;
+            _workspace.UpdateCharts();
+            Assert.Contains(MainWindowDriver.AllControls(Charts().Single()).OfType<Label>(), l => l.Text == "Min: NaN");
         }
 
         [Fact]

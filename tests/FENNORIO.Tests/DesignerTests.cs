@@ -4,6 +4,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
+using FENNORIO.Collections;
 using FENNORIO.Common;
 using FENNORIO.Communications;
 using FENNORIO.Configuration;
@@ -143,6 +144,12 @@ namespace FENNORIO.Tests
 
                 Assert.Equal(2, designer.SelectedControlCount);
                 Assert.False(page.Controls.OfType<DesignerLabel>().Single(l => l.Left == 300).IsSelected);
+
+                // Clicking objects again subscribes the designer to the shared collection once.
+                foreach (DesignerLabel label in page.Controls.OfType<DesignerLabel>())
+                    label.OnSelectDesignerObject(new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
+                Delegate copyEnabled = (Delegate)typeof(SelectedDesignerObjectCollection).GetField("CopyEnabled", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Config.Instance.SelectedDesignerObjects);
+                Assert.Single(copyEnabled.GetInvocationList(), h => h.Target == designer);
             }
         }
 
@@ -155,10 +162,15 @@ namespace FENNORIO.Tests
         [Fact]
         public void RenamedFirstTabReloadsWithoutAnExtraMainTab()
         {
-            Designer.Designer designer = NewDesigner(ApplicationModes.Design);
-            Tabs(designer).TabPages[0].Text = "Engine";
+            // The first tab is scrolled past its label; the second is not scrolled.
+            Designer.Designer designer = NewDesigner(ApplicationModes.Design,
+                "<Dashboard><MaxUpdateRate>0</MaxUpdateRate><TabPage>Main</TabPage>" + Label(-50, -30) +
+                "<TabPage>Fuel</TabPage>" + Label(10, 10) + "</Dashboard>");
+            Tabs(designer).TabPages[0].Text = "Engine <1> & 2";
             Designer.Designer loaded = NewDesigner(ApplicationModes.Normal, designer.Serialize().OuterXml);
-            Assert.Equal(new[] { "Engine", "+" }, Tabs(loaded).TabPages.Cast<TabPage>().Select(t => t.Text));
+            Assert.Equal(new[] { "Engine <1> & 2", "Fuel", "+" }, Tabs(loaded).TabPages.Cast<TabPage>().Select(t => t.Text));
+            Assert.Equal(new[] { new System.Drawing.Point(0, 0), new System.Drawing.Point(10, 10) },
+                Tabs(loaded).TabPages.Cast<TabPage>().SelectMany(t => t.Controls.OfType<DesignerLabel>()).Select(l => l.Location));
         }
     }
 }
